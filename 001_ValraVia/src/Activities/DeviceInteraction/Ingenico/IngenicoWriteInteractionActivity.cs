@@ -1,0 +1,118 @@
+using System;
+using System.IO.Ports;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using ValraVia.Activities.Exceptions.DeviceInteraction.Ingenico;
+using ValraVia.Activities.Support;
+using ValraVia.Activities.Support.Enums.DeviceInteraction;
+using ValraVia.Foundation.Logging;
+
+namespace ValraVia.Activities.DeviceInteraction.Ingenico
+{
+    public class IngenicoWriteInteractionActivity : IResultActivity<bool>
+    {
+        private bool responseReceived;
+        private bool interactionCanceled = false;
+        private AutoResetEvent responseEvent = new AutoResetEvent(false);
+        private readonly string signatureProperty = "signature";
+
+        /// <summary>
+        /// Used to build the raw request
+        /// </summary>
+        public IIngenicoCommandBuilderActivity RequestBuilder
+        {
+            get;
+            set;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool Execute()
+        {
+            var serialPort = SerialPortFactory.GetConnectedSerialPort();
+            serialPort.DataReceived += new SerialDataReceivedEventHandler(DataReceivedHandler);
+
+            try
+            {
+                // A null or empty request returns false without waiting for a reply.
+                if (!WriteRequest(serialPort))
+                {
+                    return false;
+                }
+
+                WaitForResponse(serialPort);
+                return true;
+            }
+            finally
+            {
+                // The port is closed and the connection released whether the write, the wait or
+                // neither throws.
+                serialPort.Close();
+                SerialPortConnectionManager.CloseConnectedSerialPort();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private bool WriteRequest(SerialPort b)
+        {
+            RequestBuilder.PrependInputParameters(this);
+
+            var request = RequestBuilder.Execute();
+            if (request == null || request.Length == 0)
+            {
+                return false;
+            }
+
+            b.Write(request, 0, request.Length);
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void WaitForResponse(SerialPort b)
+        {
+            try
+            {
+                // Fixed 5000 ms wait; a cancel key does not set the event, so cancellation is only
+                // seen after the timeout.
+                responseEvent.WaitOne(5000);
+
+                // Cancel is checked before the timeout, so a cancel key reports as canceled even
+                // without a reply.
+                if (interactionCanceled)
+                {
+                    throw new DeviceInteractionCanceledException();
+                }
+
+                if (!responseReceived)
+                {
+                    throw new DeviceInteractionTimeoutException();
+                }
+            }
+            finally
+            {
+                // Always pauses 250 ms before the caller closes the port.
+                Thread.Sleep(250);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void DataReceivedHandler(object b, SerialDataReceivedEventArgs c)
+        {
+            var serialPort = (SerialPort)b;
+            var info = serialPort.ReadExisting();
+            if (string.IsNullOrEmpty(info))
+                return;
+
+            // Any chunk containing the cancel key counts as a cancel, even if it also holds reply
+            // data.
+            if (info == Serial.KEY_EXIT || info.Contains(Serial.KEY_EXIT))
+            {
+                interactionCanceled = true;
+                return;
+            }
+
+            responseReceived = true;
+            responseEvent.Set();
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using System.Composition;
+using System.Diagnostics;
+using ValraVia.Activities.Support;
+using ValraVia.Activities.Support.DTO.Eft.Gallaria.Requests;
+using ValraVia.Activities.Support.DTO.Eft.Gallaria.Responses;
+using ValraVia.Activities.Support.Enums.Eft.Gallaria;
+using ValraVia.Activities.Support.TransferObjects.Eft.Gallaria;
+using EBTSaleRequest = ValraVia.Activities.Support.DTO.Eft.Gallaria.Requests.EBTFoodstampSaleRequest;
+using GallariaResponse = ValraVia.Activities.Support.DTO.Eft.Gallaria.Responses.GallariaResponse;
+using GallariaReceiptType = ValraVia.Activities.Support.DTO.Eft.Gallaria.Card.Receipts.GallariaReceiptType;
+using NewRelic.Api.Agent;
+
+namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
+{
+    /// <summary>
+    /// EBT food-stamp sale, with the request type aliased as EBTSaleRequest.
+    /// </summary>
+    [Export(typeof(BaseCommandActivity))]
+    public class FoodstampSaleCommandActivity : EBTBaseCommandActivity<EBTSaleRequest>
+    {
+        [Trace(Intrinsic = true)]
+        protected override GallariaResponse PerformPdcSale(GallariaRequest<EBTSaleRequest> transactionRequestStream)
+        {
+            return RequestPdcSale(transactionRequestStream.XMLString, "PerformFoodstampSale");
+        }
+    }
+}

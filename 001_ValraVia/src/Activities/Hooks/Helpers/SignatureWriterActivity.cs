@@ -1,0 +1,59 @@
+namespace ValraVia.Activities.Hooks.Helpers
+{
+    public partial class SignatureWriterActivity : Support.IResultActivity<Support.DTO.Hooks.Helpers.SignatureWriterResult>
+    {
+        /// <summary>
+        /// Target width for ResizeImageAuto. The height is scaled to keep the aspect ratio.
+        /// </summary>
+        protected const int _resizeWidth = 255;
+        protected const int _signatureWidth = 400;
+        protected const int _signatureHeight = 100;
+
+        public string InvoiceNumber { get; set; }
+
+        public Support.DTO.Hooks.Helpers.SignatureWriterRequest SignatureWriterRequest { get; set; }
+
+        public Support.DTO.Eft.EftHandlerResult EftHandlerResult { get; set; }
+
+
+        public RetailHero.POS.Core.Shared.Contracts.Models.ITransaction Transaction { get; set; }
+
+        public Support.DTO.Hooks.Helpers.SignatureWriterResult Execute()
+        {
+
+            return CreateBitMapSignature();
+        }
+
+        protected virtual Support.DTO.Hooks.Helpers.SignatureWriterResult CreateBitMapSignature()
+        {
+            System.Drawing.Bitmap bitmap = default(System.Drawing.Bitmap);
+            string filedest = SaveBitmap(bitmap, InvoiceNumber);
+            return new Support.DTO.Hooks.Helpers.SignatureWriterResult { SignaturePath = filedest };
+
+        }
+        /// <summary>
+        /// Integer arithmetic. A 400x100 image becomes 255 x (255*100/400) = 255x63, with the
+        /// fraction dropped.
+        /// </summary>
+        internal System.Drawing.Bitmap ResizeImageAuto(System.Drawing.Bitmap b) => Support.Globals.ResizeImage(b, _resizeWidth, _resizeWidth * b.Height / b.Width);
+
+        /// <summary>
+        /// Writes the image as a BMP into the day folder and returns the full path. The image is
+        /// disposed here, so callers must not use it afterwards.
+        /// </summary>
+        protected virtual string SaveBitmap(System.Drawing.Bitmap image, string accountNumber)
+        {
+            string fileName = GenerateFileName(accountNumber);
+            string InvoicePath = GenerateDayFolder();
+
+
+            // The folder and file name are joined with a backslash, so this path is Windows-only.
+            string pathToSave = (InvoicePath + "\\" + fileName);
+
+            image.Save(pathToSave, System.Drawing.Imaging.ImageFormat.Bmp);
+            image.Dispose();
+            return pathToSave;
+        }
+
+    }
+}

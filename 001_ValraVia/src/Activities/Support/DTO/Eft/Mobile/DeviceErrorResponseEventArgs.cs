@@ -1,0 +1,13 @@
+using System;
+
+namespace ValraVia.Activities.Support.DTO.Eft.Mobile
+{
+	/// <summary>
+	/// Carries the device's error response text unchanged.
+	/// </summary>
+	public class DeviceErrorResponseEventArgs : System.EventArgs
+	{
+		public String DeviceErrorResponse { get { return _response; } set { _response = value; } }
+		private String _response;
+	}
+}

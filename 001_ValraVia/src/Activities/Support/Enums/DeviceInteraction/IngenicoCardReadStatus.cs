@@ -1,0 +1,16 @@
+namespace ValraVia.Activities.Support.Enums.DeviceInteraction
+{
+    /// <summary>
+    /// Values are numeric codes and skip four, five and eight.
+    /// </summary>
+    public enum IngenicoCardReadStatus
+    {
+        GoodRead=0,
+        BadRead=1,
+        Cancelled=2,
+        ButtonPressed=3,
+        InvalidPrompt=6,
+        EncryptionFailed=7,
+        Declined=9
+    }
+}
