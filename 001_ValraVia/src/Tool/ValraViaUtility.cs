@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ValraVia.Activities.Support;
-using ValraVia.TSSWebService;
 using Timer = System.Timers.Timer;
 
 namespace ValraVia.Tool
