@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using ValraVia.Activities.Support.Configuration;
 using ValraVia.Configuration.Management.Views.Interfaces;
 using ValraVia.VsDesign.Framework.Configuration;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using ValraVia.Activities.Support.Configuration;
 using ValraVia.Configuration.Management.Views.Interfaces;
 using ValraVia.VsDesign.Framework.Configuration;
 
@@ -132,8 +131,10 @@ namespace ValraVia.Configuration.Management.Views.Models
           this.SelectedGiftCardItemIndex = -1;
           NotifyPropertyChanged("SelectedGiftCardItem");
 
-          // This reads m_DisplayedGiftCardItem, not the new selection, so the displayed copy is
-          // rebuilt from whatever was displayed before; it must be non-null by this point.
+          // The displayed copy is rebuilt from the new selection; with no selection it is rebuilt
+          // from whatever was displayed before, which must be non-null by this point.
+          if (value != null)
+            m_DisplayedGiftCardItem = value;
           DisplayNewGiftCardItem();
           var currentItemNameToSelect = SelectedGiftCardItem?.Name;
 
@@ -409,6 +410,26 @@ namespace ValraVia.Configuration.Management.Views.Models
         {
           bStatus = true;
         }
+      }
+
+      // The gift card options count as well, in the form UpdateConfiguration writes them
+      var savedOptions = new List<string>()
+      {
+        CurrentConfigurationRepository.GetConfigurationValue(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.ValraviaConnectGiftCardsEnabled),
+        CurrentConfigurationRepository.GetConfigurationValue(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.ValraviaConnectGiftCardReloadEnabled),
+        CurrentConfigurationRepository.GetConfigurationValue(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.ValraviaConnectGiftSecurityEnabled),
+        CurrentConfigurationRepository.GetConfigurationValue(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.ValraviaConnectSecurityLevelKey)
+      };
+      var viewModelOptions = new List<string>()
+      {
+        (this.GiftCardsEnabled) ? "Yes" : "No",
+        (this.GiftCardReloadActionEnabled == true) ? "Yes" : "No",
+        (this.GiftSecurityLevelEnabled == true) ? "Yes" : "No",
+        this.SecurityLevel.ToString()
+      };
+      if (savedOptions.SequenceEqual(viewModelOptions) != true)
+      {
+        bStatus = true;
       }
 
       // Determine it the configuration has changed

@@ -4,13 +4,11 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using ValraVia.Configuration.Management.Resources;
 using ValraVia.Configuration.Management.Framework.Utilities;
-using ValraVia.CaptureTenderCommon.Common;
 using ValraVia.Configuration.Management.Views.Interfaces;
 using ValraVia;
 using ValraVia.Data.Enums;
-using ValraVia.Data.OfflineCapture;
+using ValraVia.Data.Offline.Repositories;
 using ValraVia.Data.RMS.Repositories;
-using ValraVia.OfflineMode;
 using ConfigurationManager = System.Configuration.ConfigurationManager;
 using ConfigurationRepositories = ValraVia.Data.RMS.Repositories;
 

@@ -14,9 +14,15 @@ namespace ValraVia.Configuration.Management.Views.Models
         {
         private Tender baseTender;
 
-        public string Code { get; set; }
+        /// <summary>
+        /// The base tender's code, the one the tenders tab validates and saves.
+        /// </summary>
+        public string Code { get { return BaseTender?.TenderCode; } set { BaseTender.TenderCode = value; } }
 
-        public int TenderId { get; set; }
+        /// <summary>
+        /// The base tender's id, the one the tenders tab validates and saves.
+        /// </summary>
+        public int TenderId { get { return BaseTender == null ? 0 : BaseTender.TenderId; } set { BaseTender.TenderId = value; } }
 
         public GallariaCardType CardType { get; set; }
 

@@ -7,7 +7,6 @@ using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using ValraVia.Activities.Support.DTO.CO3.Buttons;
 using ValraVia.Activities.Support.DTO.Configuration;
-using ValraVia.Configuration.Management.Framework.TenderTypeValidation;
 using ValraVia.Configuration.Management.Framework.Utilities;
 using ValraVia.Configuration.Management.Resources;
 using ValraVia.Configuration.Management.Support.Enums;
@@ -218,7 +217,6 @@ namespace ValraVia.Configuration.Management.Views.Models
 
             TenderDetailsEnabled = true;
             RemoveTenderButtonEnabled = true;
-            SelectedTenderIndex = 0;
             }
 
         public ViewModelValidationResult ValidateTenderDetails()

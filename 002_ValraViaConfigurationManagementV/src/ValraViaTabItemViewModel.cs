@@ -6,10 +6,8 @@ using System.Linq;
 using ValraVia.Configuration.Management.Views.Interfaces;
 using ValraVia.Configuration.ValraViaService.Interfaces;
 using ValraVia.VsDesign.Framework.Configuration;
-using ValraVia.Activities.Support.Configuration;
 using ValraVia.Activities.Support.Enums.Configuration;
 
-using RetailHero.POS.Core.Shared.Models;
 
 
 namespace ValraVia.Configuration.Management.Views.Models
@@ -530,7 +528,8 @@ namespace ValraVia.Configuration.Management.Views.Models
         CurrentConfigurationRepository.GetConfigurationValue(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.ValraviaConnectDisplayScanned),
         CurrentConfigurationRepository.GetConfigurationValue(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.ValraviaConnectDisplayMerchant),
         CurrentConfigurationRepository.GetConfigurationValue(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.SpecialRequireSignatureCheckBoxVoidReturnKey),
-        CurrentConfigurationRepository.GetConfigurationValue(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.SpecialAmountDisableCheckBoxKey)
+        CurrentConfigurationRepository.GetConfigurationValue(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.SpecialAmountDisableCheckBoxKey),
+        CurrentConfigurationRepository.GetConfigurationValue(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.EnableLogging)
 
       };
 
@@ -553,7 +552,8 @@ namespace ValraVia.Configuration.Management.Views.Models
         ((bool)this.ShowScannedItem) ? "Yes" : "No",
         ((bool)this.ShowMerchantId) ? "Yes" : "No",
         ((bool)this.RequireSignatureVoidReturn) ? "Yes" : "No",
-        ((bool)this.DisableAmountConfirm) ? "Yes" : "No"
+        ((bool)this.DisableAmountConfirm) ? "Yes" : "No",
+        ((bool)this.EnableLogging) ? "Yes" : "No"
       };
       
       if (this.SerialPortNumberIsEnabled == true)

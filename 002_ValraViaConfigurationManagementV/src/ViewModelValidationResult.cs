@@ -12,6 +12,16 @@ namespace ValraVia.Configuration.Management.Views.Models
 
         public string Message { get; set; }
 
+        /// <summary>
+        /// ValidInput under the name the Advanced, Gift card and ValraVia tabs use.
+        /// </summary>
+        public bool Result { get { return ValidInput; } set { ValidInput = value; } }
+
+        /// <summary>
+        /// Message under the name the Advanced, Gift card and ValraVia tabs use.
+        /// </summary>
+        public string OptionalMessage { get { return Message; } set { Message = value; } }
+
         public ViewModelValidationResult()
             {
             ValidInput = true;

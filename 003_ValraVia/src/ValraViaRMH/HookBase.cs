@@ -5,7 +5,6 @@ using ValraVia.Activities;
 using ValraVia.Activities.Support;
 
 using RetailHero.POS.Core.Shared;
-using RetailHero.POS.Core.Shared.Extensions.Contracts;
 
 
 namespace ValraViaRMH

@@ -10,8 +10,6 @@ using RetailHero.POS.Core.Shared.Services;
 using RetailHero.POS.Core.Shared.Contracts.Extensions;
 using RetailHero.POS.Core.Shared.MetaData;
 using RetailHero.POS.Core.Shared.Enumerations;
-using RetailHero.POS.Core.Shared.Windows.Controls.TaskButton.Activities;
-using RetailHero.POS.Core.Shared.Extensions.Contracts;
 using ValraVia.Activities;
 using ValraVia.Activities.Support;
 

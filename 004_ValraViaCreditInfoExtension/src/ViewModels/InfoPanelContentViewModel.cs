@@ -3,7 +3,6 @@ using RetailHero.POS.Core.Shared.Commands;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using RetailHero.POS.Core.Shared.Contracts.Services;
 using RetailHero.POS.Core.Shared.Contracts.ViewModels;
-using RetailHero.POS.Core.Shared.Helpers;
 using RetailHero.POS.Core.Shared.Services;
 
 using System;
@@ -169,6 +168,7 @@ namespace ValraViaCreditInfoExtension.ViewModels
                         if (cardNumber.Length >= 4)
                         { cardInfo.Last4 = cardNumber.Substring(cardNumber.Length - 4, 4); }
                         cardInfo.CardType = Enum.GetName(typeof(GallariaCardType), sqlDataReader.GetInt32(1));
+                        cardInfo.Expiration = sqlDataReader.GetString(2);
                     }
                 }
             }

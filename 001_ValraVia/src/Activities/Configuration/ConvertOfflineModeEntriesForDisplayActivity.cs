@@ -2,7 +2,6 @@ namespace ValraVia.Activities.Configuration
 {
     using ValraVia.Activities.Support;
     using ValraVia.Activities.Support.DTO.Configuration;
-    using ValraVia.Activities.Support.RmsInteractionServiceReference;
 
     public class ConvertOfflineModeEntriesForDisplayActivity : IResultActivity<OfflineModeDisplayEntry[]>
     {

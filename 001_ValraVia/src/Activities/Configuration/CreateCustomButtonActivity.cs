@@ -1,6 +1,5 @@
 using System;
 using ValraVia.Activities.Support;
-using ValraVia.Data.RMS.Model;
 using ValraVia.Data.RMS.Repositories;
 
 namespace ValraVia.Activities.Configuration

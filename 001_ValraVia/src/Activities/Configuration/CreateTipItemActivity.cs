@@ -1,8 +1,6 @@
 using System.Data.OleDb;
 using ValraVia.Activities.Configuration;
 using ValraVia.Activities.Support;
-using ValraVia.Data.Model.Exceptions;
-using ValraVia.Data.RMS.Model;
 using ValraVia.Data.RMS.Repositories;
 
 namespace ValraVia.Activities.Configuration

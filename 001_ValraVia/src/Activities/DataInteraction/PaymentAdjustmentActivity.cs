@@ -2,7 +2,6 @@ using RetailHero.POS.Core.Shared.Contracts.Models;
 using ValraVia.Activities.Support;
 using ValraVia.Data.RMS.Models;
 using ValraVia.Data.RMS.Repositories;
-using ValraVia.TrackSoftwareService;
 
 namespace ValraVia.Activities.DataInteraction
 {

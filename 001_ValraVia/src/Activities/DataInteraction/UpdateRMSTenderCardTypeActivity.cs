@@ -5,7 +5,6 @@ using ValraVia.Activities.Support;
 using ValraVia.Data.Enums;
 using ValraVia.Data.RMS.Models;
 using ValraVia.Data.RMS.Repositories;
-using ValraVia.TrackSoftwareService;
 
 namespace ValraVia.Activities.DataInteraction
 {
@@ -64,8 +63,8 @@ namespace ValraVia.Activities.DataInteraction
         /// </summary>
         /// <param name="b">The card type.</param>
         /// <param name="c">The tender entry.</param>
-        /// <returns>TenderEntryEntity.</returns>
-        private TenderEntryEntity GetCardTypeEntity(GallariaCardType b, TenderEntryEntity c)
+        /// <returns>GallariaCardTypeEntity.</returns>
+        private GallariaCardTypeEntity GetCardTypeEntity(GallariaCardType b, TenderEntryEntity c)
         {
             // Callers assign this result directly to GallariaCardTypeEntity, so a null here leaves
             // the line with no card type entity.

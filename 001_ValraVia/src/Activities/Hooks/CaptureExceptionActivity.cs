@@ -1,4 +1,3 @@
-using RetailHero.POS.Core.Shared.Extensions;
 using ValraVia.Activities.Support;
 
 namespace ValraVia.Activities.Hooks

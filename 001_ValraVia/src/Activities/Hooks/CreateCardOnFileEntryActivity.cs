@@ -1,20 +1,10 @@
-using RetailHero.POS.Core.Shared.Configuration;
 using RetailHero.POS.Core.Shared.Contracts.Models;
-using RetailHero.POS.Core.Shared.Extensions;
-using RetailHero.POS.Core.Shared.Service;
-using ValraVia.Common.DomainFramework;
-using ValraVia.Core.Diagnostics;
 using ValraVia.Data.RMS.Models;
 using ValraVia.Data.RMS.Repositories;
-using ValraVia.Data.GallariaMerchant.BusinessObjects;
-using ValraVia.Data.GallariaMerchant.ViewModels;
-using ValraVia.Data.GallariaMerchant.ViewModelsMapping;
 using ValraVia.Activities.Support;
 using ValraVia.Activities.Support.DTO.Eft;
 using ValraVia.Activities.Support.DTO.Eft.Gallaria;
 using ValraVia.Activities.Support.Enums.Eft;
-using ValraVia.Activities.Support.DTO.Eft.Mapping;
-using ValraVia.Activities.Support.DTO.Eft.Mapping.Gallaria;
 
 namespace ValraVia.Activities.Hooks
 {

@@ -1,17 +1,9 @@
-using RetailHero.POS.Core.Shared.Configuration;
 using RetailHero.POS.Core.Shared.Contracts.Models;
-using RetailHero.POS.Core.Shared.Extensions;
-using RetailHero.POS.Core.Shared.Service;
-using ValraVia.Common.Core;
-using ValraVia.Common.DomainFramework;
-using ValraVia.Core.Diagnostics;
 using ValraVia.Data.Enums;
-using ValraVia.Data.RMS.Enums;
 using ValraVia.Activities.Support;
 using ValraVia.Activities.Support.Enums.DeviceInteraction;
 using ValraVia.Activities.Support.Enums.Eft;
 using ValraVia.Activities.Views.Models;
-using LineItem = ValraVia.Data.RMS.Models.LineItem;
 
 namespace ValraVia.Activities.Hooks
 {

@@ -1,11 +1,9 @@
 using System;
 
 using ValraVia.Activities.Support;
-using ValraVia.Activities.Support.Utility;
 
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using RetailHero.POS.Core.Shared.Enumerations;
-using RetailHero.POS.Core.Shared.Models.Statistics;
 
 namespace ValraVia.Activities.Hooks
 {

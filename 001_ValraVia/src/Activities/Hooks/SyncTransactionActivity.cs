@@ -1,9 +1,7 @@
 using System;
 
-using ValraVia.Activities.Support.Utility;
 using ValraVia.Activities.Support;
 using ValraVia.Activities.Support.DTO.Configuration;
-using ValraVia.Services.Tfs.SqlLite;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 
 namespace ValraVia.Activities.Hooks

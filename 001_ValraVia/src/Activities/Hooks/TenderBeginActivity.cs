@@ -5,18 +5,12 @@ using ValraVia.Activities.Support;
 using ValraVia.Activities.Support.AttributeMetadata;
 using ValraVia.Activities.Support.DTO;
 using ValraVia.Activities.Support.DTO.Configuration;
-using ValraVia.Activities.Support.Utility;
 using ValraVia.Activities.Views;
 using ValraVia.Data.RMS.Repositories;
-using ValraVia.Data.Repositories;
-using ValraVia.Services.Tfs.Support;
-using ValraVia.Services.Tfs.Visitor;
 
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using RetailHero.POS.Core.Shared.Enumerations;
-using RetailHero.POS.Core.Shared.Helper;
 using RetailHero.POS.Core.Shared.Services;
-using RetailHero.POS.Core.Shared.Models;
 
 namespace ValraVia.Activities.Hooks
 {

@@ -5,20 +5,14 @@ using System.Xml.Serialization;
 using ValraVia.Activities.Support;
 using ValraVia.Activities.Support.AttributeMetadata;
 using ValraVia.Activities.Support.DTO.Configuration;
-using ValraVia.Activities.Support.Utility;
 using ValraVia.Activities.Support.DTO;
 using ValraVia.Activities.Support.DTO.Eft;
 using ValraVia.Activities.Views;
 using ValraVia.Data.RMS.Repositories;
-using ValraVia.Data.Repositories;
 
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using RetailHero.POS.Core.Shared.Services;
-using RetailHero.POS.Core.Shared.Models;
-using RetailHero.POS.Core.Shared.Models.Items;
 using RetailHero.POS.Core.Shared.Enumerations;
-using RetailHero.POS.Core.Shared.Publisher;
-using RetailHero.POS.Core.Shared.Helper;
 
 namespace ValraVia.Activities.Hooks
 {

@@ -9,7 +9,6 @@ namespace ValraVia.Activities.Views
 
     using ValraVia.Activities.Eft.OfflineMode.Helpers;
     using ValraVia.Activities.Support.Events;
-    using ValraVia.Activities.Support.Resources;
     using ValraVia.Activities.Views.Models;
 
     #endregion

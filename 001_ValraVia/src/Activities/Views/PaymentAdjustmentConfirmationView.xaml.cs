@@ -5,13 +5,8 @@ namespace ValraVia.Activities.Views
     using System.Windows;
     using System.Windows.Controls;
 
-    using ValraVia.Activities.Eft.Purchase.Services;
-    using ValraVia.Activities.Eft.Refund;
-    using ValraVia.Activities.Logging;
     using ValraVia.Activities.Views.Models;
-    using ValraVia.Common.Resources;
     using ValraVia.Data.RMS.Models;
-    using ValraVia.TrackSoftwareService;
 
     #endregion
     /// <summary>

@@ -7,17 +7,10 @@ namespace ValraVia.Activities.Views
     using System.Windows.Controls;
     using System.Windows.Threading;
 
-    using ValraVia.Activities.Eft.Refund;
-    using ValraVia.Activities.Eft.Settlement.Services;
-    using ValraVia.Activities.Logging;
     using ValraVia.Activities.Support;
-    using ValraVia.Activities.Support.Resources;
     using ValraVia.Activities.Views.Models;
-    using ValraVia.Common.CustomForms;
-    using ValraVia.Common.XmlDataExchange;
     using ValraVia.Data.RMS.Models;
     using ValraVia.Data.RMS.Repositories;
-    using ValraVia.TrackSoftwareService;
 
     using RetailHero.POS.Core.Shared.Contracts.Models;
 

@@ -20,6 +20,24 @@ namespace ValraVia.Data.Enums
         GiftCashOut=12,
         GiftIssue=13,
         GiftVoid=14,
-        EBTBalanceCheck=15
+        EBTBalanceCheck=15,
+        CreditCard=16,
+        DebitCard=17,
+        GiftCard=18,
+        WarrantyEnrollment=19,
+        WarrantyRefund=20,
+        Refund=21,
+        CancelLastTransaction=22,
+        LevelTwoThree=23,
+        QueryTransaction=24,
+        CreditSwiped=25,
+        CreditTap=26,
+        EBTManualUnsolicitedKeying=27,
+        PIN=28,
+        Cash=29,
+        Cheque=30,
+        Credit=31,
+        Debit=32,
+        Null=33
     }
 }

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using HidLibrary;
 using ValraVia.Activities.Support;
 using ValraVia.Activities.Support.DTO.Eft.Mobile;
-using ValraVia.Activities.Support.DTO.Organization;
 
 namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
 {
@@ -92,7 +91,9 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
 
             try
             {
-                // If no device was ever found, this returns before msrReadData is set.
+                // The listening loop is stopped first, so it cannot reopen the device disposed below.
+                this.msrReadData = true;
+
                 if (hidIdTechMsrDevice == null) 
                     return;
 
@@ -100,8 +101,6 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
                 {
                     hidIdTechMsrDevice.Dispose();
                 }
-
-                this.msrReadData = true;
             }
             catch (Exception ex)
             {
@@ -121,9 +120,9 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
         {
             this.GetDevice();
 
-            // The device is opened only when it was found and is not already open, so repeated
-            // loop passes do not reopen it.
-            if (hidIdTechMsrDevice != null && !hidIdTechMsrDevice.IsOpen)
+            // The device is opened only when it was found, is not already open and the reader is not
+            // closing, so repeated loop passes and a closing reader do not reopen it.
+            if (hidIdTechMsrDevice != null && !hidIdTechMsrDevice.IsOpen && !this.msrReadData)
             {
                 hidIdTechMsrDevice.MonitorDeviceEvents = true;
 
@@ -304,6 +303,19 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
         #endregion
 
         #region Utility Functions
+        /// <summary>
+        ///     Checks that the report holds a good read: a zero read status and a declared length
+        ///     that reaches the card type and stays inside the buffer.
+        /// </summary>
+        /// <param name="readData">The read data.</param>
+        /// <returns><c>true</c> when the report carries no read error.</returns>
+        private bool CheckForException(byte[] readData)
+        {
+            var length = MSRDataEntity.DeclaredLength(readData);
+
+            return readData[MSRDataEntity.StatusIndex] == 0 && length >= MSRDataEntity.FieldsIndex - 3 && length <= readData.Length - 3;
+        }
+
         /// <summary>
         ///     His the byte.
         /// </summary>

@@ -101,6 +101,12 @@ namespace ValraVia.Activities.DeviceInteraction.Ingenico
             transaction.PrependInputParameters(this);
             transaction.PrependInputParameters("response", (Func<string>)(() => deviceResponse));
 
+            // The built request is written before the reply is awaited; without a builder or a
+            // request the activity waits for a message the terminal sends on its own.
+            var request = RequestBuilder?.Execute();
+            if (request != null)
+                serialPort.Write(request, 0, request.Length);
+
             try
             {
                 // WaitOne returns on timeout too, so deviceResponse may still hold an earlier or

@@ -6,7 +6,6 @@ using System.Threading;
 using ValraVia.Activities.Exceptions.DeviceInteraction.Ingenico;
 using ValraVia.Activities.Support;
 using ValraVia.Activities.Support.Enums.DeviceInteraction;
-using ValraVia.Foundation.Logging;
 
 namespace ValraVia.Activities.DeviceInteraction.Ingenico
 {

@@ -31,7 +31,7 @@ namespace ValraVia.Activities.Hooks.Helpers
                 // CALC is set to false before recalculating. The recalculated transaction replaces
                 // the property.
                 Transaction.CALC = false;
-                Transaction = ValraVia.Transaction.Calculate(Transaction, RetailHero.POS.Core.Shared.Contracts.Models.CalculationMode.Normal);
+                Transaction = Transaction.Calculate(RetailHero.POS.Core.Shared.Contracts.Models.CalculationMode.Normal);
             }
         }
     }

@@ -3,21 +3,8 @@ using RetailHero.POS.Core.Shared.Contracts.Models;
 using System.Windows;
 using ValraVia.Activities.Support.DTO.Eft;
 using ValraVia.Activities.Support.Enums.Eft;
-using ValraVia.Activities.Support.DTO.Collections;
-using ValraVia.Activities.Support.Services;
 using RetailHero.POS.Core.Shared;
-using ValraVia.ServiceManager;
-using ValraVia.Hooks;
 using ValraVia.Activities.Hooks.Helpers.Receipts;
-using ValraVia.Activities.Support.XmlSerializer;
-using ValraVia.Activities.Support.Locks;
-using ValraVia.Activities.Support.Providers;
-using ValraVia.Activities.Support.Enums.Hardware;
-using ValraVia.Activities.Support.Models.Tender;
-using ValraVia.Activities.Support.Config;
-using ValraVia.APIAPI.Models;
-using ValraVia.Activities.Support.Models.Exceptions;
-using ValraVia.CommsState;
 using System.Runtime.CompilerServices;
 
 namespace ValraVia.Activities.Hooks.Helpers

@@ -1,23 +1,11 @@
 using ValraVia.Activities.Support;
-using ValraVia.Activities.Support.DTO.Collections;
 using ValraVia.Activities.Support.Enums.Eft;
 using ValraVia.Activities.Support.Enums.Eft.Gallaria;
-using ValraVia.Activities.Support.Services;
 using ValraVia.Activities.Support.DTO.Eft;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using System.Collections.Generic;
 using RetailHero.POS.Core.Shared;
-using ValraVia.ServiceManager;
-using ValraVia.Hooks;
 using ValraVia.Activities.Hooks.Helpers.Receipts;
-using ValraVia.Activities.Support.XmlSerializer;
-using ValraVia.Activities.Support.Locks;
-using ValraVia.Activities.Support.Providers;
-using ValraVia.Activities.Support.Enums.Hardware;
-using ValraVia.Activities.Support.Models.Tender;
-using ValraVia.Activities.Support.Config;
-using ValraVia.APIAPI.Models;
-using ValraVia.Activities.Support.Models.Exceptions;
 using ValraVia.Activities.Support.Models.Eft;
 using System.Runtime.CompilerServices;
 

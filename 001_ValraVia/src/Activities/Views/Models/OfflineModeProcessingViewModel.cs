@@ -7,8 +7,6 @@ namespace ValraVia.Activities.Views.Models
     using System.Windows;
     
     using ValraVia.Activities.Support.DTO.Configuration;
-    using ValraVia.Activities.Support.Resources;
-    using ValraVia.Common.Resources;
     
     #endregion
     /// <summary>

@@ -1,6 +1,5 @@
 namespace ValraVia.Activities.Views.Models
 {
-    using ValraVia.Activities.Support.Resources;
 
     #region Using Directives
 

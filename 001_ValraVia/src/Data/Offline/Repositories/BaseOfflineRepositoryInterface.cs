@@ -1,8 +1,5 @@
-using Community.CsharpSqlite.SQLiteClient;
 using System.Collections.Generic;
 using System.Linq;
-using ValraVia.Data.Extensions;
-using ValraVia.Data.Utility.PropertySetter;
 
 namespace ValraVia.Data.Offline.Repositories
 {

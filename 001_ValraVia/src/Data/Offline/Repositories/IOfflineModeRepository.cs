@@ -1,6 +1,5 @@
 using ValraVia.Data.Enums;
 using ValraVia.Data.Offline.Models;
-using ValraVia.Data.Offline.SqlStatements;
 using System.Collections.Generic;
 
 namespace ValraVia.Data.Offline.Repositories

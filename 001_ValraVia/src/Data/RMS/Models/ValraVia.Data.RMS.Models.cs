@@ -11,6 +11,8 @@ namespace ValraVia.Data.RMS.Models
         public const string TransactionEntryId = "TransactionEntryID";
         public const string TransactionNumber = "TransactionNumber";
         public const string ValraViaPaymentId = "ValraViaPaymentID";
+        public const string AccountLastFour = "AccountLastFour";
+        public const string TipAmount = "TipAmount";
     }
 
     /// <summary>

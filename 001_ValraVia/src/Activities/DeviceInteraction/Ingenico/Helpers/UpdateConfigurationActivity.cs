@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using ValraVia.Activities.Exceptions;
 using ValraVia.Activities.Support;
 using ValraVia.Activities.Support.Enums.DeviceInteraction;
-using ValraVia.Foundation.Logging;
 
 namespace ValraVia.Activities.DeviceInteraction.Ingenico.Helpers
 {

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using ValraVia.Activities.Support;
-using ValraVia.Foundation.Logging;
 
 namespace ValraVia.Activities.DeviceInteraction.Ingenico.Requests
 {

@@ -9,7 +9,6 @@ using ValraVia.Activities.Eft.Gallaria.Processors.TransactionRefund;
 using ValraVia.Activities.Support;
 using ValraVia.Activities.Support.DTO.Eft;
 using ValraVia.Data.Enums;
-using ValraVia.Data.POCOs;
 
 namespace ValraVia.Activities.Eft.Gallaria.Processors
 {

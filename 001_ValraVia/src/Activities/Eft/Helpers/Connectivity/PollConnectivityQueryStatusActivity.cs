@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
 using ValraVia.Activities.Support;
-using ValraVia.Activities.Support.Services;
-using ValraVia.Activities.Support.Providers;
 
 namespace ValraVia.Activities.Eft.Helpers.Connectivity
 {

@@ -9,6 +9,12 @@ namespace ValraVia.Activities.Support.Enums.Configuration
         None=1,
         Verifone_VX805=2,
         Ingenico_ISC250=3,
-        Quest_MiniSmart=4
+        Quest_MiniSmart=4,
+        Mx915=5,
+        Eft105=6,
+        Eft107=7,
+        Eft205=8,
+        SureSwipe=9,
+        SureSwipePro=10
     }
 }

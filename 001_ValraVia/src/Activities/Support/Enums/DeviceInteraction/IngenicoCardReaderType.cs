@@ -22,5 +22,10 @@ namespace ValraVia.Activities.Support.Enums.DeviceInteraction
         /// Contactless card reader.
         /// </summary>
         Cless = 0x00000002,
+
+        /// <summary>
+        /// A device with a stripe, a smart card (EMV) and a contactless reader.
+        /// </summary>
+        BleuDeviceWithCardReaderStripeEmvCtls = MSR | SCR | Cless,
     }
 }

@@ -6,7 +6,6 @@ using System.IO;
 using System.IO.Ports;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using ValraVia.Foundation.Logging;
 using ValraVia.Activities.Support;
 
 namespace ValraVia.Activities.DeviceInteraction.Ingenico.Helpers.Signature

@@ -9,11 +9,9 @@ using ValraVia.Activities.Support.DTO.Eft.Helpers;
 using ValraVia.Activities.Support.DTO.Eft.Gallaria.Requests;
 using ValraVia.Activities.Support.DTO.Eft.Gallaria.Responses;
 using ValraVia.Activities.Support.Enums.Eft.Gallaria;
-using ValraVia.Activities.Support.Migrations.DataAccess;
 using ValraVia.Activities.Support.TransferObjects.Eft.Gallaria;
 using ValraVia.Data.RMS.Models;
 using ValraVia.Data.RMS.Repositories;
-using ValraVia.Data.RMS.Support.Enums;
 
 namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
 {
@@ -48,7 +46,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
         protected override bool CommandRequiresPadReset { get { return true; } }
 
         [ExcludeFromCodeCoverage]
-        [Trace(Intrinsic = true)]
+        [Trace]
         protected override GallariaResponse PerformPayment(string invoiceNumber, CardOnFileSelectionResult cardOnFileSelectionResult)
         {
             GallariaResponse adjustmentResult;

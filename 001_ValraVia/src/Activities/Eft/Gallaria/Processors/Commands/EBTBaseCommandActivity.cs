@@ -44,7 +44,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
         /// </summary>
         protected override bool ShouldRestartNetEPayProcess { get { return true; } }
 
-        [Trace(Intrinsic = true)]
+        [Trace]
         protected override GallariaResponse PerformPayment(string invoiceNumber, CardOnFileSelectionResult cardOnFileSelectionResult)
         {
             // The method name is taken by reflection so that log lines from the shared code can be
@@ -54,7 +54,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
             return RequestPdcSale(BuildEBTRequest(invoiceNumber).XMLString, loggerMethodName);
         }
 
-        [Trace(Intrinsic = true)]
+        [Trace]
         protected GallariaResponse RequestPdcSale(string requestXmlString, string loggerMethodName)
         {
             var strResult = ClientXProcessor.ProcessTransaction(requestXmlString);
@@ -183,7 +183,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
         }
 
         [ExcludeFromCodeCoverage]
-        [Trace(Intrinsic = true)]
+        [Trace]
         protected GallariaRequest<T> BuildEBTRequest(string invoiceNumber)
         {
             var loggerMethodName = MethodBase.GetCurrentMethod().Name;
@@ -191,6 +191,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
             var transactionRequest = new GallariaRequest<T>()
             {
                 InvoiceNo = invoiceNumber,
+                Amount = Amount,
                 RefNo = RefNo,
                 OperatorID = CashierId,
                 RecordNumberRequested = RecordNumberRequested,
@@ -206,7 +207,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
             return transactionRequest;
         }
 
-        [Trace(Intrinsic = true)]
+        [Trace]
         protected GallariaRequest<T> BuildManualEBTRequest(string invoiceNumber)
         {
             var loggerMethodName = MethodBase.GetCurrentMethod().Name;

@@ -20,7 +20,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
         /// <summary>
         /// A balance inquiry goes through the same approve-or-throw logic as a sale.
         /// </summary>
-        [Trace(Intrinsic = true)]
+        [Trace]
         protected override GallariaResponse PerformPdcSale(GallariaRequest<EBTFoodstampBalanceRequest> transactionRequestStream)
         {
             return RequestPdcSale(transactionRequestStream.XMLString, "PerformFoodstampBalance");

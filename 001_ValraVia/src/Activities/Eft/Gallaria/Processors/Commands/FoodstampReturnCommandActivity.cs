@@ -18,7 +18,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
     [Export(typeof(BaseCommandActivity))]
     public class FoodstampReturnCommandActivity : EBTBaseCommandActivity<EBTReturnRequest>
     {
-        [Trace(Intrinsic = true)]
+        [Trace]
 
         protected override GallariaResponse PerformPdcSale(GallariaRequest<EBTReturnRequest> transactionRequestStream)
         {

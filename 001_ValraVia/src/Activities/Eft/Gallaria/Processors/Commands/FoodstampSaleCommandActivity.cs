@@ -18,7 +18,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
     [Export(typeof(BaseCommandActivity))]
     public class FoodstampSaleCommandActivity : EBTBaseCommandActivity<EBTSaleRequest>
     {
-        [Trace(Intrinsic = true)]
+        [Trace]
         protected override GallariaResponse PerformPdcSale(GallariaRequest<EBTSaleRequest> transactionRequestStream)
         {
             return RequestPdcSale(transactionRequestStream.XMLString, "PerformFoodstampSale");

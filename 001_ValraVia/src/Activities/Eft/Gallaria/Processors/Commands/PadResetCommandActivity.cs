@@ -22,7 +22,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
         /// Sends the OSSUSPD action to the pin pad with a 30-second timeout and returns the parsed
         /// response. Nothing here throws on a failed status.
         /// </summary>
-        [Trace(Intrinsic = true)]
+        [Trace]
         public GallariaResponse Execute()
         {
             MethodBase methodBase = MethodBase.GetCurrentMethod();
@@ -52,7 +52,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
                     GallariaEmvProcessor.ScannerModel = 0;
                 }
             }
-            else if (Settings.TargetDevice == TargetDevice.Mobile && (Settings.TargetDeviceType == TargetDeviceType.Core)||(Settings.TargetDeviceType == TargetDeviceType.SmartPOS))
+            else if (Settings.TargetDevice == TargetDevice.Mobile && (Settings.TargetDeviceType == TargetDeviceType.Core || Settings.TargetDeviceType == TargetDeviceType.SmartPOS))
             {
                 GallariaEmvProcessor.ScannerModel = 0;
             }

@@ -3,13 +3,13 @@ using System.Composition;
 using System.Threading;
 using System.Windows;
 using DSIEMVXLib;
-using LANNORIO.NCSALib;
 using ValraVia.Activities.Support;
 using ValraVia.Activities.Support.DTO.Eft.Gallaria.Responses;
 using ValraVia.Activities.Support.Enums.Configuration;
 using ValraVia.Activities.Support.Enums.Eft.Gallaria;
 using ValraVia.Activities.Support.TransferObjects.Eft.Gallaria;
 using ValraVia.Activities.Views;
+using ValraVia.Resources;
 using NLog;
 using IResultActivity = ValraVia.Activities.Support.IResultActivity<ValraVia.Activities.Support.DTO.Eft.Gallaria.Responses.GallariaResponse>;
 

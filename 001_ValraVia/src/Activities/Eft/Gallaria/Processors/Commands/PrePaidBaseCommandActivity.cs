@@ -23,7 +23,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
     {
         protected abstract string LoggingLabel { get; }
 
-        [Trace(Intrinsic = true)]
+        [Trace]
         protected override GallariaResponse PerformPayment(string invoiceNumber, CardOnFileSelectionResult cardOnFileSelectionResult)
         {
             MethodBase methodBase = MethodBase.GetCurrentMethod();

@@ -7,9 +7,6 @@ using ValraVia.Activities.Support.DTO.Eft.Gallaria.Responses;
 using ValraVia.Activities.Support.Enums.Eft.Gallaria;
 using ValraVia.Activities.Support.TransferObjects.Eft.Gallaria;
 using ValraVia.Data.RMS.Repositories;
-using ValraVia.Data.RMS.Support.Enums;
-using ValraVia.Activities.Support.Migrations.DataAccess;
-using ValraVia.Activities.Support.TransferObjects.Settings;
 using ValraVia.Data.RMS.Models;
 using GallariaPrePaidRequest = ValraVia.Activities.Support.DTO.Eft.Gallaria.Requests.PrePaidBaseRequest;
 using TransactionStatus = ValraVia.Activities.Support.Enums.Eft.Gallaria.TransactionStatus;
@@ -27,7 +24,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
         /// The label names the operation in the "Performing ..." log lines.
         /// </summary>
         protected override string LoggingLabel { [ExcludeFromCodeCoverage]
-            [Trace(Intrinsic = true)]
+            [Trace]
             get { return "Reload"; } }
     }
 }

@@ -21,7 +21,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
         protected override bool CommandRequiresPadReset { get { return true; } }
         
         [ExcludeFromCodeCoverage]
-        [Trace(Intrinsic = true)]
+        [Trace]
         protected override GallariaResponse PerformPayment(string invoiceNumber, CardOnFileSelectionResult cardOnFileSelectionResult)
         {
             // The stored-card branch and amount handling are left to the inherited

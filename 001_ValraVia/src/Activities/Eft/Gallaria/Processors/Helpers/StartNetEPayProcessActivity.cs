@@ -94,8 +94,8 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Helpers
                 // called with it.
                 var windowRect = process.MainWindowHandle;
                 // http://msdn.microsoft.com/en-us/library/windows/desktop/ms633548(v=vs.85).aspx
-                // only change if NOT currently hidden
-                if (!ShowWindow(windowRect, WindowShowStyle.Hide))
+                // show the window; the rest only runs if it was hidden
+                if (!ShowWindow(windowRect, WindowShowStyle.Show))
                 {
                     // http://msdn.microsoft.com/en-us/library/windows/desktop/ms633545(v=vs.85).aspx
                     // Activates and displays the window. If the window is minimized or 
@@ -103,8 +103,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Helpers
                     // An application should specify this flag when displaying the window for the first time.
                     if (!ShowWindow(windowRect, WindowShowStyle.Restore))
                     {
-                        // Runs only when Hide reported the window was visible and Restore reported
-                        // it was hidden.
+                        // Runs only when the window was hidden and Restore reported it hidden.
                         ShowWindow(windowRect, WindowShowStyle.Reset);
                     }
                 }

@@ -7,7 +7,18 @@ namespace ValraVia.Activities.Support.DTO.Eft.Mobile
 	/// </summary>
 	public class MSREventArgs: EventArgs
 	{
+		public MSREventArgs(SecureHeadMSRData data, string displayMessage)
+		{
+			_data = data;
+			DisplayMessage = displayMessage;
+		}
+
 		public SecureHeadMSRData MSRData { get { return _data; } set { _data = value; } }
+
+		/// <summary>
+		/// Status text to show once the read is handled.
+		/// </summary>
+		public string DisplayMessage { get; set; }
 
 		private SecureHeadMSRData _data;
 	}

@@ -42,5 +42,20 @@ namespace ValraVia.Activities.Support.DTO.Eft.Mobile
 		public string Bin { get; set; }
 
 		public string Expiration { get; set; }
+
+		/// <summary>
+		/// Card data of a credit swipe; an empty, invalid block for other swipes.
+		/// </summary>
+		public MSRCardData CreditCardData { get; set; } = new MSRCardData();
+
+		/// <summary>
+		/// Card data of a debit swipe; an empty, invalid block for other swipes.
+		/// </summary>
+		public MSRCardData DebitCardData { get; set; } = new MSRCardData();
+
+		/// <summary>
+		/// Card data of a gift (private label) swipe; an empty, invalid block for other swipes.
+		/// </summary>
+		public MSRCardData GiftCardData { get; set; } = new MSRCardData();
 	}
 }

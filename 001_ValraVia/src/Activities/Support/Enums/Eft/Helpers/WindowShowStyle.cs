@@ -17,6 +17,7 @@ namespace ValraVia.Activities.Support.Enums.Eft.Helpers
         ShowNoActivate = 8,
         Restore = 9,
         ShowDefault = 10,
-        ForceMinimized = 11
+        ForceMinimized = 11,
+        Reset = 10
     }
 }

@@ -1,4 +1,3 @@
-using ValraVia.Activities.Offline.Behavior;
 using ValraVia.Activities.Support;
 using ValraVia.Activities.Support.DTO.Eft;
 using ValraVia.Activities.Support.Enums.Eft;

@@ -25,13 +25,13 @@ namespace ValraVia.Activities.Support.DTO.Eft.Gallaria.Requests {
 		}
 
 		[XmlElement("InvoiceNo")]
-		public string InvoiceNumber {
+		public string InvoiceNo {
 			get;
 			set;
 		}
 
 		[XmlElement("RefNo")]
-		public string ReferenceNumber {
+		public string RefNo {
 			get;
 			set;
 		}
@@ -61,13 +61,28 @@ namespace ValraVia.Activities.Support.DTO.Eft.Gallaria.Requests {
 		}
 
 		[XmlElement("OperatorID")]
-		public string OperatorId {
+		public string OperatorID {
 			get;
 			set;
 		}
 
 		[XmlElement("Memo")]
 		public string Memo {
+			get;
+			set;
+		}
+
+		/// <summary>
+		/// The amount as a number; it is sent as the Purchase text.
+		/// </summary>
+		[XmlIgnore]
+		public decimal Amount {
+			get { return string.IsNullOrEmpty(Purchase) ? 0m : decimal.Parse(Purchase, System.Globalization.CultureInfo.InvariantCulture); }
+			set { Purchase = value.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture); }
+		}
+
+		[XmlElement("LaneID")]
+		public string LaneId {
 			get;
 			set;
 		}
@@ -91,7 +106,7 @@ namespace ValraVia.Activities.Support.DTO.Eft.Gallaria.Requests {
 		}
 
 		[XmlIgnore]
-		public bool OperatorIdSpecified {
+		public bool OperatorIDSpecified {
 			get;
 			set;
 		}

@@ -361,6 +361,12 @@ namespace ValraVia.Activities.Support.DTO.Eft.Gallaria.Requests
         /// </value>
         [XmlElement("AuthCode")]
         public string AuthorizationCode { get; set; }
+
+        /// <summary>
+        /// Gets or sets the process data of the sale being voided.
+        /// </summary>
+        [XmlElement("ProcessData")]
+        public string TransactionProcessID { get; set; }
     }
 }
 
@@ -375,7 +381,7 @@ namespace ValraVia.Activities.Support.DTO.Eft.Gallaria.Requests
     /// </summary>
     /// <typeparam name="T">The type of request.</typeparam>
     [XmlRoot("TStream")]
-    public class GallariaRequest<T>
+    public partial class GallariaRequest<T>
     {
         /// <summary>
         /// Gets or sets the Transaction.

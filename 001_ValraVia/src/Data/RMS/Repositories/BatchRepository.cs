@@ -1,0 +1,24 @@
+using ValraVia.Data.RMS.Models;
+using ValraVia.DataAccess;
+
+namespace ValraVia.Data.RMS.Repositories
+{
+    /// <summary>
+    /// Reads and writes the Batch table of the store database.
+    /// </summary>
+    public class BatchRepository : RepositoryBase<BatchEntity>, IBatchRepository
+    {
+        public BatchRepository()
+        {
+        }
+
+        public BatchRepository(string connectionString) : base(connectionString)
+        {
+        }
+
+        public override DatabaseTable PrimaryTable
+        {
+            get { return DatabaseTable.Batch; }
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using System.Data.SqlClient;
+using ValraVia.Data.RMS.Models;
+using ValraVia.DataAccess;
+
+namespace ValraVia.Data.RMS.Repositories
+{
+    /// <summary>
+    /// Reads and writes the Configuration table of the store database.
+    /// </summary>
+    public class ConfigurationRepository : RepositoryBase<ConfigurationEntity>, IConfigurationRepository
+    {
+        public ConfigurationRepository()
+        {
+        }
+
+        public ConfigurationRepository(string connectionString) : base(connectionString)
+        {
+        }
+
+        public override DatabaseTable PrimaryTable
+        {
+            get { return DatabaseTable.Configuration; }
+        }
+
+        /// <summary>
+        /// The id of the store's custom button captioned buttonName, or null when there is none.
+        /// </summary>
+        public static object GetButtonForButtonName(string buttonName)
+        {
+            using (var connection = new SqlConnection(RetailStoreDbConnectionStringBuilder.GetCurrentConnectionString()))
+            using (var command = new SqlCommand("SELECT ID FROM CustomButton WHERE Caption = @Caption", connection))
+            {
+                connection.Open();
+                command.Parameters.AddWithValue("@Caption", buttonName);
+                return command.ExecuteScalar();
+            }
+        }
+    }
+}

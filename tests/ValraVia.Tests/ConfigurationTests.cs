@@ -1,0 +1,488 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using ValraVia.Activities.Support.DTO.CO3.Buttons;
+using ValraVia.Activities.Support.DTO.Configuration;
+using ValraVia.Configuration.Management.Framework.Utilities;
+using ValraVia.Configuration.Management.Resources;
+using ValraVia.Configuration.Management.Views;
+using ValraVia.Configuration.Management.Views.Interfaces;
+using ValraVia.Configuration.Management.Views.Models;
+using ValraVia.Data.Enums;
+using ValraVia.Data.Offline.Models;
+using ValraVia.Data.Offline.Repositories;
+using ValraVia.Data.RMS;
+using ValraVia.Data.RMS.Repositories;
+using ValraVia.VsDesign.Framework.Configuration;
+using Xunit;
+using MessageBox = ValraVia.Configuration.Management.Framework.Utilities.MessageBox;
+
+namespace ValraVia.Tests
+{
+    /// <summary>
+    /// The configuration window's (002) jobs, run through ConfigurationView and its tab view models
+    /// against a registry key, a configuration file and a data folder of each test's own, the SQL
+    /// Server stand-in (VALRAVIA_SQL_CONNECTION) and the configuration service stand-in
+    /// (VALRAVIA_CONFIGURATION_SERVICE). Message boxes are answered by the test.
+    /// </summary>
+    public class ConfigurationTests : IDisposable
+    {
+        private const string CashoutLookupCode = "31001";
+        private readonly string m_Folder = Path.Combine(Path.GetTempPath(), "valravia-config-" + Guid.NewGuid().ToString("N"));
+        private readonly string m_RegistryKey = @"Software\ValraViaTests\" + Guid.NewGuid().ToString("N");
+        private readonly List<string> m_Shown = new List<string>();
+        private int m_Answer = (int)DialogResult.Yes;
+
+        public ConfigurationTests()
+        {
+            Directory.CreateDirectory(m_Folder);
+            Environment.SetEnvironmentVariable("VALRAVIA_REGISTRYKEY", m_RegistryKey);
+            Environment.SetEnvironmentVariable("VALRAVIA_DATAFOLDER", m_Folder);
+            Environment.SetEnvironmentVariable("VALRAVIA_CONFIGURATIONFILE", ConfigurationFile);
+            CurrentConfigurationRepository.Reload();
+            OfflineModeRepository.DatabasePath = Path.Combine(m_Folder, "offline.db3");
+            ProgressDialog.ShowWindow = false;
+            MessageBox.Presenter = (message, caption, buttons, icon) =>
+            {
+                m_Shown.Add(caption + "|" + message);
+                return m_Answer;
+            };
+        }
+
+        public void Dispose()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(m_RegistryKey, false);
+            Directory.Delete(m_Folder, true);
+        }
+
+        private string ConfigurationFile
+        {
+            get { return Path.Combine(m_Folder, "ValraVia.ini"); }
+        }
+
+        private static void Sql(string sql, params object[] values)
+        {
+            using (var connection = new SqlConnection(RetailStoreDbConnectionStringBuilder.GetCurrentConnectionString()))
+            {
+                connection.Open();
+                var command = new SqlCommand(sql, connection);
+                for (var i = 0; i < values.Length; i++)
+                {
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                }
+                command.ExecuteNonQuery();
+            }
+        }
+
+        private static object Scalar(string sql, params object[] values)
+        {
+            using (var connection = new SqlConnection(RetailStoreDbConnectionStringBuilder.GetCurrentConnectionString()))
+            {
+                connection.Open();
+                var command = new SqlCommand(sql, connection);
+                for (var i = 0; i < values.Length; i++)
+                {
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                }
+                return command.ExecuteScalar();
+            }
+        }
+
+        private static string Service(string path)
+        {
+            using (var client = new WebClient())
+            {
+                return Uri.UnescapeDataString(client.DownloadString(new Uri(new Uri(Environment.GetEnvironmentVariable(WebServiceClient.AddressVariable).TrimEnd('/') + "/"), path)));
+            }
+        }
+
+        private string Registered(string name)
+        {
+            using (var key = Registry.CurrentUser.OpenSubKey(m_RegistryKey))
+            {
+                return key.GetValue(name) as string;
+            }
+        }
+
+        private static void SaveTender(int id, string code, string description, int type, bool removable)
+        {
+            Sql("DELETE FROM Tender WHERE ID = @p0", id);
+            Sql("INSERT INTO Tender (ID, Code, Description, Name, TenderType, TenderSubTypeID, Removable) VALUES (@p0, @p1, @p2, @p1, @p3, 0, @p4)", id, code, description, type, removable);
+        }
+
+        private static TenderViewModel Listed(int id, string code, string description)
+        {
+            return new TenderViewModel { BaseTender = new Tender { TenderId = id, TenderCode = code, TenderDescription = description, Removable = true } };
+        }
+
+        /// <summary>
+        /// Fills every store the window reads, then opens the window's view as the window does.
+        /// </summary>
+        private ConfigurationView Loaded()
+        {
+            using (var key = Registry.CurrentUser.CreateSubKey(m_RegistryKey))
+            {
+                foreach (var setting in new[]
+                         {
+                             "GiftCardsAllowed=True", "GiftCardSubsystem=True", "UnlinkedReturnsAllowed=True", "ReturnsToGiftCardOnly=False", "BlockOtherTenders=False",
+                             "AdjustPayments=True", "TipLineLabel=Tip", "TipProductName=TIP", "GiftCardCashout=" + CashoutLookupCode, "UseOfflineModeForLarge=True",
+                             "EmailNotifications=False", "BinValidationRequired=False", "InvalidBin=", "OfflineModeDatabasePath=" + Path.Combine(m_Folder, "offline.db3")
+                         })
+                {
+                    key.SetValue(setting.Split('=')[0], setting.Substring(setting.IndexOf('=') + 1));
+                }
+            }
+
+            File.WriteAllLines(ConfigurationFile, new[]
+            {
+                "[ValraViaConnect]", "NetEPayHost=host.example", "MerchantId=M100", "TerminalType=Verifone_VX805", "UseSerialPort=No", "SerialEftPortV2=3",
+                "EnableLogging=Yes", "DisplayScannedItem=Yes", "DisplayMerchantId=No", "RequireSignatureVoidReturn=No", "DisableAmountConfirm=No",
+                "GiftCardsEnabled=Yes", "GiftCardReloadEnabled=Yes", "GiftSecurityEnabled=Yes", "SecurityLevel=2",
+                "[GiftItems]", "31001=LevelFive,7,3,31001,Gift 25,Yes",
+                "[ProcessVariables]", "OfflineMode=1", "CreditCard=2", "SignatureInformation=3", "SignatureBitMap=4", "TransactionDetails=5"
+            });
+            CurrentConfigurationRepository.Reload();
+
+            Sql("DELETE FROM Item WHERE ItemLookupCode = @p0", CashoutLookupCode);
+            Sql("INSERT INTO Item (ItemLookupCode, Description, ExtendedDescription, CategoryID, ProcessCode) VALUES (@p0, 'Gift cash out', 'Gift card cash out', 7, 3)", CashoutLookupCode);
+            Sql("DELETE FROM Register WHERE Number = 77");
+            Sql("INSERT INTO Register (Number) VALUES (77)");
+            SaveTender(8800, "GC1", "Gift card", (int)TenderType.GiftCard, false);
+            new ExternalTenderRepository(RetailStoreDbConnectionStringBuilder.GetCurrentConnectionString()).UpdateDatabase();
+
+            var view = new ConfigurationView();
+            view.Load();
+            return view;
+        }
+
+        [Fact]
+        public void LoadFillsEveryTabFromItsStoreAndTellsTheServiceTheCashout()
+        {
+            new OfflineModeRepository(Path.Combine(m_Folder, "offline.db3")).Insert(new OfflineModeEntity { InvoiceNumber = "I1", Status = OfflineModeProcessingStatus.Error });
+
+            var view = Loaded();
+
+            Assert.Equal(new object[] { true, true, false, true, "Tip", "TIP" },
+                         new object[] { view.Settings.GiftCardsEnabled, view.Settings.IndependentReturnsAllowed, view.Settings.BlockOtherTenders, view.Settings.PaymentAdjustmentsEnabled, view.Settings.ReceiptTipLineLabel, view.Settings.TipCodeLabel });
+            var itemId = Scalar("SELECT ID FROM Item WHERE ItemLookupCode = @p0", CashoutLookupCode);
+            Assert.Equal(itemId + "\tGC1\tGift cash out\tGift card cash out", Service("cashout"));
+
+            Assert.Equal(4, view.OfflineMode.ConnectivityCheckRetryCount);
+            Assert.Equal(250.50m, view.OfflineMode.LargeOfflineModeMinimum);
+            Assert.Equal("Full Service Mode", view.OfflineMode.OfflineModeBehaviors.First());
+            Assert.True(view.OfflineMode.LargeOfflineModeActivated);
+            Assert.True(view.OfflineMode.OfflineModeEntriesExist);
+            Assert.Equal(Messages.OfflineModeEntriesWaiting, view.OfflineMode.OfflineModeEntryLabelText);
+
+            Assert.Equal("Default", view.Tenders.CardTypes.First());
+            Assert.Equal("LevelFive,7,3,31001,Gift 25,Yes", view.GiftCard.GiftCardItems.Single().ToString());
+            Assert.Equal(2, view.GiftCard.SecurityLevel);
+            Assert.Equal("host.example", view.ValraViaTab.NetEPayHostAddress);
+            Assert.Equal("Verifone VX805", view.ValraViaTab.SelectedTerminalType.Description);
+            Assert.Equal(3, view.ValraViaTab.SerialPortNumberSelectedValue);
+            Assert.False(view.ValraViaTab.SerialPortNumberIsEnabled);
+            Assert.Equal("5", view.Advanced.TransactionDetailsVariable);
+
+            view.PasswordEntry.SelectedRegisterNumberValue = view.PasswordEntry.RegisterNumbers.Cast<DataRowView>().First(r => Convert.ToInt32(r["Number"]) == 77);
+            Assert.Equal(77, view.PasswordEntry.SelectedRegisterNumber);
+        }
+
+        [Theory]
+        [InlineData("Settings")]
+        [InlineData("OfflineMode")]
+        [InlineData("GiftCard")]
+        [InlineData("ValraVia")]
+        [InlineData("Advanced")]
+        public void ATabReportsAChangeOnlyAfterAnEdit(string tab)
+        {
+            var view = Loaded();
+            var edits = new Dictionary<string, Tuple<IConfigurationViewModel, Action>>
+            {
+                { "Settings", Tuple.Create<IConfigurationViewModel, Action>(view.Settings, () => view.Settings.ReceiptTipLineLabel = "Gratuity") },
+                { "OfflineMode", Tuple.Create<IConfigurationViewModel, Action>(view.OfflineMode, () => view.OfflineMode.InvalidBin = "411111") },
+                { "GiftCard", Tuple.Create<IConfigurationViewModel, Action>(view.GiftCard, () => view.GiftCard.GiftSecurityLevelEnabled = false) },
+                { "ValraVia", Tuple.Create<IConfigurationViewModel, Action>(view.ValraViaTab, () => view.ValraViaTab.EnableLogging = false) },
+                { "Advanced", Tuple.Create<IConfigurationViewModel, Action>(view.Advanced, () => view.Advanced.OfflineModeVariable = "9") }
+            };
+
+            Assert.False(edits[tab].Item1.InputHasChanged());
+            edits[tab].Item2();
+            Assert.True(edits[tab].Item1.InputHasChanged());
+        }
+
+        [Fact]
+        public void SaveWritesEachChangedTabAndPersistsTheConfigurationFile()
+        {
+            var view = Loaded();
+            view.Settings.TipCodeLabel = "TIPS";
+            view.OfflineMode.EmailNotifications = true;
+            view.GiftCard.GiftCardReloadActionEnabled = false;
+            view.ValraViaTab.TerminalTypeSelectedIndex = 0;
+            view.ValraViaTab.MinimumSerialPortNumber = 2;
+            view.ValraViaTab.MaximumSerialPortNumber = 9;
+            view.ValraViaTab.SerialPortNumberSelectedValue = 4;
+            view.Advanced.CreditCardVariable = "8";
+
+            Assert.True(view.Save());
+
+            Assert.Equal(new[] { "TIPS", "True" }, new[] { Registered("TipProductName"), Registered("EmailNotifications") });
+            var file = File.ReadAllLines(ConfigurationFile);
+            foreach (var line in new[] { "CreditCard=8", "GiftCardReloadEnabled=No", "TerminalType=SerialPort", "UseSerialPort=Yes", "SerialEftPortV2Minimum=2", "SerialEftPortV2=4", "[Eft]", "IsV2=True", "31001=LevelFive,7,3,31001,Gift 25,Yes" })
+            {
+                Assert.Contains(line, file);
+            }
+            Assert.Empty(m_Shown);
+        }
+
+        [Theory]
+        [InlineData("tips", "", Messages.NoTipsValuesFound)]
+        [InlineData("tips", "long code", Messages.TipCodeNameTooLong)]
+        [InlineData("tips", "long label", Messages.TipLabelTooLong)]
+        [InlineData("gift", null, "Gift cards enabled without defining gift cards.")]
+        [InlineData("advanced", "5", "Duplicate process variables")]
+        [InlineData("advanced", "-1", "Invalid process variable entered in [Credit card]")]
+        [InlineData("advanced", "two", "Invalid process variable entered in [Credit card]")]
+        public void SaveStopsAtAnInvalidTabAndShowsItsMessage(string tab, string value, string expected)
+        {
+            var view = Loaded();
+            if (tab == "tips")
+            {
+                view.Settings.TipCodeLabel = value == "long code" ? new string('x', 61) : value;
+                view.Settings.ReceiptTipLineLabel = value == "long label" ? new string('x', 26) : "Tip";
+            }
+            else if (tab == "gift")
+            {
+                view.GiftCard.GiftCardItems.Clear();
+            }
+            else
+            {
+                view.Advanced.CreditCardVariable = value;
+            }
+            var before = File.ReadAllText(ConfigurationFile);
+
+            Assert.False(view.Save());
+
+            Assert.Contains(expected, m_Shown.Single());
+            Assert.Equal(before, File.ReadAllText(ConfigurationFile));
+        }
+
+        [Fact]
+        public void TurningGiftCardsOffSavesTheGiftCardSubsystemSettingAtOnce()
+        {
+            var view = Loaded();
+
+            view.Settings.GiftCardsEnabled = false;
+
+            Assert.Equal("False", Scalar("SELECT Value FROM ValraViaStoreSetting WHERE Name = 'GiftCardSubsystem' AND ValueType = @p0", (int)SettingValueType.Bool));
+        }
+
+        [Theory]
+        [InlineData(DialogResult.Yes, 0)]
+        [InlineData(DialogResult.No, 2)]
+        public void OfflineModeOffersToResendTheWaitingEntries(DialogResult answer, int errorsLeft)
+        {
+            var store = new OfflineModeRepository(Path.Combine(m_Folder, "offline.db3"));
+            store.Insert(new OfflineModeEntity { InvoiceNumber = "I1", Status = OfflineModeProcessingStatus.Error });
+            store.Insert(new OfflineModeEntity { InvoiceNumber = "I2", Status = OfflineModeProcessingStatus.Error });
+            var view = Loaded();
+            m_Answer = (int)answer;
+
+            Assert.True(view.OfflineMode.ValidateInput().ValidInput);
+
+            Assert.Contains(Messages.AskResendTransactions, m_Shown.Single());
+            Assert.Equal(errorsLeft, store.CountByStatus(OfflineModeProcessingStatus.Error));
+            Assert.Equal(2, view.OfflineMode.OfflineModeEntryCount);
+        }
+
+        [Fact]
+        public void ANewTenderIsDisplayedWithTheNextId()
+        {
+            var tenders = new ConfigurationView().Tenders;
+            tenders.Tenders = new LinkedList<TenderViewModel>(new[] { Listed(8810, "CASH", "Cash") });
+
+            tenders.DisplayNewTender();
+
+            Assert.Equal(18810, tenders.DisplayedTender.BaseTender.TenderId);
+            Assert.NotSame(tenders.Tenders.First(), tenders.DisplayedTender);
+        }
+
+        [Theory]
+        [InlineData("EBT2", "Food stamps", null)]
+        [InlineData("EB-2", "Food stamps", Messages.GallariaTenderCodeInvalid)]
+        [InlineData("MyGift", "Food stamps", Messages.GallariaTenderCodeInvalid)]
+        [InlineData("CASH", "Food stamps", Messages.GallariaTenderCodeExists)]
+        [InlineData("BTN88", "Food stamps", Messages.GallariaTenderCodeExists)]
+        [InlineData("EBT2", "Cash", Messages.GallariaTenderDescriptionExists)]
+        public void ATendersDetailsAreValidated(string code, string description, string expected)
+        {
+            Sql("DELETE FROM CustomButton WHERE ID = 8888");
+            Sql("INSERT INTO CustomButton (ID, Caption) VALUES (8888, 'BTN88')");
+            var tenders = new ConfigurationView().Tenders;
+            tenders.Tenders = new LinkedList<TenderViewModel>(new[] { Listed(8810, "CASH", "Cash") });
+            tenders.DisplayNewTender();
+            tenders.DisplayedTender.BaseTender.TenderCode = code;
+            tenders.DisplayedTender.BaseTender.TenderDescription = description;
+
+            var result = tenders.ValidateTenderDetails();
+
+            Assert.Equal(expected == null, result.ValidInput);
+            Assert.Equal(expected ?? string.Empty, result.Message);
+        }
+
+        [Fact]
+        public void SavingATenderStoresItWithTheDebitButtonAndTellsTheService()
+        {
+            var tenders = new ConfigurationView().Tenders;
+            tenders.LoadConfiguration();
+            tenders.Tenders = new LinkedList<TenderViewModel>(new[] { Listed(8811, "CASH", "Cash") });
+            tenders.DisplayNewTender();
+            tenders.DisplayedTender.BaseTender.TenderCode = "EBT3";
+            tenders.DisplayedTender.BaseTender.TenderDescription = "Food stamps 3";
+            Sql("DELETE FROM Tender WHERE ID = 18811");
+
+            tenders.SaveTender();
+
+            Assert.Equal("EBT3", Scalar("SELECT Code FROM Tender WHERE ID = 18811"));
+            Assert.Contains("18811\tEBT3\tFood stamps 3", Service("tenders?type=0"));
+            var buttons = SharedKernels.DeserializeFromXml<Buttons>(Path.Combine(m_Folder, "CustomButtons.xml"));
+            Assert.Equal("Default Debit", buttons.Single().DisplayText);
+            var store = SharedKernels.DeserializeFromXml<GallariaRetailStore>(Path.Combine(m_Folder, "GallariaRetailStore.xml"));
+            Assert.Equal("CustomButtons.xml", store.CustomButtonFileLocation);
+            Assert.Contains("<ButtonName>Default</ButtonName>", store.TenderCustomButtonXml);
+            Assert.Contains("|" + Messages.GallariaTenderAddSuccessful, m_Shown);
+            Sql("DELETE FROM Tender WHERE ID = 18811");
+        }
+
+        [Fact]
+        public void TendersAreNotSavedWhileASaleIsOpen()
+        {
+            var tenders = new ConfigurationView().Tenders;
+            tenders.Tenders = new LinkedList<TenderViewModel>(new[] { Listed(8812, "CASH", "Cash") });
+            tenders.DisplayNewTender();
+            tenders.DisplayedTender.BaseTender.TenderCode = "EBT4";
+            tenders.DisplayedTender.BaseTender.TenderDescription = "Food stamps 4";
+            Sql("DELETE FROM Tender WHERE ID = 18812");
+            Sql("INSERT INTO [Transaction] (ReferenceNumber, Status) VALUES ('config-open', 0)");
+            try
+            {
+                tenders.UpdateConfiguration();
+            }
+            finally
+            {
+                Sql("DELETE FROM [Transaction] WHERE ReferenceNumber = 'config-open'");
+            }
+
+            Assert.Null(Scalar("SELECT Code FROM Tender WHERE ID = 18812"));
+        }
+
+        [Theory]
+        [InlineData(true, Messages.GallariaTenderRemoval)]
+        [InlineData(false, Messages.GallariaTenderNotRemovable)]
+        public void RemovingATenderDeletesItWhenItIsRemovable(bool removable, string expected)
+        {
+            SaveTender(8820, "OLD", "Old tender", 0, removable);
+            var tenders = new ConfigurationView().Tenders;
+            tenders.SelectedTender = new TenderViewModel { BaseTender = new Tender { TenderId = 8820, Removable = removable } };
+
+            tenders.RemoveTender();
+
+            Assert.Equal(removable, Scalar("SELECT Code FROM Tender WHERE ID = 8820") == null);
+            if (removable)
+                Assert.DoesNotContain("8820\tOLD", Service("tenders?type=0"));
+            Assert.Equal("|" + expected, m_Shown.Single());
+            Sql("DELETE FROM Tender WHERE ID = 8820");
+        }
+
+        [Fact]
+        public void TheDebitButtonOfACardTypeIsAddedOnceAndRemoved()
+        {
+            var tenders = new ConfigurationView().Tenders;
+            tenders.CardTypeSelectedValue = "MC";
+            var file = Path.Combine(m_Folder, "CustomButtons.xml");
+
+            tenders.CreateEBTCustomButton();
+            tenders.CreateEBTCustomButton();
+            var added = SharedKernels.DeserializeFromXml<Buttons>(file).Single();
+            tenders.RemoveEBTCustomButton();
+
+            Assert.Equal(new object[] { "MC Debit", "MC", 21, 1 }, new object[] { added.DisplayText, added.ButtonName, added.TenderType, added.StoreId });
+            Assert.Empty(SharedKernels.DeserializeFromXml<Buttons>(file));
+        }
+
+        [Theory]
+        [InlineData(true, "LevelFive,7,3,31002,Gift 50,No")]
+        [InlineData(false, "LevelFive,0,0,31002,LevelFive,No")]
+        public void AGiftItemIsLookedUpInTheStore(bool inStore, string expected)
+        {
+            Sql("DELETE FROM Item WHERE ItemLookupCode = '31002'");
+            if (inStore)
+                Sql("INSERT INTO Item (ItemLookupCode, Description, CategoryID, ProcessCode) VALUES ('31002', 'Gift 50', 7, 3)");
+            var giftCard = new ConfigurationView().GiftCard;
+            giftCard.DisplayedGiftCardItem = new GiftCardItemViewModel("31002", string.Empty, false, 31002, 0, 0);
+
+            Assert.Equal(expected, giftCard.QueryGiftCardItem());
+        }
+
+        [Fact]
+        public void AGiftItemIsShownEditedAddedAndCheckedForDuplicates()
+        {
+            var giftCard = Loaded().GiftCard;
+            var second = new GiftCardItemViewModel("31003", "Gift 50", true, 31003, 7, 3);
+
+            giftCard.SelectedGiftCardItem = giftCard.GiftCardItems.First();
+            Assert.Equal("Gift 25", giftCard.DisplayedGiftCardItem.Name);
+            giftCard.DisplayedGiftCardItem.Name = "Gift 30";
+            Assert.True(giftCard.ValidateGiftCardItemDetails().Result);
+            giftCard.SaveGiftCardItem();
+
+            giftCard.SelectedGiftCardItem = null;
+            giftCard.DisplayedGiftCardItem = second;
+            Assert.True(giftCard.ValidateGiftCardItemDetails().Result);
+            giftCard.SaveGiftCardItem();
+            giftCard.SelectedGiftCardItem = null;
+            giftCard.DisplayedGiftCardItem = second;
+            var duplicate = giftCard.ValidateGiftCardItemDetails();
+
+            Assert.Equal(new[] { "Gift 30", "Gift 50" }, giftCard.GiftCardItems.Select(i => i.Name));
+            Assert.Equal("The gift card item entry is already in the list.", duplicate.OptionalMessage);
+        }
+
+        [Theory]
+        [InlineData(DialogResult.Yes, 0)]
+        [InlineData(DialogResult.No, 1)]
+        public void RemovingTheLastGiftItemAsksFirst(DialogResult answer, int left)
+        {
+            var giftCard = Loaded().GiftCard;
+            giftCard.SelectedGiftCardItem = giftCard.GiftCardItems.First();
+            m_Answer = (int)answer;
+
+            giftCard.RemoveGiftCardItem();
+
+            Assert.Equal(left, giftCard.GiftCardItems.Count);
+            Assert.StartsWith("Removing Last Gift Card|", m_Shown.Single());
+        }
+
+        [Theory]
+        [InlineData(0, true)]
+        [InlineData(2, false)]
+        public void OnlyTheSerialPortTerminalUsesTheSerialPortFields(int index, bool serial)
+        {
+            var valraVia = Loaded().ValraViaTab;
+            valraVia.TerminalTypeSelectedIndex = 1;
+            valraVia.SerialPortNumberIsEnabled = true;
+            valraVia.MinimumSerialPortNumber = 1;
+
+            valraVia.TerminalTypeSelectedIndex = index;
+
+            Assert.Equal(serial, valraVia.SerialPortNumberIsEnabled);
+            Assert.Equal(serial, valraVia.SelectedTerminalType.GetPConfigDescriptor().IsV2);
+            Assert.Equal(serial ? 1 : (int?)null, valraVia.MinimumSerialPortNumber);
+        }
+    }
+}

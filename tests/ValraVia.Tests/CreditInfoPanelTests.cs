@@ -1,0 +1,115 @@
+using System;
+using System.Data.SqlClient;
+using RetailHero.POS.Core.Shared.BaseClasses;
+using RetailHero.POS.Core.Shared.Contracts.Models;
+using RetailHero.POS.Core.Shared.Contracts.ViewModels;
+using RetailHero.POS.Core.Shared.Host;
+using RetailHero.POS.Core.Shared.Services;
+using ValraViaCreditInfoExtension.Models;
+using ValraViaCreditInfoExtension.ViewModels;
+using Xunit;
+
+namespace ValraVia.Tests
+{
+    /// <summary>
+    /// Drives the credit-card info panel's view model through the host's transaction events against card
+    /// rows in the SQL Server stand-in (connection string in VALRAVIA_SQL_CONNECTION).
+    /// </summary>
+    public class CreditInfoPanelTests
+    {
+        /// <summary>
+        /// The host's view of the panel; WPF does not run under Mono.
+        /// </summary>
+        private class HostView : IView
+        {
+            public object DataContext { get; set; }
+        }
+
+        private readonly Transaction _transaction = new Transaction();
+        private readonly TransactionViewModel _transactionViewModel = new TransactionViewModel();
+
+        public CreditInfoPanelTests()
+        {
+            ServiceProvider.Instance.Register(typeof(ITransaction), _transaction);
+            ServiceProvider.Instance.Register(typeof(ITransactionViewModel), _transactionViewModel);
+        }
+
+        /// <summary>
+        /// Replaces the customer's stored cards with the given one (none when accountNumber is "-").
+        /// </summary>
+        private static Customer CustomerWithCard(int id, string accountNumber, int cardType, string expiration)
+        {
+            using (var connection = new SqlConnection(Environment.GetEnvironmentVariable("VALRAVIA_SQL_CONNECTION")))
+            {
+                connection.Open();
+                var delete = new SqlCommand("delete from ValraViaCardOnFile where CustomerID=@CustomerId", connection);
+                delete.Parameters.AddWithValue("@CustomerId", id);
+                delete.ExecuteNonQuery();
+                if (accountNumber != "-")
+                {
+                    var insert = new SqlCommand("insert into ValraViaCardOnFile (CustomerID, AccountNumber, CardType, AccountExpiration) values (@CustomerId, @AccountNumber, @CardType, @AccountExpiration)", connection);
+                    insert.Parameters.AddWithValue("@CustomerId", id);
+                    insert.Parameters.AddWithValue("@AccountNumber", (object)accountNumber ?? DBNull.Value);
+                    insert.Parameters.AddWithValue("@CardType", cardType);
+                    insert.Parameters.AddWithValue("@AccountExpiration", expiration);
+                    insert.ExecuteNonQuery();
+                }
+            }
+            return new Customer { ID = id };
+        }
+
+        [Theory]
+        [InlineData("4111111111111111", 2, "12/29", "1111", "Visa", "12/29")]
+        [InlineData("123", 4, "01/30", null, "AmericanExpress", "01/30")]
+        [InlineData("-", 0, null, null, null, null)]
+        [InlineData(null, 2, "12/29", null, null, null)]
+        public void SelectedCustomerOpensPanelWithStoredCard(string accountNumber, int cardType, string expiration, string last4, string type, string expected)
+        {
+            var customer = CustomerWithCard(40401, accountNumber, cardType, expiration);
+            var viewModel = new InfoPanelContentViewModel(new HostView());
+
+            _transaction.SelectCustomer(customer);
+
+            Assert.True(_transactionViewModel.IsInfoPanelOpen);
+            Assert.Same(customer, viewModel.Customer);
+            Assert.Equal(last4, viewModel.Last4);
+            Assert.Equal(type, viewModel.CardType);
+            Assert.Equal(expected, viewModel.Expiration);
+        }
+
+        [Fact]
+        public void UpdatedCustomerShowsTheNewCustomersCard()
+        {
+            var viewModel = new InfoPanelContentViewModel(new HostView());
+            _transaction.SelectCustomer(CustomerWithCard(40402, "6011000000000004", 5, "03/28"));
+
+            _transaction.SelectCustomer(CustomerWithCard(40403, "5500000000000004", 3, "07/27"));
+
+            Assert.True(_transactionViewModel.IsInfoPanelOpen);
+            Assert.Equal(new[] { "0004", "Mastercard", "07/27" }, new[] { viewModel.Last4, viewModel.CardType, viewModel.Expiration });
+        }
+
+        [Fact]
+        public void ClearedCustomerClosesPanel()
+        {
+            var viewModel = new InfoPanelContentViewModel(new HostView());
+            _transaction.SelectCustomer(CustomerWithCard(40404, "4111111111111111", 2, "12/29"));
+
+            _transaction.ClearCustomer();
+
+            Assert.False(_transactionViewModel.IsInfoPanelOpen);
+            Assert.Null(viewModel.Customer);
+        }
+
+        [Fact]
+        public void LoadedCommandShowsCardOfCustomerSelectedBeforeTheView()
+        {
+            _transaction.SelectCustomer(CustomerWithCard(40405, "371449635398431", 4, "09/26"));
+            var viewModel = new InfoPanelContentViewModel(new HostView());
+
+            viewModel.LoadedCommand.Execute(null);
+
+            Assert.Equal(new[] { "8431", "AmericanExpress", "09/26" }, new[] { viewModel.Last4, viewModel.CardType, viewModel.Expiration });
+        }
+    }
+}

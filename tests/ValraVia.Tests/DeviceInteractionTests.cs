@@ -1,0 +1,233 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using HidLibrary;
+using ValraVia.Activities.DeviceInteraction.IDTechMSR;
+using ValraVia.Activities.DeviceInteraction.Ingenico;
+using ValraVia.Activities.DeviceInteraction.Ingenico.Helpers;
+using ValraVia.Activities.DeviceInteraction.Ingenico.Requests;
+using ValraVia.Activities.Exceptions.DeviceInteraction.Ingenico;
+using ValraVia.Activities.Support;
+using ValraVia.Activities.Support.DTO.Eft.Mobile;
+using Xunit;
+
+namespace ValraVia.Tests
+{
+    /// <summary>
+    /// Starts the terminal stand-in on a pseudo-terminal made by socat (the serial port setting names
+    /// it) and an empty input report file for the card reader stand-in; stops them at the end.
+    /// Opening a pseudo-terminal under Mono 6.8 needs the Mono config that tests/run sets.
+    /// </summary>
+    public sealed class DeviceStandInFixture : IDisposable
+    {
+        private readonly Process socat;
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "valravia-devices-" + Guid.NewGuid().ToString("N"));
+
+        public DeviceStandInFixture()
+        {
+            Directory.CreateDirectory(folder);
+            Port = Path.Combine(folder, "tty0");
+            ControlFile = Path.Combine(folder, "terminal-mode");
+            JournalFile = Path.Combine(folder, "terminal-journal");
+            ReportFile = Path.Combine(folder, "hid-reports");
+            File.WriteAllText(ReportFile, string.Empty);
+            Environment.SetEnvironmentVariable(SerialPortParameters.SerialPortNameSetting, Port);
+            Environment.SetEnvironmentVariable(HidDevices.ReportFileSetting, ReportFile);
+
+            var terminal = Path.Combine(Path.GetDirectoryName(typeof(DeviceStandInFixture).Assembly.Location), "IngenicoTerminal.exe");
+            socat = Process.Start(new ProcessStartInfo("socat", string.Format("pty,raw,echo=0,link={0} \"EXEC:mono {1} {2} {3}\"", Port, terminal, ControlFile, JournalFile)) { UseShellExecute = false });
+            for (var i = 0; i < 100 && !File.Exists(Port); i++)
+                Thread.Sleep(50);
+        }
+
+        public string Port { get; }
+        public string ControlFile { get; }
+        public string JournalFile { get; }
+        public string ReportFile { get; }
+
+        public void Dispose()
+        {
+            if (!socat.HasExited)
+                socat.Kill();
+            socat.WaitForExit(5000);
+            Directory.Delete(folder, true);
+        }
+    }
+
+    /// <summary>
+    /// The Ingenico terminal activities against the terminal stand-in, the signature image, and the
+    /// IDTech card reader against the HidLibrary stand-in.
+    /// </summary>
+    public class DeviceInteractionTests : IClassFixture<DeviceStandInFixture>
+    {
+        private readonly DeviceStandInFixture devices;
+
+        public DeviceInteractionTests(DeviceStandInFixture devices)
+        {
+            this.devices = devices;
+            File.WriteAllText(devices.ControlFile, "reply");
+            File.WriteAllText(devices.JournalFile, string.Empty);
+        }
+
+        /// <summary>
+        /// Gives fixed request bytes, as a request builder would.
+        /// </summary>
+        private class FixedRequest : IIngenicoCommandBuilderActivity
+        {
+            private readonly byte[] request;
+
+            public FixedRequest(string frame)
+            {
+                request = frame == null ? null : frame.Select(c => (byte)c).ToArray();
+            }
+
+            public byte[] Execute()
+            {
+                return request;
+            }
+        }
+
+        [Theory]
+        [InlineData(false, "\u0006")]
+        [InlineData(true, "\u0015")]
+        public void InteractionWritesTheRequestAndReturnsTheTerminalsReply(bool corruptLrc, string reply)
+        {
+            var frame = WriteCommands.Frame("29.00000398");
+            if (corruptLrc)
+                frame = frame.Substring(0, frame.Length - 1) + (char)(frame[frame.Length - 1] ^ 1);
+
+            var activity = new IngenicoInteractionActivity { RequestBuilder = new FixedRequest(frame), DeviceInteractionWaitTime = 2000 };
+
+            Assert.Equal(reply, activity.Execute());
+        }
+
+        [Theory]
+        [InlineData("exit", typeof(DeviceInteractionCanceledException))]
+        [InlineData("silent", typeof(DeviceInteractionTimeoutException))]
+        public void InteractionEndsOnTheExitKeyOrASilentTerminal(string mode, Type exception)
+        {
+            File.WriteAllText(devices.ControlFile, mode);
+            var activity = new IngenicoInteractionActivity { RequestBuilder = new FixedRequest(WriteCommands.Frame("29.00000398")), DeviceInteractionWaitTime = 500 };
+
+            Assert.Throws(exception, () => activity.Execute());
+        }
+
+        [Fact]
+        public void LineDisplayWritesTheFormThenTheRequest()
+        {
+            new IngenicoInteractionLineDisplayActivity { RequestBuilder = new FixedRequest(WriteCommands.Frame("28.Coffee 2.50")) }.Execute();
+            Thread.Sleep(300);
+
+            Assert.Equal(new[] { "24.0", "28.Coffee 2.50" }, File.ReadAllLines(devices.JournalFile));
+            // The builders of the first commit give no request, which fails the display.
+            Assert.Throws<DisplayMessageException>(() => new IngenicoInteractionLineDisplayActivity { RequestBuilder = new DisplayFormMessageBuilderActivity() }.Execute());
+        }
+
+        [Theory]
+        [InlineData("reply", "60.1 5 Y", null)]
+        [InlineData("reply", null, null)]
+        [InlineData("exit", "60.1 5 Y", typeof(DeviceInteractionCanceledException))]
+        [InlineData("silent", "60.1 5 Y", typeof(DeviceInteractionTimeoutException))]
+        public void WriteInteractionWaitsForTheAcknowledgement(string mode, string message, Type exception)
+        {
+            File.WriteAllText(devices.ControlFile, mode);
+            var activity = new IngenicoWriteInteractionActivity { RequestBuilder = new FixedRequest(message == null ? null : WriteCommands.Frame(message)) };
+
+            if (exception != null)
+                Assert.Throws(exception, () => activity.Execute());
+            else
+                Assert.Equal(message != null, activity.Execute());
+        }
+
+        [Fact]
+        public void UpdateConfigurationReportsTheValueSet()
+        {
+            Assert.True(new UpdateConfigurationActivity { FileNumber = 1, IndexNumber = 5, ConfigurationValue = "1" }.Execute());
+        }
+
+        [Theory]
+        [InlineData("10,10,20,20,255,0,255,0,255,0,30,10,30,40", 21, 31)]
+        [InlineData("255,0,255,0,255,0", 0, 0)]
+        [InlineData("", 0, 0)]
+        public void SignaturePointsBecomeABitmap(string points, int width, int height)
+        {
+            var type = typeof(IngenicoInteractionActivity).Assembly.GetType("ValraVia.Activities.DeviceInteraction.Ingenico.Helpers.Signature.GetSignatureDataActivity");
+            var activity = Activator.CreateInstance(type, true);
+            type.GetProperty("SignatureDataAsASCII").SetValue(activity, points);
+
+            var bytes = ((IResultActivity<byte[]>)activity).Execute();
+
+            if (width == 0)
+            {
+                Assert.Null(bytes);
+                return;
+            }
+            using (var bitmap = new Bitmap(new MemoryStream(bytes)))
+            {
+                Assert.Equal(new Size(width, height), bitmap.Size);
+                Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(5, 5).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(5, 25).ToArgb());
+            }
+        }
+
+        private const string Track1 = "%B4111111111111111^DOE/JOHN^25121010000000000000FFFF9876543210E00001";
+        private const string EncryptedBlock = "0123456789ABCDEF0123456789ABCDEFFFFF9876543210E00002";
+
+        /// <summary>
+        /// One SecureHead input report as a line of hexadecimal bytes.
+        /// </summary>
+        private static string Swipe(byte cardType, byte status, params string[] fields)
+        {
+            var body = fields.SelectMany(f => new[] { (byte)f.Length }.Concat(f.Select(c => (byte)c))).ToArray();
+            var report = new byte[MSRDataEntity.FieldsIndex].Concat(body).ToArray();
+            var length = report.Length - 3;
+            report[0] = MSRDataEntity.ReportId;
+            report[1] = (byte)(length >> 8);
+            report[2] = (byte)length;
+            report[MSRDataEntity.StatusIndex] = status;
+            report[13] = cardType;
+            return BitConverter.ToString(report).Replace("-", "");
+        }
+
+        [Theory]
+        [InlineData(0xA1, "Credit", "DOE/JOHN", "411111", "FFFF9876543210E00001", "2512")]
+        [InlineData(0xA3, "Debit", "DOE/JOHN", "411111", "FFFF9876543210E00001", "2512")]
+        [InlineData(0xAE, "Private Label", null, null, null, "25/12")]
+        public void MobileCardReadMapsTheSwipe(int cardType, string entryType, string name, string bin, string ksn, string expiry)
+        {
+            File.WriteAllText(devices.ReportFile, Swipe((byte)cardType, 0, Track1, "411111******1111=2512101", "5A5A", EncryptedBlock, "1") + Environment.NewLine);
+
+            var response = new MobileCardReadRequestActivity { DisplayMessage = "Swipe card" }.Execute();
+
+            Assert.Equal(entryType, response.EntryType);
+            Assert.Equal(name, response.CardHolderName);
+            Assert.Equal(bin, response.CardIssuerId);
+            Assert.Equal(ksn, response.KeySerialNumber);
+            Assert.Equal("411111******1111", response.MaskedAccountNumber);
+            Assert.Equal(expiry, response.ExpirationDate);
+            Assert.Equal(cardType == 0xAE ? null : "101", response.ServiceCode);
+            Assert.Equal("Success", ValraViaBridge.Instance.StatusDisplayText);
+        }
+
+        [Fact]
+        public void CardReaderRaisesTheErrorEventForAnEmptyReport()
+        {
+            File.WriteAllText(devices.ReportFile, Environment.NewLine);
+            var reader = new IDTechMSRDeviceReader();
+            var raised = new ManualResetEventSlim();
+            DeviceErrorResponseEventArgs error = null;
+            reader.MSRErrorEvent += (sender, e) => { error = e; raised.Set(); };
+
+            reader.OpenMSRDevice();
+            var signalled = raised.Wait(5000);
+            reader.CloseMSRDevice();
+
+            Assert.True(signalled);
+            Assert.Equal("IDTech Card Read Error", error.Caption);
+        }
+    }
+}
