@@ -25,6 +25,7 @@ namespace HidLibrary
 
         private readonly string reportFile;
         private volatile bool isOpen;
+        private volatile int timesOpened;
 
         internal HidDevice(string reportFile, string description)
         {
@@ -48,17 +49,19 @@ namespace HidLibrary
         public void OpenDevice()
         {
             isOpen = true;
+            timesOpened++;
         }
 
         /// <summary>
         /// Waits in the background for the next input report and passes it to the callback; a device
-        /// closed meanwhile ends the read without a report.
+        /// closed (or closed and opened again) meanwhile ends the read without a report.
         /// </summary>
         public void ReadReport(ReadReportCallback callback)
         {
+            var opening = timesOpened;
             new Thread(() =>
             {
-                while (isOpen)
+                while (isOpen && opening == timesOpened)
                 {
                     var data = TakeReport();
                     if (data != null)
