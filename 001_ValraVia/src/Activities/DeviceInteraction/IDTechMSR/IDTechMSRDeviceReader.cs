@@ -35,6 +35,11 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
         private bool msrReadData;
 
         /// <summary>
+        /// The listening loop started by OpenMSRDevice
+        /// </summary>
+        private Task listening;
+
+        /// <summary>
         /// The read data
         /// </summary>
         private string readData;
@@ -65,7 +70,7 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
             {
                 // The background task keeps calling ListenToIDTechMSRReader until msrReadData
                 // becomes true, which only CloseMSRDevice sets.
-                Task.Run(() =>
+                this.listening = Task.Run(() =>
                 {
                     while (!this.msrReadData)
                     {
@@ -91,8 +96,10 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
 
             try
             {
-                // The listening loop is stopped first, so it cannot reopen the device disposed below.
+                // The listening loop is stopped, and its last pass waited for, first, so it cannot
+                // reopen the device disposed below.
                 this.msrReadData = true;
+                this.listening?.Wait();
 
                 if (hidIdTechMsrDevice == null) 
                     return;
