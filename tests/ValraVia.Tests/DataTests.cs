@@ -1,0 +1,251 @@
+using System;
+using System.Data.SqlClient;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using RetailHero.POS.Core.Shared.Contracts.Models;
+using HostTransaction = RetailHero.POS.Core.Shared.Host.Transaction;
+using ValraVia.Activities.DataInteraction;
+using ValraVia.Activities.Support.DTO.Configuration;
+using ValraVia.Activities.Support.DTO.Eft;
+using ValraVia.Activities.Support.DTO.Eft.Gallaria;
+using ValraVia.Activities.Support.DTO.Eft.Gallaria.Ingenico;
+using ValraVia.Activities.Views.Models;
+using ValraVia.Data.Enums;
+using ValraVia.Data.Offline.Models;
+using ValraVia.Data.Offline.Repositories;
+using ValraVia.Data.RMS;
+using ValraVia.Data.RMS.Models;
+using ValraVia.Data.RMS.Repositories;
+using Xunit;
+
+namespace ValraVia.Tests
+{
+    /// <summary>
+    /// The data layer's jobs against the SQL Server stand-in (VALRAVIA_SQL_CONNECTION) and a local
+    /// SQLite offline store. Each test writes the rows it needs under keys of its own.
+    /// </summary>
+    public class DataTests
+    {
+        private static void Sql(string sql, params object[] values)
+        {
+            using (var connection = new SqlConnection(RetailStoreDbConnectionStringBuilder.GetCurrentConnectionString()))
+            {
+                connection.Open();
+                var command = new SqlCommand(sql, connection);
+                for (var i = 0; i < values.Length; i++)
+                {
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                }
+                command.ExecuteNonQuery();
+            }
+        }
+
+        [Theory]
+        [InlineData(GallariaTransactionCode.EmvSale, RequestType.Sale)]
+        [InlineData(GallariaTransactionCode.EmvReturn, RequestType.Return)]
+        [InlineData(GallariaTransactionCode.EmvVoidSale, RequestType.VoidSale)]
+        [InlineData(GallariaTransactionCode.Adjust, RequestType.Return)]
+        public void BuildsTheCardOnFileEntityFromTheEftResult(GallariaTransactionCode code, RequestType expected)
+        {
+            var activity = new BuildValraViaCardOnFileEntityActivity
+            {
+                EftRequest = new EftRequest { AccountName = "PAT DOE", ApprovalCode = "A1", SignatureBitmap = new byte[] { 1 } },
+                GallariaResult = new GallariaResult
+                {
+                    MerchantId = "4455",
+                    Frequency = GallariaFrequency.NotDefined,
+                    Card = new GallariaCard { Type = GallariaCardType.NotDefined, CardNumber = "4111XXXXXXXX1234", RefinedCardNumber = "4111111111111234", ExpireDate = "1229" },
+                    EmvResult = new GallariaEmvResult { TransactionCode = code, ResponseMessage = new EmvInvoiceInquiryResponse { RecordNumber = "R9", CardId = "C7" } }
+                }
+            };
+
+            var entity = activity.Execute();
+
+            Assert.Equal((int)expected, entity.TransactionType);
+            Assert.Equal(4455, entity.MerchantId);
+            Assert.Equal((int)GallariaCardType.Other, entity.CardType);
+            Assert.Equal("PAT DOE", entity.Cardholder);
+            Assert.Equal("A1", entity.ApprovalCode);
+            Assert.Equal("R9", entity.CardReference);
+            Assert.Equal("C7", entity.ReferenceId);
+            Assert.Equal((int)GallariaFrequency.OneTime, entity.Frequency);
+            Assert.EndsWith("1234", entity.AccountLastFour);
+            Assert.Equal(code != GallariaTransactionCode.Adjust, entity.SignatureValid);
+        }
+
+        [Fact]
+        public void ListsOnlyTheCustomersActiveCardsFromTheDatabase()
+        {
+            Sql("DELETE FROM ValraViaCardOnFile WHERE CustomerID IN (9101, 9102)");
+            foreach (var row in new[] { new object[] { 9101, "1111", true }, new object[] { 9101, "2222", false }, new object[] { 9101, "3333", true }, new object[] { 9102, "4444", true } })
+            {
+                Sql("INSERT INTO ValraViaCardOnFile (CustomerID, CardType, AccountLastFour, Active) VALUES (@p0, 1, @p1, @p2)", row);
+            }
+
+            var cards = new CurrentCardOnFileEntriesActivity { CustomerId = 9101, ValraViaCardOnFileRepository = new ValraViaCardOnFileRepository() }.Execute();
+
+            Assert.Equal(new[] { "1111", "3333" }, cards.Select(c => c.AccountLastFour));
+        }
+
+        [Theory]
+        [InlineData("2222", 2)]
+        [InlineData("1111", 1)]
+        [InlineData("9999", 0)]
+        public void FindsThePaymentOfTheTransactionByItsLastFour(string lastFour, int expectedEntry)
+        {
+            Sql("DELETE FROM ValraViaPayment WHERE TransactionNumber = 9201");
+            Sql("DELETE FROM TenderEntry WHERE TransactionNumber = 9201");
+            var ids = new int[3];
+            for (var i = 1; i <= 2; i++)
+            {
+                Sql("INSERT INTO TenderEntry (TransactionNumber, TenderID, Amount) VALUES (9201, 1, 10)");
+                ids[i] = new TenderEntryRepository().GetTenderEntriesByTransactionNumber(9201).Last().Id;
+                Sql("INSERT INTO ValraViaPayment (ID, TransactionNumber, AccountLastFour) VALUES (@p0, 9201, @p1)", ids[i], i == 1 ? "1111" : "2222");
+            }
+
+            var payment = new PaymentAdjustmentTransactionQueryActivity
+            {
+                TransactionNumber = 9201,
+                AccountLastFour = lastFour,
+                TenderEntryRepository = new TenderEntryRepository(),
+                ValraViaPaymentRepository = new ValraViaPaymentRepository()
+            }.Execute();
+
+            Assert.Equal(expectedEntry == 0 ? (int?)null : ids[expectedEntry], payment?.Id);
+        }
+
+        [Fact]
+        public void TheAdjustmentUpdateStoresTheLatestTipOfTheTransaction()
+        {
+            Sql("DELETE FROM ValraViaPaymentAdjustment WHERE TransactionNumber = 9301");
+            var repository = new ValraViaPaymentAdjustmentRepository();
+            foreach (var tip in new[] { "2.50", "3.75" })
+            {
+                // The steps of PaymentAdjustmentView.OnProcessClick.
+                var adjustment = repository.QueryValraViaPaymentAdjustment();
+                adjustment.TransactionNumber = Convert.ToInt64("9301");
+                adjustment.AccountLastFour = "1234";
+                adjustment.TipAmount = Convert.ToDecimal(tip, CultureInfo.InvariantCulture);
+                repository.UpdateValraViaPaymentAdjustment(adjustment);
+            }
+
+            var rows = repository.All().Where(a => a.TransactionNumber == 9301).ToList();
+            Assert.Single(rows);
+            Assert.Equal(3.75m, rows[0].TipAmount);
+            Assert.Equal("1234", rows[0].AccountLastFour);
+        }
+
+        [Fact]
+        public void TheConfirmationShowsBothAmountsAsCurrency()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                var model = new PaymentAdjustmentConfirmationViewModel { OriginalSaleAmount = 12.5m, AdjustedSaleAmount = 15m };
+                Assert.Equal("$12.50", model.OriginalSaleAmountText);
+                Assert.Equal("$15.00", model.AdjustedSaleAmountText);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+        }
+
+        [Theory]
+        [InlineData(new[] { "8", "8", "8" }, 3, 0, false)]
+        [InlineData(new[] { "8", "d", " " }, 1, 1, true)]
+        [InlineData(new[] { "8", "dd" }, 1, 0, false)]
+        public void TheOfflineConsoleCountsSuccessesAndFailures(string[] statuses, int successes, int failures, bool processing)
+        {
+            var model = new OfflineModeProcessingViewModel
+            {
+                OfflineModeEntries = statuses.Select(s => new OfflineModeDisplayEntry { ProcessingStatus = s }).ToArray()
+            };
+
+            Assert.Equal(new object[] { successes, failures, processing, !processing },
+                         new object[] { model.SuccessfulCount, model.FailureCount, model.Processing, model.CanRetry });
+        }
+
+        private class Line : ILineItem, ITenderType
+        {
+            public int Id { get; set; }
+            public object TenderInformation { get; set; }
+            public ITenderType TenderType { get { return this; } }
+            public int GallariaCardTypeId { get; set; }
+        }
+
+        [Fact]
+        public void UpdatesTheCardTypeOnlyOnTenderLinesWithoutOne()
+        {
+            var kept = new ValraViaTenderInformation { GallariaCardTypeEntity = new GallariaCardTypeEntity { GallariaCardTypeEntityId = 5 } };
+            var unset = new ValraViaTenderInformation { GallariaCardTypeEntity = new GallariaCardTypeEntity() };
+            var transaction = new HostTransaction();
+            transaction.LineItems.Add(new Line { Id = 1 });
+            transaction.LineItems.Add(new Line { Id = 2, TenderInformation = kept, GallariaCardTypeId = 1 });
+            transaction.LineItems.Add(new Line { Id = 3, TenderInformation = unset, GallariaCardTypeId = 1 });
+
+            new UpdateRMSTenderCardTypeActivity { Transaction = transaction, ValraViaTenderEntryRepository = new TenderEntryRepository() }.Execute();
+
+            Assert.Null(transaction.LineItems[0].TenderInformation);
+            Assert.Equal(5, kept.GallariaCardTypeEntity.GallariaCardTypeEntityId);
+            // GetCardTypeEntity is hollow as written: the line gets its (null) result.
+            Assert.Null(unset.GallariaCardTypeEntity);
+        }
+
+        [Fact]
+        public void BatchAndConfigurationRowsGoThroughTheirRepositories()
+        {
+            var batches = new BatchRepository();
+            batches.DeleteMany(new[] { new BatchEntity { BatchNumber = 9401 } });
+            batches.SaveMany(new[] { new BatchEntity { BatchNumber = 9401, Sales = 10m, SalesPlusTax = 10.8m, TotalTendered = 11m } });
+            batches.SaveMany(new[] { new BatchEntity { BatchNumber = 9401, Sales = 20m, SalesPlusTax = 21.6m, TotalTendered = 22m } });
+            var batch = batches.Get(new BatchEntity { BatchNumber = 9401 });
+            Assert.Equal(new object[] { 9401, 20m, 21.6m, 22m, 9401 }, new object[] { batch.BatchNumber, batch.Sales, batch.SalesPlusTax, batch.TotalTendered, Convert.ToInt32(batch.RecordId) });
+            Assert.Single(batches.All(), b => b.BatchNumber == 9401);
+
+            var configurations = new ConfigurationRepository();
+            configurations.SaveMany(new[] { new ConfigurationEntity { Id = 9402, StoreId = 3, StoreName = "Main St", OptionsTwo = 7 } });
+            var configuration = configurations.Get(new ConfigurationEntity { Id = 9402 });
+            Assert.Equal("Main St", configuration.StoreName);
+            Assert.Equal(7, configuration.OptionsTwo);
+            configurations.DeleteMany(new[] { configuration });
+            Assert.False(configurations.Exists(configuration));
+        }
+
+        [Fact]
+        public void TheOfflineStoreKeepsEntriesAndResetsErrorsToPending()
+        {
+            var path = Path.Combine(Path.GetTempPath(), "valravia-offline-" + Guid.NewGuid().ToString("N") + ".db3");
+            var defaultPath = OfflineModeRepository.DatabasePath;
+            try
+            {
+                var repository = new OfflineModeRepository(path);
+                foreach (var status in new[] { OfflineModeProcessingStatus.Pending, OfflineModeProcessingStatus.Error, OfflineModeProcessingStatus.Processed })
+                {
+                    var stored = repository.Insert(new OfflineModeEntity { InvoiceNumber = "INV-" + status, ValraViaPaymentEntityId = 40 + (int)status, Status = status });
+                    Assert.True(stored.Id > 0);
+                }
+
+                Assert.Equal(2, repository.CountUnProcessed());
+                Assert.Equal(OfflineModeProcessingStatus.Error, repository.ByInvoiceNumber("INV-Error").Status);
+                Assert.True(repository.ExistsForValraViaPaymentEntityId(42));
+
+                OfflineModeRepository.DatabasePath = path;
+                OfflineModeRepository.ResendViGskTransactions();
+                Assert.Equal(2, repository.CountByStatus(OfflineModeProcessingStatus.Pending));
+                Assert.Equal(2, OfflineModeRepository.GetViGsxTransactionCount());
+
+                repository.ClearProcessedRecords();
+                Assert.Equal(2, repository.Count());
+                Assert.All(repository.All(), e => Assert.Equal(OfflineModeProcessingStatus.Pending, e.Status));
+            }
+            finally
+            {
+                OfflineModeRepository.DatabasePath = defaultPath;
+                File.Delete(path);
+            }
+        }
+    }
+}
