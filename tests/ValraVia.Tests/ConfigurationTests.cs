@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -66,34 +65,6 @@ namespace ValraVia.Tests
             get { return Path.Combine(m_Folder, "ValraVia.ini"); }
         }
 
-        private static void Sql(string sql, params object[] values)
-        {
-            using (var connection = new SqlConnection(RetailStoreDbConnectionStringBuilder.GetCurrentConnectionString()))
-            {
-                connection.Open();
-                var command = new SqlCommand(sql, connection);
-                for (var i = 0; i < values.Length; i++)
-                {
-                    command.Parameters.AddWithValue("@p" + i, values[i]);
-                }
-                command.ExecuteNonQuery();
-            }
-        }
-
-        private static object Scalar(string sql, params object[] values)
-        {
-            using (var connection = new SqlConnection(RetailStoreDbConnectionStringBuilder.GetCurrentConnectionString()))
-            {
-                connection.Open();
-                var command = new SqlCommand(sql, connection);
-                for (var i = 0; i < values.Length; i++)
-                {
-                    command.Parameters.AddWithValue("@p" + i, values[i]);
-                }
-                return command.ExecuteScalar();
-            }
-        }
-
         private static string Service(string path)
         {
             using (var client = new WebClient())
@@ -112,8 +83,8 @@ namespace ValraVia.Tests
 
         private static void SaveTender(int id, string code, string description, int type, bool removable)
         {
-            Sql("DELETE FROM Tender WHERE ID = @p0", id);
-            Sql("INSERT INTO Tender (ID, Code, Description, Name, TenderType, TenderSubTypeID, Removable) VALUES (@p0, @p1, @p2, @p1, @p3, 0, @p4)", id, code, description, type, removable);
+            StoreDatabase.Run("DELETE FROM Tender WHERE ID = @p0", id);
+            StoreDatabase.Run("INSERT INTO Tender (ID, Code, Description, Name, TenderType, TenderSubTypeID, Removable) VALUES (@p0, @p1, @p2, @p1, @p3, 0, @p4)", id, code, description, type, removable);
         }
 
         private static TenderViewModel Listed(int id, string code, string description)
@@ -149,10 +120,10 @@ namespace ValraVia.Tests
             });
             CurrentConfigurationRepository.Reload();
 
-            Sql("DELETE FROM Item WHERE ItemLookupCode = @p0", CashoutLookupCode);
-            Sql("INSERT INTO Item (ItemLookupCode, Description, ExtendedDescription, CategoryID, ProcessCode) VALUES (@p0, 'Gift cash out', 'Gift card cash out', 7, 3)", CashoutLookupCode);
-            Sql("DELETE FROM Register WHERE Number = 77");
-            Sql("INSERT INTO Register (Number) VALUES (77)");
+            StoreDatabase.Run("DELETE FROM Item WHERE ItemLookupCode = @p0", CashoutLookupCode);
+            StoreDatabase.Run("INSERT INTO Item (ItemLookupCode, Description, ExtendedDescription, CategoryID, ProcessCode) VALUES (@p0, 'Gift cash out', 'Gift card cash out', 7, 3)", CashoutLookupCode);
+            StoreDatabase.Run("DELETE FROM Register WHERE Number = 77");
+            StoreDatabase.Run("INSERT INTO Register (Number) VALUES (77)");
             SaveTender(8800, "GC1", "Gift card", (int)TenderType.GiftCard, false);
             new ExternalTenderRepository(RetailStoreDbConnectionStringBuilder.GetCurrentConnectionString()).UpdateDatabase();
 
@@ -170,7 +141,7 @@ namespace ValraVia.Tests
 
             Assert.Equal(new object[] { true, true, false, true, "Tip", "TIP" },
                          new object[] { view.Settings.GiftCardsEnabled, view.Settings.IndependentReturnsAllowed, view.Settings.BlockOtherTenders, view.Settings.PaymentAdjustmentsEnabled, view.Settings.ReceiptTipLineLabel, view.Settings.TipCodeLabel });
-            var itemId = Scalar("SELECT ID FROM Item WHERE ItemLookupCode = @p0", CashoutLookupCode);
+            var itemId = StoreDatabase.Run("SELECT ID FROM Item WHERE ItemLookupCode = @p0", CashoutLookupCode);
             Assert.Equal(itemId + "\tGC1\tGift cash out\tGift card cash out", Service("cashout"));
 
             Assert.Equal(4, view.OfflineMode.ConnectivityCheckRetryCount);
@@ -279,7 +250,7 @@ namespace ValraVia.Tests
 
             view.Settings.GiftCardsEnabled = false;
 
-            Assert.Equal("False", Scalar("SELECT Value FROM ValraViaStoreSetting WHERE Name = 'GiftCardSubsystem' AND ValueType = @p0", (int)SettingValueType.Bool));
+            Assert.Equal("False", StoreDatabase.Run("SELECT Value FROM ValraViaStoreSetting WHERE Name = 'GiftCardSubsystem' AND ValueType = @p0", (int)SettingValueType.Bool));
         }
 
         [Theory]
@@ -321,8 +292,8 @@ namespace ValraVia.Tests
         [InlineData("EBT2", "Cash", Messages.GallariaTenderDescriptionExists)]
         public void ATendersDetailsAreValidated(string code, string description, string expected)
         {
-            Sql("DELETE FROM CustomButton WHERE ID = 8888");
-            Sql("INSERT INTO CustomButton (ID, Caption) VALUES (8888, 'BTN88')");
+            StoreDatabase.Run("DELETE FROM CustomButton WHERE ID = 8888");
+            StoreDatabase.Run("INSERT INTO CustomButton (ID, Caption) VALUES (8888, 'BTN88')");
             var tenders = new ConfigurationView().Tenders;
             tenders.Tenders = new LinkedList<TenderViewModel>(new[] { Listed(8810, "CASH", "Cash") });
             tenders.DisplayNewTender();
@@ -344,11 +315,11 @@ namespace ValraVia.Tests
             tenders.DisplayNewTender();
             tenders.DisplayedTender.BaseTender.TenderCode = "EBT3";
             tenders.DisplayedTender.BaseTender.TenderDescription = "Food stamps 3";
-            Sql("DELETE FROM Tender WHERE ID = 18811");
+            StoreDatabase.Run("DELETE FROM Tender WHERE ID = 18811");
 
             tenders.SaveTender();
 
-            Assert.Equal("EBT3", Scalar("SELECT Code FROM Tender WHERE ID = 18811"));
+            Assert.Equal("EBT3", StoreDatabase.Run("SELECT Code FROM Tender WHERE ID = 18811"));
             Assert.Contains("18811\tEBT3\tFood stamps 3", Service("tenders?type=0"));
             var buttons = SharedKernels.DeserializeFromXml<Buttons>(Path.Combine(m_Folder, "CustomButtons.xml"));
             Assert.Equal("Default Debit", buttons.Single().DisplayText);
@@ -356,7 +327,7 @@ namespace ValraVia.Tests
             Assert.Equal("CustomButtons.xml", store.CustomButtonFileLocation);
             Assert.Contains("<ButtonName>Default</ButtonName>", store.TenderCustomButtonXml);
             Assert.Contains("|" + Messages.GallariaTenderAddSuccessful, m_Shown);
-            Sql("DELETE FROM Tender WHERE ID = 18811");
+            StoreDatabase.Run("DELETE FROM Tender WHERE ID = 18811");
         }
 
         [Fact]
@@ -367,18 +338,18 @@ namespace ValraVia.Tests
             tenders.DisplayNewTender();
             tenders.DisplayedTender.BaseTender.TenderCode = "EBT4";
             tenders.DisplayedTender.BaseTender.TenderDescription = "Food stamps 4";
-            Sql("DELETE FROM Tender WHERE ID = 18812");
-            Sql("INSERT INTO [Transaction] (ReferenceNumber, Status) VALUES ('config-open', 0)");
+            StoreDatabase.Run("DELETE FROM Tender WHERE ID = 18812");
+            StoreDatabase.Run("INSERT INTO [Transaction] (ReferenceNumber, Status) VALUES ('config-open', 0)");
             try
             {
                 tenders.UpdateConfiguration();
             }
             finally
             {
-                Sql("DELETE FROM [Transaction] WHERE ReferenceNumber = 'config-open'");
+                StoreDatabase.Run("DELETE FROM [Transaction] WHERE ReferenceNumber = 'config-open'");
             }
 
-            Assert.Null(Scalar("SELECT Code FROM Tender WHERE ID = 18812"));
+            Assert.Null(StoreDatabase.Run("SELECT Code FROM Tender WHERE ID = 18812"));
         }
 
         [Theory]
@@ -392,11 +363,11 @@ namespace ValraVia.Tests
 
             tenders.RemoveTender();
 
-            Assert.Equal(removable, Scalar("SELECT Code FROM Tender WHERE ID = 8820") == null);
+            Assert.Equal(removable, StoreDatabase.Run("SELECT Code FROM Tender WHERE ID = 8820") == null);
             if (removable)
                 Assert.DoesNotContain("8820\tOLD", Service("tenders?type=0"));
             Assert.Equal("|" + expected, m_Shown.Single());
-            Sql("DELETE FROM Tender WHERE ID = 8820");
+            StoreDatabase.Run("DELETE FROM Tender WHERE ID = 8820");
         }
 
         [Fact]
@@ -420,9 +391,9 @@ namespace ValraVia.Tests
         [InlineData(false, "LevelFive,0,0,31002,LevelFive,No")]
         public void AGiftItemIsLookedUpInTheStore(bool inStore, string expected)
         {
-            Sql("DELETE FROM Item WHERE ItemLookupCode = '31002'");
+            StoreDatabase.Run("DELETE FROM Item WHERE ItemLookupCode = '31002'");
             if (inStore)
-                Sql("INSERT INTO Item (ItemLookupCode, Description, CategoryID, ProcessCode) VALUES ('31002', 'Gift 50', 7, 3)");
+                StoreDatabase.Run("INSERT INTO Item (ItemLookupCode, Description, CategoryID, ProcessCode) VALUES ('31002', 'Gift 50', 7, 3)");
             var giftCard = new ConfigurationView().GiftCard;
             giftCard.DisplayedGiftCardItem = new GiftCardItemViewModel("31002", string.Empty, false, 31002, 0, 0);
 

@@ -1,5 +1,4 @@
 using System;
-using System.Data.SqlClient;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -14,7 +13,6 @@ using ValraVia.Activities.Views.Models;
 using ValraVia.Data.Enums;
 using ValraVia.Data.Offline.Models;
 using ValraVia.Data.Offline.Repositories;
-using ValraVia.Data.RMS;
 using ValraVia.Data.RMS.Models;
 using ValraVia.Data.RMS.Repositories;
 using Xunit;
@@ -27,20 +25,6 @@ namespace ValraVia.Tests
     /// </summary>
     public class DataTests
     {
-        private static void Sql(string sql, params object[] values)
-        {
-            using (var connection = new SqlConnection(RetailStoreDbConnectionStringBuilder.GetCurrentConnectionString()))
-            {
-                connection.Open();
-                var command = new SqlCommand(sql, connection);
-                for (var i = 0; i < values.Length; i++)
-                {
-                    command.Parameters.AddWithValue("@p" + i, values[i]);
-                }
-                command.ExecuteNonQuery();
-            }
-        }
-
         [Theory]
         [InlineData(GallariaTransactionCode.EmvSale, RequestType.Sale)]
         [InlineData(GallariaTransactionCode.EmvReturn, RequestType.Return)]
@@ -77,10 +61,10 @@ namespace ValraVia.Tests
         [Fact]
         public void ListsOnlyTheCustomersActiveCardsFromTheDatabase()
         {
-            Sql("DELETE FROM ValraViaCardOnFile WHERE CustomerID IN (9101, 9102)");
+            StoreDatabase.Run("DELETE FROM ValraViaCardOnFile WHERE CustomerID IN (9101, 9102)");
             foreach (var row in new[] { new object[] { 9101, "1111", true }, new object[] { 9101, "2222", false }, new object[] { 9101, "3333", true }, new object[] { 9102, "4444", true } })
             {
-                Sql("INSERT INTO ValraViaCardOnFile (CustomerID, CardType, AccountLastFour, Active) VALUES (@p0, 1, @p1, @p2)", row);
+                StoreDatabase.Run("INSERT INTO ValraViaCardOnFile (CustomerID, CardType, AccountLastFour, Active) VALUES (@p0, 1, @p1, @p2)", row);
             }
 
             var cards = new CurrentCardOnFileEntriesActivity { CustomerId = 9101, ValraViaCardOnFileRepository = new ValraViaCardOnFileRepository() }.Execute();
@@ -94,14 +78,14 @@ namespace ValraVia.Tests
         [InlineData("9999", 0)]
         public void FindsThePaymentOfTheTransactionByItsLastFour(string lastFour, int expectedEntry)
         {
-            Sql("DELETE FROM ValraViaPayment WHERE TransactionNumber = 9201");
-            Sql("DELETE FROM TenderEntry WHERE TransactionNumber = 9201");
+            StoreDatabase.Run("DELETE FROM ValraViaPayment WHERE TransactionNumber = 9201");
+            StoreDatabase.Run("DELETE FROM TenderEntry WHERE TransactionNumber = 9201");
             var ids = new int[3];
             for (var i = 1; i <= 2; i++)
             {
-                Sql("INSERT INTO TenderEntry (TransactionNumber, TenderID, Amount) VALUES (9201, 1, 10)");
+                StoreDatabase.Run("INSERT INTO TenderEntry (TransactionNumber, TenderID, Amount) VALUES (9201, 1, 10)");
                 ids[i] = new TenderEntryRepository().GetTenderEntriesByTransactionNumber(9201).Last().Id;
-                Sql("INSERT INTO ValraViaPayment (ID, TransactionNumber, AccountLastFour) VALUES (@p0, 9201, @p1)", ids[i], i == 1 ? "1111" : "2222");
+                StoreDatabase.Run("INSERT INTO ValraViaPayment (ID, TransactionNumber, AccountLastFour) VALUES (@p0, 9201, @p1)", ids[i], i == 1 ? "1111" : "2222");
             }
 
             var payment = new PaymentAdjustmentTransactionQueryActivity
@@ -118,7 +102,7 @@ namespace ValraVia.Tests
         [Fact]
         public void TheAdjustmentUpdateStoresTheLatestTipOfTheTransaction()
         {
-            Sql("DELETE FROM ValraViaPaymentAdjustment WHERE TransactionNumber = 9301");
+            StoreDatabase.Run("DELETE FROM ValraViaPaymentAdjustment WHERE TransactionNumber = 9301");
             var repository = new ValraViaPaymentAdjustmentRepository();
             foreach (var tip in new[] { "2.50", "3.75" })
             {
