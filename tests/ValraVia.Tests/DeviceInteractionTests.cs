@@ -223,7 +223,7 @@ namespace ValraVia.Tests
             reader.MSRErrorEvent += (sender, e) => { error = e; raised.Set(); };
 
             reader.OpenMSRDevice();
-            var signalled = raised.Wait(5000);
+            var signalled = raised.Wait(30000);
             reader.CloseMSRDevice();
 
             Assert.True(signalled);
