@@ -59,6 +59,7 @@ namespace IpPinpadStandIn
             }
             catch (SocketException) { }
             catch (ObjectDisposedException) { }
+            catch (InvalidOperationException) { }
         }
 
         private void Serve(TcpClient client)
