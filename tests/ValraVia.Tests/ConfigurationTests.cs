@@ -30,6 +30,7 @@ namespace ValraVia.Tests
     /// Server stand-in (VALRAVIA_SQL_CONNECTION) and the configuration service stand-in
     /// (VALRAVIA_CONFIGURATION_SERVICE). Message boxes are answered by the test.
     /// </summary>
+    [Collection("Offline store")]
     public class ConfigurationTests : IDisposable
     {
         private const string CashoutLookupCode = "31001";

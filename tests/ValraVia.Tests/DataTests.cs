@@ -22,7 +22,9 @@ namespace ValraVia.Tests
     /// <summary>
     /// The data layer's jobs against the SQL Server stand-in (VALRAVIA_SQL_CONNECTION) and a local
     /// SQLite offline store. Each test writes the rows it needs under keys of its own.
+    /// Shares a collection with ConfigurationTests, as both set the offline store's path.
     /// </summary>
+    [Collection("Offline store")]
     public class DataTests
     {
         [Theory]

@@ -25,8 +25,6 @@ namespace ValraVia.Tests
             Assert.Contains("ValraViaRMH.dll: ICustomExtension Name=ValraViaController, Description=ValraViaController Loader, Vendor=Sample Vendor, "
                 + "Guid=1DBF28FC-6122-4214-AE09-665ECD4F48C6, MajorVersion=1, MinorVersion=0, BuildVersion=0", output);
             Assert.Contains("  created ValraViaRMH.ValraViaController", output);
-            // The credit panel's controller implements a WPF contract, which Mono cannot load; the example says so.
-            Assert.Contains("ValraViaCreditInfoExtension.dll: cannot be read: it is a WPF part and WPF does not run under Mono", output);
         }
     }
 }

@@ -6,8 +6,9 @@ namespace ValraVia.Activities.Support
     public class TerminalPath
     {
         /// <summary>
-        /// Output folder (signatures and other files), ending with a folder separator.
+        /// Output folder (signatures and other files), ending with a folder separator; the setting
+        /// VALRAVIA_OUTPUT names it.
         /// </summary>
-        public string Output { get; set; }
+        public string Output { get; set; } = System.Environment.GetEnvironmentVariable("VALRAVIA_OUTPUT");
     }
 }

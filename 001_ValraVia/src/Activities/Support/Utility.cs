@@ -9,7 +9,7 @@ namespace ValraVia.Activities.Support
     {
         public static UtilitySettings Settings { get; } = new UtilitySettings();
 
-        /// <summary>The host's main window, set by the host extension when it starts.</summary>
+        /// <summary>The host's main window; the host sets it, nothing in ValraVia does.</summary>
         public static IMessageViewWindow PowerEngine { get; set; }
 
         /// <summary>

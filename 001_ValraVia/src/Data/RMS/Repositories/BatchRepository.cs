@@ -12,10 +12,6 @@ namespace ValraVia.Data.RMS.Repositories
         {
         }
 
-        public BatchRepository(string connectionString) : base(connectionString)
-        {
-        }
-
         public override DatabaseTable PrimaryTable
         {
             get { return DatabaseTable.Batch; }

@@ -13,10 +13,6 @@ namespace ValraVia.Data.RMS.Repositories
         {
         }
 
-        public ConfigurationRepository(string connectionString) : base(connectionString)
-        {
-        }
-
         public override DatabaseTable PrimaryTable
         {
             get { return DatabaseTable.Configuration; }

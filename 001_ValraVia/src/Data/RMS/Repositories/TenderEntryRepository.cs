@@ -14,10 +14,6 @@ namespace ValraVia.Data.RMS.Repositories
         {
         }
 
-        public TenderEntryRepository(string connectionString) : base(connectionString)
-        {
-        }
-
         public override DatabaseTable PrimaryTable
         {
             get { return DatabaseTable.TenderEntry; }

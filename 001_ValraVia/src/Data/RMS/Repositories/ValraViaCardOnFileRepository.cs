@@ -13,10 +13,6 @@ namespace ValraVia.Data.RMS.Repositories
         {
         }
 
-        public ValraViaCardOnFileRepository(string connectionString) : base(connectionString)
-        {
-        }
-
         public override DatabaseTable PrimaryTable
         {
             get { return DatabaseTable.ValraViaCardOnFile; }

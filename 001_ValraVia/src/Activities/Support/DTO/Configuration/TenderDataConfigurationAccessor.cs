@@ -9,7 +9,7 @@ namespace ValraVia.Activities.Support.DTO.Configuration
     {
         public static TenderDataConfigurationAccessor Current { get; } = new TenderDataConfigurationAccessor();
 
-        /// <summary>The managed tenders; the configuration fills this list.</summary>
+        /// <summary>The managed tenders; whoever loads the configuration fills this list, nothing in ValraVia does.</summary>
         public List<Tender> ManagedTenders { get; } = new List<Tender>();
 
         public IEnumerable<Tender> GetManagedTenderData()
