@@ -15,30 +15,6 @@ using System.Xml.Linq;
 namespace DatacapStandIn
 {
     /// <summary>
-    /// The settings of the control that sends a request (the fields the library sets on it).
-    /// </summary>
-    internal class ControlSettings
-    {
-        public string MerchID;
-        public int HardwareComPort;
-        public string HardwareSoftName;
-        public string ArgAsString;
-        public string SecureDeviceName;
-    }
-
-    /// <summary>
-    /// One answered request: the response XML and its flat field values.
-    /// </summary>
-    internal class Exchange
-    {
-        public string Request;
-        public string Response;
-        public Dictionary<string, string> Fields = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-
-        public string Get(string key) => Fields.TryGetValue(key, out var v) ? v : string.Empty;
-    }
-
-    /// <summary>
     /// The simulated pad and processor.
     /// </summary>
     internal static class StandInDevice
