@@ -4,27 +4,23 @@ namespace ValraVia.Activities.Support.Collection
 {
     /// <summary>
     /// First-in first-out queue that holds at most Limit items; adding beyond it drops the oldest.
-    /// Safe to use from several threads.
     /// </summary>
     public class FixedSizeQueue<T>
     {
-        private readonly Queue<T> queue = new Queue<T>();
+        private const int Limit = 10;
 
-        public int Limit { get; set; } = 10;
+        private readonly Queue<T> queue = new Queue<T>();
 
         public int Count
         {
-            get { lock (queue) { return queue.Count; } }
+            get { return queue.Count; }
         }
 
         public void Enqueue(T item)
         {
-            lock (queue)
-            {
-                queue.Enqueue(item);
-                while (queue.Count > Limit)
-                    queue.Dequeue();
-            }
+            queue.Enqueue(item);
+            while (queue.Count > Limit)
+                queue.Dequeue();
         }
 
         /// <summary>
@@ -32,12 +28,12 @@ namespace ValraVia.Activities.Support.Collection
         /// </summary>
         public T Dequeue()
         {
-            lock (queue) { return queue.Count == 0 ? default(T) : queue.Dequeue(); }
+            return queue.Count == 0 ? default(T) : queue.Dequeue();
         }
 
         public void Clear()
         {
-            lock (queue) { queue.Clear(); }
+            queue.Clear();
         }
     }
 }
