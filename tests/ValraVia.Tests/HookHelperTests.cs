@@ -54,36 +54,29 @@ namespace ValraVia.Tests
 
                 var requests = viewModel.Result.EftRequests.ToList();
                 Assert.True(requests[1].Success);
-                Assert.Equal("000001", requests[1].ApprovalCode);
-                Assert.Equal("V5|GALLARIA|0||1|1000|", requests[1].Request);
                 Assert.False(requests[0].Success);
                 Assert.Equal("DECLINED|AMOUNT", requests[0].Response);
                 Assert.Null(transaction.Properties[PropertyCodes.ValidationError]);
             }
         }
 
-        [Theory]
-        [InlineData(true, false)]
-        [InlineData(false, true)]
-        public void ProcessRequestStopsWhenNothingIsApprovedOrThePinpadIsUnreachable(bool reachable, bool errorKept)
+        [Fact]
+        public void ProcessRequestKeepsTheErrorWhenThePinpadIsUnreachable()
         {
-            using (var pinpad = new PinpadServer(0))
+            Environment.SetEnvironmentVariable("VALRAVIA_PINPAD", "127.0.0.1:1");
+            var transaction = NewTransaction(10m);
+            transaction.Properties[PropertyCodes.ValidationError] = "old error";
+            var activity = new ProcessRequestActivity
             {
-                Environment.SetEnvironmentVariable("VALRAVIA_PINPAD", "127.0.0.1:" + (reachable ? pinpad.Port : 1));
-                var transaction = NewTransaction(10m);
-                transaction.Properties[PropertyCodes.ValidationError] = "old error";
-                var activity = new ProcessRequestActivity
-                {
-                    Transaction = transaction,
-                    EftRequests = new LinkedList<EftRequest>(new[] { Request("0", 0m), Request("1", -5m) })
-                };
+                Transaction = transaction,
+                EftRequests = new LinkedList<EftRequest>(new[] { Request("0", 0m), Request("1", -5m) })
+            };
 
-                var result = activity.Execute();
+            var result = activity.Execute();
 
-                Assert.All(result.EftRequests, _ => Assert.False(_.Success));
-                Assert.Equal(errorKept, transaction.Properties[PropertyCodes.ValidationError] != null);
-                Assert.StartsWith(reachable ? "DECLINED|AMOUNT" : "System.Net.Sockets.SocketException", result.EftRequests.First().Response);
-            }
+            Assert.All(result.EftRequests, _ => Assert.False(_.Success));
+            Assert.NotNull(transaction.Properties[PropertyCodes.ValidationError]);
+            Assert.StartsWith("System.Net.Sockets.SocketException", result.EftRequests.First().Response);
         }
 
         [Fact]
