@@ -59,9 +59,20 @@ namespace ValraVia.Tests
     }
 
     /// <summary>
+    /// The device tests run alone, after the others: the card reader cancels its listening task when
+    /// it has not started within about a second (OpenMSRDevice's CancelAfter), which a loaded machine
+    /// can miss.
+    /// </summary>
+    [CollectionDefinition("Devices", DisableParallelization = true)]
+    public class DevicesCollection
+    {
+    }
+
+    /// <summary>
     /// The Ingenico terminal activities against the terminal stand-in, the signature image, and the
     /// IDTech card reader against the HidLibrary stand-in.
     /// </summary>
+    [Collection("Devices")]
     public class DeviceInteractionTests : IClassFixture<DeviceStandInFixture>
     {
         private readonly DeviceStandInFixture devices;
