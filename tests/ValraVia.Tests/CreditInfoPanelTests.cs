@@ -1,5 +1,4 @@
 using System;
-using System.Data.SqlClient;
 using RetailHero.POS.Core.Shared.BaseClasses;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using RetailHero.POS.Core.Shared.Contracts.ViewModels;
@@ -39,22 +38,10 @@ namespace ValraVia.Tests
         /// </summary>
         private static Customer CustomerWithCard(int id, string accountNumber, int cardType, string expiration)
         {
-            using (var connection = new SqlConnection(Environment.GetEnvironmentVariable("VALRAVIA_SQL_CONNECTION")))
-            {
-                connection.Open();
-                var delete = new SqlCommand("delete from ValraViaCardOnFile where CustomerID=@CustomerId", connection);
-                delete.Parameters.AddWithValue("@CustomerId", id);
-                delete.ExecuteNonQuery();
-                if (accountNumber != "-")
-                {
-                    var insert = new SqlCommand("insert into ValraViaCardOnFile (CustomerID, AccountNumber, CardType, AccountExpiration) values (@CustomerId, @AccountNumber, @CardType, @AccountExpiration)", connection);
-                    insert.Parameters.AddWithValue("@CustomerId", id);
-                    insert.Parameters.AddWithValue("@AccountNumber", (object)accountNumber ?? DBNull.Value);
-                    insert.Parameters.AddWithValue("@CardType", cardType);
-                    insert.Parameters.AddWithValue("@AccountExpiration", expiration);
-                    insert.ExecuteNonQuery();
-                }
-            }
+            StoreDatabase.Run("delete from ValraViaCardOnFile where CustomerID=@p0", id);
+            if (accountNumber != "-")
+                StoreDatabase.Run("insert into ValraViaCardOnFile (CustomerID, AccountNumber, CardType, AccountExpiration) values (@p0, @p1, @p2, @p3)",
+                    id, (object)accountNumber ?? DBNull.Value, cardType, expiration);
             return new Customer { ID = id };
         }
 
