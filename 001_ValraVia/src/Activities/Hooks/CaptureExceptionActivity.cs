@@ -3,7 +3,8 @@ using ValraVia.Activities.Support;
 namespace ValraVia.Activities.Hooks
 {
     /// <summary>
-    /// Wraps another hook activity; Execute always returns true without running it.
+    /// Wraps another hook activity: Execute returns its answer, or logs the exception it throws
+    /// and returns false.
     /// </summary>
     public class CaptureExceptionActivity : IHookContainerActivity
     {
@@ -11,7 +12,15 @@ namespace ValraVia.Activities.Hooks
 
         public bool Execute()
         {
-            return true;
+            try
+            {
+                return Activity.Execute();
+            }
+            catch (System.Exception e)
+            {
+                Log.Error(e.ToString());
+                return false;
+            }
         }
     }
 }

@@ -1,9 +1,10 @@
 namespace ValraVia.Activities.Support
 {
     /// <summary>
-    /// Marks an activity that a POS hook runs; the base of IHookActivity.
+    /// An activity that a POS hook runs; Execute answers whether the hook goes on. The base of
+    /// IHookActivity.
     /// </summary>
-    public interface IHookContainerActivity
+    public interface IHookContainerActivity : IResultActivity<bool>
     {
     }
 }
