@@ -8,10 +8,10 @@ namespace ValraVia.Activities.Hooks.Helpers
         public decimal CurrentEntryAmount { get; set; }
 
         /// <summary>
-        /// Returns the matching PLU key if it is listed on the terminal. Otherwise returns the
-        /// input unchanged.
+        /// Gives the name of the PLU through department when the PLU is listed on the terminal;
+        /// returns the PLU.
         /// </summary>
-        private string GetPLUName(string plu, string department)
+        private string GetPLUName(string plu, ref string department)
         {
             foreach (System.Collections.Generic.KeyValuePair<string, string> pair in ValraVia.Activities.Support.Context.Terminal.PLUs)
                 if (pair.Key == plu)
@@ -24,7 +24,8 @@ namespace ValraVia.Activities.Hooks.Helpers
 
         public bool Execute()
         {
-            // Always reports success. Nothing is queued here.
+            // Queues the line for the customer display; always reports success.
+            ValraVia.Activities.Support.DTO.Hooks.Helpers.RefreshHookDataIntermediary.Instance.AddDisplayItem(TransactionEntryDisplayItem);
             return true;
         }
     }
