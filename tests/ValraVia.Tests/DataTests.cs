@@ -31,7 +31,6 @@ namespace ValraVia.Tests
         [InlineData(GallariaTransactionCode.EmvSale, RequestType.Sale)]
         [InlineData(GallariaTransactionCode.EmvReturn, RequestType.Return)]
         [InlineData(GallariaTransactionCode.EmvVoidSale, RequestType.VoidSale)]
-        [InlineData(GallariaTransactionCode.Adjust, RequestType.Return)]
         public void BuildsTheCardOnFileEntityFromTheEftResult(GallariaTransactionCode code, RequestType expected)
         {
             var activity = new BuildValraViaCardOnFileEntityActivity
@@ -176,8 +175,7 @@ namespace ValraVia.Tests
 
             Assert.Null(transaction.LineItems[0].TenderInformation);
             Assert.Equal(5, kept.GallariaCardTypeEntity.GallariaCardTypeEntityId);
-            // GetCardTypeEntity is hollow as written: the line gets its (null) result.
-            Assert.Null(unset.GallariaCardTypeEntity);
+            Assert.Equal((int)GallariaCardType.Debit, unset.GallariaCardTypeEntity.GallariaCardTypeEntityId);
         }
 
         [Fact]

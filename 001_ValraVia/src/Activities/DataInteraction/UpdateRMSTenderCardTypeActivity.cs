@@ -66,9 +66,8 @@ namespace ValraVia.Activities.DataInteraction
         /// <returns>GallariaCardTypeEntity.</returns>
         private GallariaCardTypeEntity GetCardTypeEntity(GallariaCardType b, TenderEntryEntity c)
         {
-            // Callers assign this result directly to GallariaCardTypeEntity, so a null here leaves
-            // the line with no card type entity.
-            return null;
+            // The entity's id is the card type's value.
+            return new GallariaCardTypeEntity { GallariaCardTypeEntityId = (int)b };
         }
 
         #endregion
