@@ -14,7 +14,7 @@ namespace ValraVia.Activities.Hooks.Helpers
         protected override Support.DTO.Hooks.Helpers.SignatureWriterResult CreateBitMapSignature()
         {
          
-            System.Drawing.Bitmap bitmap = default(System.Drawing.Bitmap);
+            System.Drawing.Bitmap bitmap = GetSignatureBitmap();
 
             string filedest = SaveBitmap(bitmap, InvoiceNumber);
             return new Support.DTO.Hooks.Helpers.SignatureWriterResult { SignaturePath = filedest };
@@ -29,7 +29,9 @@ namespace ValraVia.Activities.Hooks.Helpers
         {
 
             var fileName = invoicenumber.Substring((invoicenumber.Length - 2));
-            var pathToSave = $@"{Support.Context.Terminal.Path.Output}Split\{SignatureWriterActivity._TransKey}\{fileName}.bmp";
+            var folder = System.IO.Path.Combine(Support.Context.Terminal.Path.Output, "Split", SignatureWriterActivity._TransKey);
+            System.IO.Directory.CreateDirectory(folder);
+            var pathToSave = System.IO.Path.Combine(folder, fileName + ".bmp");
             // Disposes the image after writing, so callers must not reuse it.
             image.Save(pathToSave, System.Drawing.Imaging.ImageFormat.Bmp);
             image.Dispose();

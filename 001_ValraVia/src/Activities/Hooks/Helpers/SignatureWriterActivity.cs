@@ -26,7 +26,7 @@ namespace ValraVia.Activities.Hooks.Helpers
 
         protected virtual Support.DTO.Hooks.Helpers.SignatureWriterResult CreateBitMapSignature()
         {
-            System.Drawing.Bitmap bitmap = default(System.Drawing.Bitmap);
+            System.Drawing.Bitmap bitmap = GetSignatureBitmap();
             string filedest = SaveBitmap(bitmap, InvoiceNumber);
             return new Support.DTO.Hooks.Helpers.SignatureWriterResult { SignaturePath = filedest };
 
@@ -38,6 +38,18 @@ namespace ValraVia.Activities.Hooks.Helpers
         internal System.Drawing.Bitmap ResizeImageAuto(System.Drawing.Bitmap b) => Support.Globals.ResizeImage(b, _resizeWidth, _resizeWidth * b.Height / b.Width);
 
         /// <summary>
+        /// The signature of the tender's EFT request that carries one (the image bytes of
+        /// EftRequest.SignatureBitmap), scaled by ResizeImageAuto.
+        /// </summary>
+        protected System.Drawing.Bitmap GetSignatureBitmap()
+        {
+            byte[] signature = System.Linq.Enumerable.First(EftHandlerResult.EftRequests, _ => _.SignatureBitmap != null).SignatureBitmap;
+            using (var stream = new System.IO.MemoryStream(signature))
+            using (var image = new System.Drawing.Bitmap(stream))
+                return ResizeImageAuto(image);
+        }
+
+        /// <summary>
         /// Writes the image as a BMP into the day folder and returns the full path. The image is
         /// disposed here, so callers must not use it afterwards.
         /// </summary>
@@ -46,9 +58,7 @@ namespace ValraVia.Activities.Hooks.Helpers
             string fileName = GenerateFileName(accountNumber);
             string InvoicePath = GenerateDayFolder();
 
-
-            // The folder and file name are joined with a backslash, so this path is Windows-only.
-            string pathToSave = (InvoicePath + "\\" + fileName);
+            string pathToSave = System.IO.Path.Combine(InvoicePath, fileName);
 
             image.Save(pathToSave, System.Drawing.Imaging.ImageFormat.Bmp);
             image.Dispose();

@@ -14,7 +14,7 @@ namespace ValraVia.Activities.Hooks.Helpers
         protected override Support.DTO.Hooks.Helpers.SignatureWriterResult CreateBitMapSignature()
         {
          
-            System.Drawing.Bitmap bitmap = default(System.Drawing.Bitmap);
+            System.Drawing.Bitmap bitmap = GetSignatureBitmap();
             string filedest = SaveBitmap(bitmap, InvoiceNumber);
             return new Support.DTO.Hooks.Helpers.SignatureWriterResult { SignaturePath = filedest };
 
@@ -27,7 +27,9 @@ namespace ValraVia.Activities.Hooks.Helpers
         protected override string SaveBitmap(System.Drawing.Bitmap image, string invoicenumber)
         {
             var fileName = invoicenumber.Substring((invoicenumber.Length - 2));
-            var pathToSave = $@"{Support.Context.Terminal.Path.Output}Split\{SignatureWriterActivity._TransKey}\{fileName}.bmp";
+            var folder = System.IO.Path.Combine(Support.Context.Terminal.Path.Output, "Split", SignatureWriterActivity._TransKey);
+            System.IO.Directory.CreateDirectory(folder);
+            var pathToSave = System.IO.Path.Combine(folder, fileName + ".bmp");
             // The image is disposed after saving. The returned path is the only usable result.
             image.Save(pathToSave, System.Drawing.Imaging.ImageFormat.Bmp);
             image.Dispose();
