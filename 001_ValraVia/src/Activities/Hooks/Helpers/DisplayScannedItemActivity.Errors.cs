@@ -3,11 +3,11 @@ namespace ValraVia.Activities.Hooks.Helpers
     public partial class DisplayScannedItemActivity
     {
         /// <summary>
-        /// Keeps the error as the transaction's validation error.
+        /// Shows the error on the customer display.
         /// </summary>
         private void SetError(string error)
         {
-            Transaction.Properties[Support.PropertyCodes.ValidationError] = error;
+            Support.Manager.CustomerDisplayManager.SendToCustomerDisplay(error);
         }
     }
 }

@@ -15,8 +15,9 @@ namespace ValraVia.Activities.Hooks.Helpers
             // The terminal cashier is cleared before the amount is updated.
             Context.Terminal.Cashier = null;
 
-            // A non-blank validation error on the transaction is passed on through SetError.
-            if (!string.IsNullOrWhiteSpace((string)Transaction.Properties[PropertyCodes.ValidationError]))
+            // A non-blank validation error on the transaction is passed on to the customer display
+            // through SetError.
+            if (Transaction != null && !string.IsNullOrWhiteSpace((string)Transaction.Properties[PropertyCodes.ValidationError]))
             {
                 SetError((string)Transaction.Properties[PropertyCodes.ValidationError]);
             }
