@@ -61,8 +61,7 @@ namespace ValraVia.Activities.Views
         /// <param name="args">The event arguments.</param>
         private void OnProcessClick(object sender, RoutedEventArgs args)
         {
-            // HasRequiredInputs always returns true, so every field below is converted without
-            // being checked.
+            // HasRequiredInputs refuses the text that the conversions below cannot take.
             if (!this.HasRequiredInputs())
             {
                 return;
@@ -106,7 +105,12 @@ namespace ValraVia.Activities.Views
 
         private bool HasRequiredInputs()
         {
-            return true;
+            // A transaction number and a last four are required; an empty tip counts as 0.
+            long transactionNumber;
+            decimal tipAmount;
+            return long.TryParse(this.TransactionNumberTextBox.Text, out transactionNumber)
+                && !string.IsNullOrWhiteSpace(this.LastFourTextBox.Text)
+                && (string.IsNullOrEmpty(this.TipAmountTextBox.Text) || decimal.TryParse(this.TipAmountTextBox.Text, out tipAmount));
         }
 
         private void PopulatePreviousTransientData(ValraViaPaymentEntity vippayPayment)
