@@ -5,10 +5,13 @@ using System.IO;
 using System.Linq;
 using IpPinpadStandIn;
 using RetailHero.POS.Core.Shared.Host;
+using ValraVia.Activities.Hooks;
 using ValraVia.Activities.Hooks.Helpers;
 using ValraVia.Activities.Support;
 using ValraVia.Activities.Support.DTO.Eft;
+using ValraVia.Activities.Support.DTO.Hooks.Helpers;
 using ValraVia.Activities.Support.Enums.Eft.Gallaria;
+using ValraVia.Activities.Support.Models;
 using ValraVia.Activities.Support.Models.Eft.Gallaria;
 using ValraVia.Activities.Views.Models;
 using Xunit;
@@ -149,33 +152,17 @@ namespace ValraVia.Tests
             Assert.Equal(totalled, transaction.IsTotalled);
         }
 
-        [Theory]
-        [InlineData(null)]
-        [InlineData("CARD DECLINED")]
-        public void DisplayScannedItemClearsTheCashierKeepsTheErrorAndRecalculates(string error)
+        /// <summary>
+        /// What the action shows on the customer display; null when it shows nothing.
+        /// </summary>
+        private static string ShownOnDisplay(Action action)
         {
-            var transaction = NewTransaction(50m);
-            transaction.Properties[PropertyCodes.ValidationError] = error;
-            transaction.AddTender(new TenderEntry { Value = 20m });
-            Context.Terminal.Cashier = "cashier 1";
-
-            Assert.True(new DisplayScannedItemActivity { Transaction = transaction }.Execute());
-
-            Assert.Null(Context.Terminal.Cashier);
-            Assert.Equal(error, transaction.Properties[PropertyCodes.ValidationError]);
-            Assert.True(transaction.CALC);
-            Assert.Equal(30m, transaction.TotalDue());
-        }
-
-        [Fact]
-        public void InitializeLineDisplayShowsTheScanPrompt()
-        {
-            string display = Path.GetTempFileName();
+            string display = Path.Combine(Path.GetTempPath(), "display-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("VALRAVIA_CUSTOMER_DISPLAY", display);
             try
             {
-                new InitializeLineDisplayActivity().Execute();
-                Assert.Equal("PLEASE SCAN AN\rITEM TO BEGIN", File.ReadAllText(display));
+                action();
+                return File.Exists(display) ? File.ReadAllText(display) : null;
             }
             finally
             {
@@ -184,41 +171,91 @@ namespace ValraVia.Tests
             }
         }
 
-        private class DayWriter : SignatureWriterActivity
+        [Theory]
+        [InlineData(null)]
+        [InlineData("CARD DECLINED")]
+        public void DisplayScannedItemClearsTheCashierShowsTheErrorAndRecalculates(string error)
         {
-            public string Save(Bitmap image, string invoiceNumber) => SaveBitmap(image, invoiceNumber);
+            var transaction = NewTransaction(50m);
+            transaction.Properties[PropertyCodes.ValidationError] = error;
+            transaction.AddTender(new TenderEntry { Value = 20m });
+            Context.Terminal.Cashier = "cashier 1";
+
+            Assert.Equal(error, ShownOnDisplay(() => Assert.True(new DisplayScannedItemActivity { Transaction = transaction }.Execute())));
+
+            Assert.Null(Context.Terminal.Cashier);
+            Assert.True(transaction.CALC);
+            Assert.Equal(30m, transaction.TotalDue());
+            Assert.True(new DisplayScannedItemActivity().Execute());
         }
 
-        private class SplitWriter : SplitSignatureWriterActivity
+        [Fact]
+        public void InitializeLineDisplayShowsTheScanPrompt()
         {
-            public string Save(Bitmap image, string invoiceNumber) => SaveBitmap(image, invoiceNumber);
+            Assert.Equal("PLEASE SCAN AN\rITEM TO BEGIN", ShownOnDisplay(() => new InitializeLineDisplayActivity().Execute()));
         }
 
-        private class NonEftWriter : NonEftSignatureWriterActivity
+        [Fact]
+        public void QueueScannedItemQueuesTheLineForTheDisplay()
         {
-            public string Save(Bitmap image, string invoiceNumber) => SaveBitmap(image, invoiceNumber);
+            var queue = RefreshHookDataIntermediary.Instance;
+            queue.ClearDisplayItem();
+            var line = new TransactionEntryDisplay();
+
+            Assert.True(new QueueScannedItemActivity { TransactionEntryDisplayItem = line }.Execute());
+
+            Assert.Equal(1, queue.DisplayQueueCount());
+            Assert.Same(line, queue.RemoveDisplayItem());
+        }
+
+        private class Answer : IHookContainerActivity
+        {
+            public bool Value;
+            public bool Execute() => Value;
+        }
+
+        [Fact]
+        public void CaptureExceptionReturnsTheWrappedAnswerAndLogsWhatItThrows()
+        {
+            var log = new NLog.Targets.MemoryTarget();
+            var logging = new NLog.Config.LoggingConfiguration();
+            logging.AddRuleForAllLevels(log);
+            NLog.LogManager.Configuration = logging;
+            try
+            {
+                Assert.True(new CaptureExceptionActivity { Activity = new Answer { Value = true } }.Execute());
+                Assert.False(new CaptureExceptionActivity { Activity = new CaptureExceptionActivity() }.Execute());
+                Assert.Contains(log.Logs, _ => _.Contains("NullReferenceException"));
+            }
+            finally
+            {
+                NLog.LogManager.Configuration = null;
+            }
         }
 
         [Theory]
-        [InlineData("day", "{0}\\10042.bmp")]
-        [InlineData("split", "Split\\T77\\42.bmp")]
-        [InlineData("nonEft", "Split\\T77\\42.bmp")]
-        public void SignatureWritersSaveBitmapsUnderTheOutputFolder(string writer, string relativePath)
+        [InlineData("day")]
+        [InlineData("split")]
+        [InlineData("nonEft")]
+        public void SignatureWritersSaveTheRequestsSignatureUnderTheOutputFolder(string writer)
         {
             string output = Path.Combine(Path.GetTempPath(), "h5sig-" + Guid.NewGuid().ToString("N")) + "/";
             Directory.CreateDirectory(output);
             Context.Terminal.Path.Output = output;
             SignatureWriterActivity._TransKey = "T77";
-            var image = new Bitmap(40, 10);
+            var signature = new MemoryStream();
+            using (var image = new Bitmap(400, 100))
+                image.Save(signature, System.Drawing.Imaging.ImageFormat.Png);
+            var result = new EftHandlerResult { EftRequests = new LinkedList<EftRequest>(new[] { Request("0", 0m), new EftRequest { SignatureBitmap = signature.ToArray() } }) };
             try
             {
-                string path = writer == "day" ? new DayWriter().Save(image, "10042")
-                    : writer == "split" ? new SplitWriter().Save(image, "10042")
-                    : new NonEftWriter().Save(image, "10042");
+                string path = writer == "day" ? new SignatureWriterActivity { InvoiceNumber = "10042", EftHandlerResult = result }.Execute().SignaturePath
+                    : writer == "split" ? new SplitSignatureWriterActivity { InvoiceNumber = "10042", EftHandlerResult = result }.Execute().SignaturePath
+                    : new NonEftSignatureWriterActivity { InvoiceNumber = "10042", EftHandlerResult = result }.Execute().SignaturePath;
 
-                Assert.Equal(output + string.Format(relativePath, DateTime.Now.ToString("yyyyMMdd")), path);
+                Assert.Equal(writer == "day" ? Path.Combine(output + DateTime.Now.ToString("yyyyMMdd"), "10042.bmp") : Path.Combine(output, "Split", "T77", "42.bmp"), path);
                 using (var saved = new Bitmap(path))
-                    Assert.Equal(new Size(40, 10), saved.Size);
+                    Assert.Equal(new Size(255, 63), saved.Size);
                 Assert.Equal("BM", new string(File.ReadAllBytes(path).Take(2).Select(_ => (char)_).ToArray()));
             }
             finally
