@@ -141,7 +141,7 @@ namespace ValraVia.Configuration.Management.Views.Models
 
         public ViewModelValidationResult ValidateInput()
             {
-            return new ViewModelValidationResult();
+            return ValidateTenderDetails();
             }
 
         public bool InputHasChanged()
@@ -155,14 +155,11 @@ namespace ValraVia.Configuration.Management.Views.Models
         /// </summary>
         public void UpdateConfiguration()
             {
-            var openTransactionsGroup = TransactionRepository.GetTransactions<RetailTransaction>(TransactionStatusGroup.Open);
-            var pendingTransactionsGroup = TransactionRepository.GetTransactions<RetailTransaction>(TransactionStatusGroup.Pending);
-
             var isValid = this.ValidateTenderDetails();
 
             if (isValid.ValidInput)
                 {
-                if (openTransactionsGroup.Any() || pendingTransactionsGroup.Any())
+                if (SalesAreOpen())
                     {
                     return;
                     }
@@ -283,8 +280,8 @@ namespace ValraVia.Configuration.Management.Views.Models
             }
 
         /// <summary>
-        /// Validation here runs twice: once through UpdateConfiguration and again below, so an
-        /// invalid tender shows its message twice and both paths can save.
+        /// Saves the displayed tender once, with UpdateConfiguration's checks: an invalid tender
+        /// shows its message, and nothing is saved while a sale is open or pending.
         /// </summary>
         public void SaveTender()
             {
@@ -303,7 +300,10 @@ namespace ValraVia.Configuration.Management.Views.Models
                 return;
                 }
 
-            UpdateConfiguration();
+            if (SalesAreOpen())
+                {
+                return;
+                }
 
             var message = string.Empty;
             var isValid = ValidateTenderDetails();
@@ -441,9 +441,18 @@ namespace ValraVia.Configuration.Management.Views.Models
                 }
             }
 
+        /// <summary>
+        /// True while any open or pending retail transaction exists.
+        /// </summary>
+        private static bool SalesAreOpen()
+            {
+            return TransactionRepository.GetTransactions<RetailTransaction>(TransactionStatusGroup.Open).Any()
+                   || TransactionRepository.GetTransactions<RetailTransaction>(TransactionStatusGroup.Pending).Any();
+            }
+
         private LinkedList<TenderViewModel> CreateTenderViewModel()
             {
-            var list = new LinkedList<TenderViewModel>();
+            var list = new LinkedList<TenderViewModel>(TenderRepository.GetTenders().Select(t => new TenderViewModel { BaseTender = t }));
             return list;
             }
 

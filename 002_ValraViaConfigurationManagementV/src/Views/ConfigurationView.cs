@@ -78,9 +78,9 @@ namespace ValraVia.Configuration.Management.Views
         /// <summary>
         /// For each changed tab: validates it, showing the caption and message and stopping when it
         /// fails, then updates its store; finally writes the configuration file. The Tenders tab
-        /// takes part only while a tender is displayed: its change check always reports a change and
-        /// its update needs the displayed tender, as its tender list load is empty as written.
-        /// Returns false when a tab failed.
+        /// takes part only while a tender is displayed: its change check always reports a change, and
+        /// its validation and update are those of the displayed tender. Returns false when a tab
+        /// failed.
         /// </summary>
         public bool Save()
             {

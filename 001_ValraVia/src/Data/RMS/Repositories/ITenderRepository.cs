@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ValraVia.Activities.Support.DTO.Configuration;
 
 namespace ValraVia.Data.RMS.Repositories
@@ -7,6 +8,11 @@ namespace ValraVia.Data.RMS.Repositories
     /// </summary>
     public interface ITenderRepository
     {
+        /// <summary>
+        /// The tenders in id order.
+        /// </summary>
+        IEnumerable<Tender> GetTenders();
+
         /// <summary>
         /// Updates the tender with the same id, or adds it.
         /// </summary>
