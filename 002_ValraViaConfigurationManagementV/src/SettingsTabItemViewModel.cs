@@ -140,9 +140,11 @@ namespace ValraVia.Configuration.Management.Views.Models
             bool giftSubsystemEnabled;
             using (var registryManagement = new RegistryManagement())
                 {
-                // The gift card flag is compared against the gift card subsystem setting, the one
-                // the GiftCardsEnabled setter saves, not against the setting it was loaded from.
-                giftSubsystemEnabled = registryManagement.GetBoolGallariaSettingValue(ConfigurationSettings.GiftCardSubsystemText);
+                // The gift card flag is compared against the gift card subsystem setting, read back
+                // from the store where the GiftCardsEnabled setter saves it, not against the setting
+                // it was loaded from. Never saved, it is on, as gift cards load when their setting
+                // is absent.
+                giftSubsystemEnabled = bool.Parse(StoreRepository.GetSetting(ConfigurationSettings.GiftCardSubsystemText) ?? bool.TrueString);
 
                 if (giftSubsystemEnabled == GiftCards
                     && IndependentReturns == registryManagement.GetBoolGallariaSettingValue(ConfigurationSettings.UnlinkedReturnsAllowedText, false)
