@@ -324,22 +324,12 @@ namespace ValraVia.Configuration.Management.Views.Models
         }
       }
             
-      // The match is not case sensitive, so "Yes", "YES" and "yes" all turn the option on; any
-      // other text leaves the current value, because nothing here sets it to false.
-      if (CurrentConfigurationRepository.GetConfigurationValue(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.ValraviaConnectGiftCardsEnabled).ToLower().CompareTo("yes") == 0)
-      {
-        this.GiftCardsEnabled = true;
-      }
-      // Runs after GiftCardsEnabled, which may already have set this flag, so here it can only be
-      // switched on, never off.
-      if (CurrentConfigurationRepository.GetConfigurationValue(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.ValraviaConnectGiftCardReloadEnabled).ToLower().CompareTo("yes") == 0)
-      {
-        this.GiftCardReloadActionEnabled = true;
-      }
-      if (CurrentConfigurationRepository.GetConfigurationValue(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.ValraviaConnectGiftSecurityEnabled).ToLower().CompareTo("yes") == 0)
-      {
-        this.GiftSecurityLevelEnabled = true;
-      }
+      // The match is not case sensitive, so "Yes", "YES" and "yes" all turn an option on and any
+      // other text turns it off. The two flags are set after GiftCardsEnabled, which copies its
+      // state to them, so each ends with its own stored value.
+      this.GiftCardsEnabled = CurrentConfigurationRepository.GetConfigurationValue(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.ValraviaConnectGiftCardsEnabled).ToLower().CompareTo("yes") == 0;
+      this.GiftCardReloadActionEnabled = CurrentConfigurationRepository.GetConfigurationValue(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.ValraviaConnectGiftCardReloadEnabled).ToLower().CompareTo("yes") == 0;
+      this.GiftSecurityLevelEnabled = CurrentConfigurationRepository.GetConfigurationValue(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.ValraviaConnectGiftSecurityEnabled).ToLower().CompareTo("yes") == 0;
 
       // Int32.Parse throws when the stored text is missing or not a number. Only a number outside
       // 1 to 3 falls back to 3; for example, 5 becomes 3.

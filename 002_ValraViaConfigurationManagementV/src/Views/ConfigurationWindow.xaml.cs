@@ -49,6 +49,11 @@ namespace ValraVia.Configuration.Management.Views
             m_Models.Tenders.RemoveEBTCustomButton();
             }
 
+        private void NewGiftCardItem_Click(object sender, RoutedEventArgs e)
+            {
+            m_Models.GiftCard.DisplayNewGiftCardItem();
+            }
+
         private void SaveGiftCardItem_Click(object sender, RoutedEventArgs e)
             {
             var validation = m_Models.GiftCard.ValidateGiftCardItemDetails();
