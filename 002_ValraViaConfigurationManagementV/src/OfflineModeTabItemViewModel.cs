@@ -180,7 +180,7 @@ namespace ValraVia.Configuration.Management.Views.Models
                             BaseOfflineModeBehaviorSelectedIndex = 0;
                             break;
                         case 2:
-                            OfflineModeBehaviors = new LinkedList<object>(new[] { "Full Service Mode", "Offline Mode", "Payment relies on device result code 0" });
+                            OfflineModeBehaviors = new LinkedList<object>(new[] { "Offline Mode", "Full Service Mode", "Payment relies on device result code 0" });
                             BaseOfflineModeBehaviorSelectedIndex = 0;
                             break;
                         }
