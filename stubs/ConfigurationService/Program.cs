@@ -1,6 +1,7 @@
 // Stand-in for the ValraVia configuration web service used for tests and runs in this repository; not part of the product.
-// Usage: ConfigurationService <port>
-// Listens on http://127.0.0.1:<port>/ and keeps, in memory, what ValraVia.WebServiceClient tells it:
+// Usage: ConfigurationService <port> [tenders file]
+// Listens on http://127.0.0.1:<port>/ and keeps, in memory, what ValraVia.WebServiceClient tells it, starting
+// with the store's tenders in the tenders file when one is given (lines as PUT /tenders takes them):
 //   PUT /tenders   the store's tenders, one per line: id, code, description, name, type, subtype, removable
 //   GET /tenders?type=T&removableOnly=B&subType=S   those of type T (only removable ones when B, only subtype S when given)
 //   PUT /cashout   the gift card cash-out: item id, tender code, item description, display description
@@ -24,9 +25,11 @@ namespace ConfigurationServiceStandIn
         {
             if (args.Length < 1 || !int.TryParse(args[0], out int port))
             {
-                Console.Error.WriteLine("usage: ConfigurationService <port>");
+                Console.Error.WriteLine("usage: ConfigurationService <port> [tenders file]");
                 return 2;
             }
+            if (args.Length > 1)
+                tenders = Tenders(File.ReadAllText(args[1]));
             var listener = new HttpListener();
             listener.Prefixes.Add($"http://127.0.0.1:{port}/");
             listener.Start();
@@ -48,7 +51,7 @@ namespace ConfigurationServiceStandIn
             switch (route)
             {
                 case "PUT /tenders":
-                    tenders = body.Split('\n', StringSplitOptions.RemoveEmptyEntries).Select(l => l.Split('\t')).ToList();
+                    tenders = Tenders(body);
                     Reply(context, 200, string.Empty);
                     break;
                 case "GET /tenders":
@@ -70,6 +73,11 @@ namespace ConfigurationServiceStandIn
                     Reply(context, 404, "no such call");
                     break;
             }
+        }
+
+        static List<string[]> Tenders(string lines)
+        {
+            return lines.Split('\n', StringSplitOptions.RemoveEmptyEntries).Select(l => l.Split('\t')).ToList();
         }
 
         static void Reply(HttpListenerContext context, int status, string text)
