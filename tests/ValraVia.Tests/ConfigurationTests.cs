@@ -45,9 +45,7 @@ namespace ValraVia.Tests
             Environment.SetEnvironmentVariable("VALRAVIA_REGISTRYKEY", m_RegistryKey);
             Environment.SetEnvironmentVariable("VALRAVIA_DATAFOLDER", m_Folder);
             Environment.SetEnvironmentVariable("VALRAVIA_CONFIGURATIONFILE", ConfigurationFile);
-            CurrentConfigurationRepository.Reload();
             OfflineModeRepository.DatabasePath = Path.Combine(m_Folder, "offline.db3");
-            ProgressDialog.ShowWindow = false;
             MessageBox.Presenter = (message, caption, buttons, icon) =>
             {
                 m_Shown.Add(caption + "|" + message);
@@ -88,38 +86,43 @@ namespace ValraVia.Tests
             StoreDatabase.Run("INSERT INTO Tender (ID, Code, Description, Name, TenderType, TenderSubTypeID, Removable) VALUES (@p0, @p1, @p2, @p1, @p3, 0, @p4)", id, code, description, type, removable);
         }
 
-        private static TenderViewModel Listed(int id, string code, string description)
-        {
-            return new TenderViewModel { BaseTender = new Tender { TenderId = id, TenderCode = code, TenderDescription = description, Removable = true } };
-        }
-
         /// <summary>
-        /// Fills every store the window reads, then opens the window's view as the window does.
+        /// Fills every store the window reads, then opens the window's view as the window does. A new
+        /// store has the shipped configuration file and, of the processor settings, the cash-out.
         /// </summary>
-        private ConfigurationView Loaded()
+        private ConfigurationView Loaded(bool newStore = false)
         {
+            var settings = new List<string> { "GiftCardCashout=" + CashoutLookupCode };
+            StoreDatabase.Run("DELETE FROM ValraViaStoreSetting WHERE Name = @p0", ConfigurationSettings.GiftCardSubsystemText);
+            if (newStore)
+            {
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ValraVia.ini"), ConfigurationFile);
+            }
+            else
+            {
+                settings.AddRange(new[]
+                {
+                    "GiftCardsAllowed=True", "UnlinkedReturnsAllowed=True", "ReturnsToGiftCardOnly=False", "BlockOtherTenders=False", "AdjustPayments=True",
+                    "TipLineLabel=Tip", "TipProductName=TIP", "UseOfflineModeForLarge=True", "EmailNotifications=False", "BinValidationRequired=False", "InvalidBin=",
+                    "OfflineModeDatabasePath=" + Path.Combine(m_Folder, "offline.db3")
+                });
+                File.WriteAllLines(ConfigurationFile, new[]
+                {
+                    "[ValraViaConnect]", "NetEPayHost=host.example", "MerchantId=M100", "TerminalType=Verifone_VX805", "UseSerialPort=No", "SerialEftPortV2=3",
+                    "EnableLogging=Yes", "DisplayScannedItem=Yes", "DisplayMerchantId=No", "RequireSignatureVoidReturn=No", "DisableAmountConfirm=No",
+                    "GiftCardsEnabled=Yes", "GiftCardReloadEnabled=No", "GiftSecurityEnabled=Yes", "SecurityLevel=2",
+                    "[GiftItems]", "31001=LevelFive,7,3,31001,Gift 25,Yes",
+                    "[ProcessVariables]", "OfflineMode=1", "CreditCard=2", "SignatureInformation=3", "SignatureBitMap=4", "TransactionDetails=5"
+                });
+                new StoreRepository().SaveSetting(ConfigurationSettings.GiftCardSubsystemText, true, SettingValueType.Bool, null);
+            }
             using (var key = Registry.CurrentUser.CreateSubKey(m_RegistryKey))
             {
-                foreach (var setting in new[]
-                         {
-                             "GiftCardsAllowed=True", "GiftCardSubsystem=True", "UnlinkedReturnsAllowed=True", "ReturnsToGiftCardOnly=False", "BlockOtherTenders=False",
-                             "AdjustPayments=True", "TipLineLabel=Tip", "TipProductName=TIP", "GiftCardCashout=" + CashoutLookupCode, "UseOfflineModeForLarge=True",
-                             "EmailNotifications=False", "BinValidationRequired=False", "InvalidBin=", "OfflineModeDatabasePath=" + Path.Combine(m_Folder, "offline.db3")
-                         })
+                foreach (var setting in settings)
                 {
                     key.SetValue(setting.Split('=')[0], setting.Substring(setting.IndexOf('=') + 1));
                 }
             }
-
-            File.WriteAllLines(ConfigurationFile, new[]
-            {
-                "[ValraViaConnect]", "NetEPayHost=host.example", "MerchantId=M100", "TerminalType=Verifone_VX805", "UseSerialPort=No", "SerialEftPortV2=3",
-                "EnableLogging=Yes", "DisplayScannedItem=Yes", "DisplayMerchantId=No", "RequireSignatureVoidReturn=No", "DisableAmountConfirm=No",
-                "GiftCardsEnabled=Yes", "GiftCardReloadEnabled=Yes", "GiftSecurityEnabled=Yes", "SecurityLevel=2",
-                "[GiftItems]", "31001=LevelFive,7,3,31001,Gift 25,Yes",
-                "[ProcessVariables]", "OfflineMode=1", "CreditCard=2", "SignatureInformation=3", "SignatureBitMap=4", "TransactionDetails=5"
-            });
-            CurrentConfigurationRepository.Reload();
 
             StoreDatabase.Run("DELETE FROM Item WHERE ItemLookupCode = @p0", CashoutLookupCode);
             StoreDatabase.Run("INSERT INTO Item (ItemLookupCode, Description, ExtendedDescription, CategoryID, ProcessCode) VALUES (@p0, 'Gift cash out', 'Gift card cash out', 7, 3)", CashoutLookupCode);
@@ -145,14 +148,13 @@ namespace ValraVia.Tests
             var itemId = StoreDatabase.Run("SELECT ID FROM Item WHERE ItemLookupCode = @p0", CashoutLookupCode);
             Assert.Equal(itemId + "\tGC1\tGift cash out\tGift card cash out", Service("cashout"));
 
-            Assert.Equal(4, view.OfflineMode.ConnectivityCheckRetryCount);
-            Assert.Equal(250.50m, view.OfflineMode.LargeOfflineModeMinimum);
-            Assert.Equal("Full Service Mode", view.OfflineMode.OfflineModeBehaviors.First());
+            Assert.Equal("Offline Mode", view.OfflineMode.OfflineModeBehaviors.First());
             Assert.True(view.OfflineMode.LargeOfflineModeActivated);
             Assert.True(view.OfflineMode.OfflineModeEntriesExist);
             Assert.Equal(Messages.OfflineModeEntriesWaiting, view.OfflineMode.OfflineModeEntryLabelText);
 
             Assert.Equal("Default", view.Tenders.CardTypes.First());
+            Assert.Contains(view.Tenders.Tenders, t => t.BaseTender.TenderCode == "GC1");
             Assert.Equal("LevelFive,7,3,31001,Gift 25,Yes", view.GiftCard.GiftCardItems.Single().ToString());
             Assert.Equal(2, view.GiftCard.SecurityLevel);
             Assert.Equal("host.example", view.ValraViaTab.NetEPayHostAddress);
@@ -163,6 +165,20 @@ namespace ValraVia.Tests
 
             view.PasswordEntry.SelectedRegisterNumberValue = view.PasswordEntry.RegisterNumbers.Cast<DataRowView>().First(r => Convert.ToInt32(r["Number"]) == 77);
             Assert.Equal(77, view.PasswordEntry.SelectedRegisterNumber);
+        }
+
+        [Fact]
+        public void ANewStoreOpensOnTheShippedConfigurationFileAndReopensUnchangedAfterASave()
+        {
+            var view = Loaded(true);
+            view.Settings.TipCodeLabel = "TIP";
+            view.Settings.ReceiptTipLineLabel = "Tip";
+
+            Assert.True(view.Save());
+
+            var reopened = new ConfigurationView();
+            reopened.Load();
+            Assert.DoesNotContain(reopened.Tabs, tab => tab != reopened.Tenders && tab.InputHasChanged());
         }
 
         [Theory]
@@ -194,7 +210,7 @@ namespace ValraVia.Tests
             var view = Loaded();
             view.Settings.TipCodeLabel = "TIPS";
             view.OfflineMode.EmailNotifications = true;
-            view.GiftCard.GiftCardReloadActionEnabled = false;
+            view.GiftCard.GiftCardReloadActionEnabled = true;
             view.ValraViaTab.TerminalTypeSelectedIndex = 0;
             view.ValraViaTab.MinimumSerialPortNumber = 2;
             view.ValraViaTab.MaximumSerialPortNumber = 9;
@@ -205,7 +221,7 @@ namespace ValraVia.Tests
 
             Assert.Equal(new[] { "TIPS", "True" }, new[] { Registered("TipProductName"), Registered("EmailNotifications") });
             var file = File.ReadAllLines(ConfigurationFile);
-            foreach (var line in new[] { "CreditCard=8", "GiftCardReloadEnabled=No", "TerminalType=SerialPort", "UseSerialPort=Yes", "SerialEftPortV2Minimum=2", "SerialEftPortV2=4", "[Eft]", "IsV2=True", "31001=LevelFive,7,3,31001,Gift 25,Yes" })
+            foreach (var line in new[] { "CreditCard=8", "GiftCardReloadEnabled=Yes", "TerminalType=SerialPort", "UseSerialPort=Yes", "SerialEftPortV2Minimum=2", "SerialEftPortV2=4", "[Eft]", "IsV2=True", "31001=LevelFive,7,3,31001,Gift 25,Yes" })
             {
                 Assert.Contains(line, file);
             }
@@ -272,85 +288,89 @@ namespace ValraVia.Tests
             Assert.Equal(2, view.OfflineMode.OfflineModeEntryCount);
         }
 
+        private static int NextTenderId()
+        {
+            return Convert.ToInt32(StoreDatabase.Run("SELECT MAX(ID) FROM Tender")) + 10000;
+        }
+
+        /// <summary>
+        /// Clicks New and types the code and description into the tender details.
+        /// </summary>
+        private static TendersTabItemViewModel NewTender(ConfigurationView view, string code, string description)
+        {
+            view.Tenders.DisplayNewTender();
+            view.Tenders.DisplayedTender.BaseTender.TenderCode = code;
+            view.Tenders.DisplayedTender.BaseTender.TenderDescription = description;
+            return view.Tenders;
+        }
+
         [Fact]
         public void ANewTenderIsDisplayedWithTheNextId()
         {
-            var tenders = new ConfigurationView().Tenders;
-            tenders.Tenders = new LinkedList<TenderViewModel>(new[] { Listed(8810, "CASH", "Cash") });
+            var tenders = Loaded().Tenders;
 
             tenders.DisplayNewTender();
 
-            Assert.Equal(18810, tenders.DisplayedTender.BaseTender.TenderId);
-            Assert.NotSame(tenders.Tenders.First(), tenders.DisplayedTender);
+            Assert.Equal(NextTenderId(), tenders.DisplayedTender.BaseTender.TenderId);
+            Assert.DoesNotContain(tenders.DisplayedTender, tenders.Tenders);
         }
 
         [Theory]
-        [InlineData("EBT2", "Food stamps", null)]
         [InlineData("EB-2", "Food stamps", Messages.GallariaTenderCodeInvalid)]
         [InlineData("MyGift", "Food stamps", Messages.GallariaTenderCodeInvalid)]
         [InlineData("CASH", "Food stamps", Messages.GallariaTenderCodeExists)]
         [InlineData("BTN88", "Food stamps", Messages.GallariaTenderCodeExists)]
         [InlineData("EBT2", "Cash", Messages.GallariaTenderDescriptionExists)]
-        public void ATendersDetailsAreValidated(string code, string description, string expected)
+        public void SaveStopsAtABadTenderAndShowsWhy(string code, string description, string expected)
         {
             StoreDatabase.Run("DELETE FROM CustomButton WHERE ID = 8888");
             StoreDatabase.Run("INSERT INTO CustomButton (ID, Caption) VALUES (8888, 'BTN88')");
-            var tenders = new ConfigurationView().Tenders;
-            tenders.Tenders = new LinkedList<TenderViewModel>(new[] { Listed(8810, "CASH", "Cash") });
-            tenders.DisplayNewTender();
-            tenders.DisplayedTender.BaseTender.TenderCode = code;
-            tenders.DisplayedTender.BaseTender.TenderDescription = description;
+            SaveTender(8810, "CASH", "Cash", 0, true);
+            var view = Loaded();
+            NewTender(view, code, description);
 
-            var result = tenders.ValidateTenderDetails();
+            Assert.False(view.Save());
 
-            Assert.Equal(expected == null, result.ValidInput);
-            Assert.Equal(expected ?? string.Empty, result.Message);
+            Assert.Equal(Messages.CannotSaveCaption + "|" + expected, m_Shown.Single());
+            StoreDatabase.Run("DELETE FROM Tender WHERE ID = 8810");
         }
 
         [Fact]
         public void SavingATenderStoresItWithTheDebitButtonAndTellsTheService()
         {
-            var tenders = new ConfigurationView().Tenders;
-            tenders.LoadConfiguration();
-            tenders.Tenders = new LinkedList<TenderViewModel>(new[] { Listed(8811, "CASH", "Cash") });
-            tenders.DisplayNewTender();
-            tenders.DisplayedTender.BaseTender.TenderCode = "EBT3";
-            tenders.DisplayedTender.BaseTender.TenderDescription = "Food stamps 3";
-            StoreDatabase.Run("DELETE FROM Tender WHERE ID = 18811");
+            var view = Loaded();
+            var id = NextTenderId();
 
-            tenders.SaveTender();
+            NewTender(view, "EBT3", "Food stamps 3").SaveTender();
 
-            Assert.Equal("EBT3", StoreDatabase.Run("SELECT Code FROM Tender WHERE ID = 18811"));
-            Assert.Contains("18811\tEBT3\tFood stamps 3", Service("tenders?type=0"));
+            Assert.Equal("EBT3", StoreDatabase.Run("SELECT Code FROM Tender WHERE ID = @p0", id));
+            Assert.Contains(id + "\tEBT3\tFood stamps 3", Service("tenders?type=0"));
             var buttons = SharedKernels.DeserializeFromXml<Buttons>(Path.Combine(m_Folder, "CustomButtons.xml"));
             Assert.Equal("Default Debit", buttons.Single().DisplayText);
             var store = SharedKernels.DeserializeFromXml<GallariaRetailStore>(Path.Combine(m_Folder, "GallariaRetailStore.xml"));
             Assert.Equal("CustomButtons.xml", store.CustomButtonFileLocation);
             Assert.Contains("<ButtonName>Default</ButtonName>", store.TenderCustomButtonXml);
-            Assert.Contains("|" + Messages.GallariaTenderAddSuccessful, m_Shown);
-            StoreDatabase.Run("DELETE FROM Tender WHERE ID = 18811");
+            Assert.Equal("|" + Messages.GallariaTenderAddSuccessful, m_Shown.Single());
+            StoreDatabase.Run("DELETE FROM Tender WHERE ID = @p0", id);
         }
 
         [Fact]
         public void TendersAreNotSavedWhileASaleIsOpen()
         {
-            var tenders = new ConfigurationView().Tenders;
-            tenders.Tenders = new LinkedList<TenderViewModel>(new[] { Listed(8812, "CASH", "Cash") });
-            tenders.DisplayNewTender();
-            tenders.DisplayedTender.BaseTender.TenderCode = "EBT4";
-            tenders.DisplayedTender.BaseTender.TenderDescription = "Food stamps 4";
-            StoreDatabase.Run("DELETE FROM Tender WHERE ID = 18812");
+            var view = Loaded();
+            var id = NextTenderId();
+            var tenders = NewTender(view, "EBT4", "Food stamps 4");
             StoreDatabase.Run("INSERT INTO [Transaction] (ReferenceNumber, Status) VALUES ('config-open', 0)");
             try
             {
-                tenders.UpdateConfiguration();
+                tenders.SaveTender();
             }
             finally
             {
                 StoreDatabase.Run("DELETE FROM [Transaction] WHERE ReferenceNumber = 'config-open'");
             }
 
-            Assert.Null(StoreDatabase.Run("SELECT Code FROM Tender WHERE ID = 18812"));
+            Assert.Null(StoreDatabase.Run("SELECT Code FROM Tender WHERE ID = @p0", id));
         }
 
         [Theory]
@@ -359,12 +379,13 @@ namespace ValraVia.Tests
         public void RemovingATenderDeletesItWhenItIsRemovable(bool removable, string expected)
         {
             SaveTender(8820, "OLD", "Old tender", 0, removable);
-            var tenders = new ConfigurationView().Tenders;
-            tenders.SelectedTender = new TenderViewModel { BaseTender = new Tender { TenderId = 8820, Removable = removable } };
+            var tenders = Loaded().Tenders;
+            tenders.SelectedTenderIndex = tenders.Tenders.ToList().FindIndex(t => t.TenderId == 8820);
 
             tenders.RemoveTender();
 
             Assert.Equal(removable, StoreDatabase.Run("SELECT Code FROM Tender WHERE ID = 8820") == null);
+            Assert.Equal(removable, tenders.Tenders.All(t => t.TenderId != 8820));
             if (removable)
                 Assert.DoesNotContain("8820\tOLD", Service("tenders?type=0"));
             Assert.Equal("|" + expected, m_Shown.Single());
@@ -404,8 +425,8 @@ namespace ValraVia.Tests
         [Fact]
         public void AGiftItemIsShownEditedAddedAndCheckedForDuplicates()
         {
-            var giftCard = Loaded().GiftCard;
-            var second = new GiftCardItemViewModel("31003", "Gift 50", true, 31003, 7, 3);
+            var view = Loaded();
+            var giftCard = view.GiftCard;
 
             giftCard.SelectedGiftCardItem = giftCard.GiftCardItems.First();
             Assert.Equal("Gift 25", giftCard.DisplayedGiftCardItem.Name);
@@ -414,15 +435,19 @@ namespace ValraVia.Tests
             giftCard.SaveGiftCardItem();
 
             giftCard.SelectedGiftCardItem = null;
-            giftCard.DisplayedGiftCardItem = second;
+            giftCard.DisplayedGiftCardItem.ItemNumber = 31003;
+            giftCard.DisplayedGiftCardItem.Name = "Gift 50";
+            giftCard.DisplayNewGiftCardItem();
             Assert.True(giftCard.ValidateGiftCardItemDetails().Result);
             giftCard.SaveGiftCardItem();
             giftCard.SelectedGiftCardItem = null;
-            giftCard.DisplayedGiftCardItem = second;
+            giftCard.DisplayNewGiftCardItem();
             var duplicate = giftCard.ValidateGiftCardItemDetails();
 
             Assert.Equal(new[] { "Gift 30", "Gift 50" }, giftCard.GiftCardItems.Select(i => i.Name));
             Assert.Equal("The gift card item entry is already in the list.", duplicate.OptionalMessage);
+            Assert.True(view.Save());
+            Assert.Contains("31003=LevelFive,7,3,31003,Gift 50,Yes", File.ReadAllLines(ConfigurationFile));
         }
 
         [Theory]

@@ -8,12 +8,14 @@ namespace ValraVia.VsDesign.Framework.Configuration
     {
     /// <summary>
     /// The ValraVia configuration file (setting ConfigurationFile, default ValraVia.ini beside the
-    /// program): "[Section]" lines, each followed by its "key=value" lines. Read on first use,
-    /// changed in memory, and written only by SaveStore. A missing value reads as an empty string.
+    /// program): "[Section]" lines, each followed by its "key=value" lines. Read on first use (and
+    /// again when the setting names another file), changed in memory, and written only by
+    /// SaveStore. A missing value reads as an empty string.
     /// </summary>
     public static class CurrentConfigurationRepository
         {
         private static List<KeyValuePair<string, List<KeyValuePair<string, string>>>> s_Sections;
+        private static string s_Path;
 
         private static string FilePath
             {
@@ -66,20 +68,15 @@ namespace ValraVia.VsDesign.Framework.Configuration
             File.WriteAllLines(FilePath, lines);
             }
 
-        /// <summary>
-        /// Drops what is in memory, so the next use reads the file again.
-        /// </summary>
-        public static void Reload()
-            {
-            s_Sections = null;
-            }
-
         private static List<KeyValuePair<string, List<KeyValuePair<string, string>>>> Sections
             {
             get
                 {
-                if (s_Sections == null)
-                    s_Sections = Read(FilePath);
+                if (s_Sections == null || s_Path != FilePath)
+                    {
+                    s_Path = FilePath;
+                    s_Sections = Read(s_Path);
+                    }
                 return s_Sections;
                 }
             }

@@ -9,20 +9,9 @@ namespace ValraVia.Configuration.Management.Framework.Utilities
     /// </summary>
     public static class ProgressDialog
         {
-        /// <summary>
-        /// False runs the work without the window (no screen).
-        /// </summary>
-        public static bool ShowWindow { get; set; } = true;
-
         public static void Show(string key, string message, OperationMonitor work)
             {
             var data = new OperationMonitorData { Key = key, Message = message };
-            if (!ShowWindow)
-                {
-                work(data);
-                return;
-                }
-
             using (var form = new Form { Text = message, Width = 320, Height = 80, StartPosition = FormStartPosition.CenterScreen, ControlBox = false })
                 {
                 form.Controls.Add(new Label { Text = message, Dock = DockStyle.Fill });

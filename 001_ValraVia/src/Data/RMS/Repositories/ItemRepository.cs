@@ -39,7 +39,6 @@ namespace ValraVia.Data.RMS.Repositories
                     return new Item
                     {
                         ItemId = Convert.ToInt32(reader["ID"]),
-                        ItemLookupCode = reader["ItemLookupCode"] as string,
                         ItemDescription = reader["Description"] as string,
                         DisplayItemDescription = reader["ExtendedDescription"] as string,
                         ProductCategory = reader["CategoryID"] is DBNull ? (short?)null : Convert.ToInt16(reader["CategoryID"]),

@@ -7,8 +7,6 @@ namespace ValraVia.Activities.Support.DTO.Configuration
     {
         public int? ItemId { get; set; }
 
-        public string ItemLookupCode { get; set; }
-
         public string ItemDescription { get; set; }
 
         public string DisplayItemDescription { get; set; }
