@@ -23,7 +23,7 @@ namespace SqlServerStandIn
             string connectionString = new SqliteConnectionStringBuilder { DataSource = Path.GetFullPath(args[1]) }.ToString();
             using (var db = new SqliteConnection(connectionString))
             {
-                db.Open();
+                Session.Open(db);
                 Session.Execute(db, "PRAGMA journal_mode=WAL");
                 bool isNew = Convert.ToInt64(Session.Scalar(db, "SELECT count(*) FROM sqlite_master WHERE type='table'")) == 0;
                 if (args.Length > 2 && isNew)

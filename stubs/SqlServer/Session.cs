@@ -13,6 +13,8 @@ namespace SqlServerStandIn
 {
     public class Session
     {
+        /// <summary>The collation of text columns: without case and trailing blanks, as SQL Server compares.</summary>
+        public const string TextCollation = "SQLSERVER";
         const string ServerName = "SqlServerStandIn";
         const int SelectCommand = 0xC1;
         readonly TcpClient client;
@@ -32,7 +34,7 @@ namespace SqlServerStandIn
         {
             try
             {
-                db.Open();
+                Open(db);
                 Execute(db, "PRAGMA busy_timeout=30000");
                 while (true)
                 {
@@ -185,6 +187,7 @@ namespace SqlServerStandIn
 
         void RunStatement(string sql, Dictionary<string, object> parameters, TdsWriter w, byte doneToken, int more)
         {
+            if (Translator.Verb(sql) == "INSERT") RefuseIdentityValue(sql);
             using var command = db.CreateCommand();
             command.CommandText = sql;
             foreach (var p in parameters) command.Parameters.AddWithValue(p.Key, ToSqlite(p.Value));
@@ -210,6 +213,19 @@ namespace SqlServerStandIn
             w.ColMetadata(columns);
             foreach (var row in rows) w.Row(columns, row);
             w.Done(doneToken, more | Tds.DoneCount, SelectCommand, rows.Count);
+        }
+
+        /// <summary>An INSERT that names a table's identity column fails, as in SQL Server (IDENTITY_INSERT is off).</summary>
+        void RefuseIdentityValue(string sql)
+        {
+            var insert = Regex.Match(sql, @"^\s*INSERT\s+(?:INTO\s+)?""?(\w+)""?\s*\(([^)]*)\)", RegexOptions.IgnoreCase);
+            if (!insert.Success) return;
+            using var command = db.CreateCommand();
+            command.CommandText = "SELECT sql FROM sqlite_master WHERE type = 'table' AND name = $name COLLATE NOCASE";
+            command.Parameters.AddWithValue("$name", insert.Groups[1].Value);
+            var identity = Regex.Match(command.ExecuteScalar() as string ?? "", @"""?(\w+)""?\s+INTEGER PRIMARY KEY AUTOINCREMENT", RegexOptions.IgnoreCase);
+            if (identity.Success && insert.Groups[2].Value.Split(',').Any(c => c.Trim().Trim('"').Equals(identity.Groups[1].Value, StringComparison.OrdinalIgnoreCase)))
+                throw new SqliteException($"Cannot insert explicit value for identity column in table '{insert.Groups[1].Value}' when IDENTITY_INSERT is set to OFF.", 1);
         }
 
         /// <summary>The declared types (with their precision) of a statement's result columns, from SQLite itself.</summary>
@@ -288,6 +304,7 @@ namespace SqlServerStandIn
             if (message.Contains("UNIQUE constraint failed")) return 2627;
             if (message.Contains("NOT NULL constraint failed")) return 515;
             if (message.Contains("syntax error")) return 102;
+            if (message.StartsWith("Cannot insert explicit value for identity column")) return 544;
             return 50000;
         }
 
@@ -322,6 +339,13 @@ namespace SqlServerStandIn
         void RollbackOpenTransaction()
         {
             if (raw.sqlite3_get_autocommit(db.Handle) == 0) Execute(db, "ROLLBACK");
+        }
+
+        /// <summary>Opens the connection with the text collation registered.</summary>
+        public static void Open(SqliteConnection c)
+        {
+            c.Open();
+            c.CreateCollation(TextCollation, (x, y) => string.Compare(x.TrimEnd(' '), y.TrimEnd(' '), StringComparison.OrdinalIgnoreCase));
         }
 
         public static void Execute(SqliteConnection c, string sql)

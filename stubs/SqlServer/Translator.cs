@@ -14,6 +14,7 @@ namespace SqlServerStandIn
         const string UtcNow = "strftime('%Y-%m-%d %H:%M:%f','now')";
         const string NewId = "lower(hex(randomblob(4))||'-'||hex(randomblob(2))||'-'||hex(randomblob(2))||'-'||hex(randomblob(2))||'-'||hex(randomblob(6)))";
         static readonly string[] StatementStarts = { "SELECT", "INSERT", "UPDATE", "DELETE" };
+        static readonly string[] TextTypes = { "CHAR", "VARCHAR", "NCHAR", "NVARCHAR", "TEXT", "NTEXT", "SYSNAME" };
         static readonly string[] TableHints = { "NOLOCK", "ROWLOCK", "UPDLOCK", "HOLDLOCK", "READPAST", "READUNCOMMITTED" };
 
         /// <summary>Translates a T-SQL batch (or a script with GO lines) into SQLite statements.</summary>
@@ -173,7 +174,11 @@ namespace SqlServerStandIn
                     t[i] = t[n] = t[NextSig(t, n)] = ""; // nvarchar(max) -> nvarchar
             }
             MoveTopToLimit(t);
-            if (Is(t, first, "CREATE") && Is(t, NextSig(t, first), "TABLE")) CreateTableIdentity(t);
+            if (Is(t, first, "CREATE") && Is(t, NextSig(t, first), "TABLE"))
+            {
+                CreateTableIdentity(t);
+                TextCollation(t);
+            }
             return string.Concat(t).Trim();
         }
 
@@ -213,20 +218,44 @@ namespace SqlServerStandIn
             if (pending.TryGetValue(0, out string outer)) t.Add(" LIMIT " + outer);
         }
 
-        /// <summary>"ID int IDENTITY(1,1) NOT NULL [PRIMARY KEY]" becomes "ID INTEGER PRIMARY KEY AUTOINCREMENT";
-        /// a separate PRIMARY KEY constraint is then dropped, and so is anything after the column list (ON [PRIMARY]).</summary>
-        static void CreateTableIdentity(List<string> t)
+        /// <summary>The token ranges (end exclusive) of the columns and constraints of a CREATE TABLE, and
+        /// the index of its closing parenthesis (-1 when there is none).</summary>
+        static List<(int start, int end)> TableElements(List<string> t, out int close)
         {
+            var elements = new List<(int start, int end)>();
+            close = -1;
             int open = t.IndexOf("(");
-            if (open < 0) return;
-            var elements = new List<(int start, int end)>(); // token ranges, end exclusive
-            int depth = 0, start = open + 1, close = -1;
+            if (open < 0) return elements;
+            int depth = 0, start = open + 1;
             for (int i = open; i < t.Count && close < 0; i++)
             {
                 if (t[i] == "(") depth++;
                 else if (t[i] == ")" && --depth == 0) { elements.Add((start, i)); close = i; }
                 else if (t[i] == "," && depth == 1) { elements.Add((start, i)); start = i + 1; }
             }
+            return elements;
+        }
+
+        /// <summary>Text columns compare as in SQL Server's default collation: without case and trailing
+        /// blanks (the collation Session registers on each connection). Runs after CreateTableIdentity,
+        /// as it writes into the tokens that close a column's size.</summary>
+        static void TextCollation(List<string> t)
+        {
+            foreach (var (s, e) in TableElements(t, out _))
+            {
+                int type = NextSig(t, NextSig(t, s - 1));
+                if (type < 0 || type >= e || !IsAny(t, type, TextTypes)) continue;
+                int end = type;
+                if (Is(t, NextSig(t, type), "(")) end = t.IndexOf(")", type);
+                t[end] += " COLLATE " + Session.TextCollation;
+            }
+        }
+
+        /// <summary>"ID int IDENTITY(1,1) NOT NULL [PRIMARY KEY]" becomes "ID INTEGER PRIMARY KEY AUTOINCREMENT";
+        /// a separate PRIMARY KEY constraint is then dropped, and so is anything after the column list (ON [PRIMARY]).</summary>
+        static void CreateTableIdentity(List<string> t)
+        {
+            var elements = TableElements(t, out int close);
             if (close < 0) return;
             int identity = elements.FindIndex(e => Enumerable.Range(e.start, e.end - e.start).Any(i => Is(t, i, "IDENTITY")));
             if (identity < 0) return;

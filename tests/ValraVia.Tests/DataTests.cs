@@ -61,16 +61,17 @@ namespace ValraVia.Tests
         }
 
         [Fact]
-        public void ListsOnlyTheCustomersActiveCardsFromTheDatabase()
+        public void NewCardsSavedTogetherTakeTheirOwnIdsAndOnlyTheActiveOnesAreListed()
         {
             StoreDatabase.Run("DELETE FROM ValraViaCardOnFile WHERE CustomerID IN (9101, 9102)");
-            foreach (var row in new[] { new object[] { 9101, "1111", true }, new object[] { 9101, "2222", false }, new object[] { 9101, "3333", true }, new object[] { 9102, "4444", true } })
-            {
-                StoreDatabase.Run("INSERT INTO ValraViaCardOnFile (CustomerID, CardType, AccountLastFour, Active) VALUES (@p0, 1, @p1, @p2)", row);
-            }
+            var saved = new[] { (9101, "1111", true), (9101, "2222", false), (9101, "3333", true), (9102, "4444", true) }
+                .Select(c => new ValraViaCardOnFileEntity { CustomerId = c.Item1, CardType = 1, AccountLastFour = c.Item2, Active = c.Item3 }).ToArray();
+            var repository = new ValraViaCardOnFileRepository();
 
-            var cards = new CurrentCardOnFileEntriesActivity { CustomerId = 9101, ValraViaCardOnFileRepository = new ValraViaCardOnFileRepository() }.Execute();
+            repository.SaveMany(saved);
 
+            Assert.Equal(4, saved.Select(c => c.Id).Where(id => id > 0).Distinct().Count());
+            var cards = new CurrentCardOnFileEntriesActivity { CustomerId = 9101, ValraViaCardOnFileRepository = repository }.Execute();
             Assert.Equal(new[] { "1111", "3333" }, cards.Select(c => c.AccountLastFour));
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using ValraVia.Data.RMS;
@@ -43,9 +44,7 @@ namespace ValraVia.DataAccess
 
         public int Count()
         {
-            var count = 0;
-            ConnectAndRun(connection => count = Convert.ToInt32(Command(connection, "SELECT COUNT(*) FROM " + TableName).ExecuteScalar()));
-            return count;
+            return Convert.ToInt32(Scalar("SELECT COUNT(*) FROM " + TableName));
         }
 
         public TModel Get(TModel toGet)
@@ -64,20 +63,27 @@ namespace ValraVia.DataAccess
         }
 
         /// <summary>
-        /// Updates the rows that exist and inserts the others.
+        /// Updates the rows that exist and inserts the others. A new row (its id still 0) leaves its
+        /// identity column out and is read back, so it takes the id the database gives.
         /// </summary>
         public void SaveMany(IEnumerable<TModel> allToSave)
         {
             foreach (var model in allToSave)
             {
+                var isNew = Convert.ToInt64(KeyOf(model) ?? 0) == 0;
                 var record = model.ToRecord();
+                if (isNew)
+                    record.Remove(IdFieldName);
                 var parameters = record.Select(c => Parameter("@" + c.Key, c.Value)).ToArray();
-                var sql = Exists(model)
+                var sql = !isNew && Exists(model)
                     ? "UPDATE " + TableName + " SET " + string.Join(", ", record.Keys.Where(k => !k.Equals(IdFieldName, StringComparison.OrdinalIgnoreCase)).Select(k => "[" + k + "] = @" + k)) +
                       " WHERE [" + IdFieldName + "] = @" + IdFieldName
                     : "INSERT INTO " + TableName + " (" + string.Join(", ", record.Keys.Select(k => "[" + k + "]")) + ") VALUES (" +
                       string.Join(", ", record.Keys.Select(k => "@" + k)) + ")";
-                Execute(sql, parameters);
+                if (isNew)
+                    Query(sql + "; SELECT * FROM " + TableName + " WHERE [" + IdFieldName + "] = SCOPE_IDENTITY()", model.Load, parameters);
+                else
+                    Execute(sql, parameters);
             }
         }
 
@@ -112,18 +118,36 @@ namespace ValraVia.DataAccess
         /// </summary>
         protected List<TModel> Query(string sql, params SqlParameter[] parameters)
         {
-            var models = new List<TModel>();
+            return Query(sql, record => new TModel().Load(record), parameters);
+        }
+
+        /// <summary>
+        /// Runs the query and returns its rows as read by read.
+        /// </summary>
+        protected List<T> Query<T>(string sql, Func<IDataRecord, T> read, params SqlParameter[] parameters)
+        {
+            var rows = new List<T>();
             ConnectAndRun(connection =>
             {
                 using (var reader = Command(connection, sql, parameters).ExecuteReader())
                 {
                     while (reader.Read())
                     {
-                        models.Add(new TModel().Load(reader));
+                        rows.Add(read(reader));
                     }
                 }
             });
-            return models;
+            return rows;
+        }
+
+        /// <summary>
+        /// Runs the query and returns the first column of its first row, or null when there is none.
+        /// </summary>
+        protected object Scalar(string sql, params SqlParameter[] parameters)
+        {
+            object value = null;
+            ConnectAndRun(connection => value = Command(connection, sql, parameters).ExecuteScalar());
+            return value;
         }
 
         /// <summary>
