@@ -103,9 +103,11 @@ namespace ValraVia.Tests
         }
 
         [Fact]
-        public void TheAdjustmentUpdateStoresTheLatestTipOfTheTransaction()
+        public void TheAdjustmentUpdateStoresTheLatestTipOfTheTransactionLinkedToItsPayment()
         {
             StoreDatabase.Run("DELETE FROM ValraViaPaymentAdjustment WHERE TransactionNumber = 9301");
+            StoreDatabase.Run("DELETE FROM ValraViaPayment WHERE TransactionNumber = 9301");
+            StoreDatabase.Run("INSERT INTO ValraViaPayment (ID, TransactionNumber, AccountLastFour) VALUES (9300, 9301, '9999'), (9301, 9301, '1234')");
             var repository = new ValraViaPaymentAdjustmentRepository();
             foreach (var tip in new[] { "2.50", "3.75" })
             {
@@ -119,8 +121,7 @@ namespace ValraVia.Tests
 
             var rows = repository.All().Where(a => a.TransactionNumber == 9301).ToList();
             Assert.Single(rows);
-            Assert.Equal(3.75m, rows[0].TipAmount);
-            Assert.Equal("1234", rows[0].AccountLastFour);
+            Assert.Equal(new object[] { 3.75m, "1234", 9301, 9301 }, new object[] { rows[0].TipAmount, rows[0].AccountLastFour, rows[0].ValraViaPaymentId, rows[0].TransactionEntryId });
         }
 
         [Fact]
