@@ -289,12 +289,12 @@ namespace ValraVia.Tests
         [InlineData("EB-2", "Food stamps", Messages.GallariaTenderCodeInvalid)]
         [InlineData("MyGift", "Food stamps", Messages.GallariaTenderCodeInvalid)]
         [InlineData("CASH", "Food stamps", Messages.GallariaTenderCodeExists)]
-        [InlineData("BTN88", "Food stamps", Messages.GallariaTenderCodeExists)]
+        [InlineData("btn88", "Food stamps", Messages.GallariaTenderCodeExists)]
         [InlineData("EBT2", "Cash", Messages.GallariaTenderDescriptionExists)]
         public void ATendersDetailsAreValidated(string code, string description, string expected)
         {
-            StoreDatabase.Run("DELETE FROM CustomButton WHERE ID = 8888");
-            StoreDatabase.Run("INSERT INTO CustomButton (ID, Caption) VALUES (8888, 'BTN88')");
+            StoreDatabase.Run("DELETE FROM CustomButtons WHERE ID = 8888");
+            StoreDatabase.Run("INSERT INTO CustomButtons (ID, Caption) VALUES (8888, 'BTN88 ')");
             var tenders = new ConfigurationView().Tenders;
             tenders.Tenders = new LinkedList<TenderViewModel>(new[] { Listed(8810, "CASH", "Cash") });
             tenders.DisplayNewTender();

@@ -84,7 +84,7 @@ CREATE TABLE [dbo].[Register] (
 )
 GO
 
-CREATE TABLE [dbo].[CustomButton] (
+CREATE TABLE [dbo].[CustomButtons] (
     [Record] int NULL,
     [ID] int NOT NULL,
     [Program] int NULL,
@@ -92,7 +92,7 @@ CREATE TABLE [dbo].[CustomButton] (
     [Level] int NULL,
     [Caption] nvarchar(50) NULL,
     [Script] nvarchar(max) NULL,
-    CONSTRAINT [PK_CustomButton] PRIMARY KEY CLUSTERED ([ID])
+    CONSTRAINT [PK_CustomButtons] PRIMARY KEY CLUSTERED ([ID])
 )
 GO
 

@@ -1,4 +1,3 @@
-using System.Data.SqlClient;
 using ValraVia.Data.RMS.Models;
 using ValraVia.DataAccess;
 
@@ -23,13 +22,7 @@ namespace ValraVia.Data.RMS.Repositories
         /// </summary>
         public static object GetButtonForButtonName(string buttonName)
         {
-            using (var connection = new SqlConnection(RetailStoreDbConnectionStringBuilder.GetCurrentConnectionString()))
-            using (var command = new SqlCommand("SELECT ID FROM CustomButton WHERE Caption = @Caption", connection))
-            {
-                connection.Open();
-                command.Parameters.AddWithValue("@Caption", buttonName);
-                return command.ExecuteScalar();
-            }
+            return new ConfigurationRepository().Scalar("SELECT [ID] FROM [" + DatabaseTable.CustomButtons + "] WHERE [Caption] = @Caption", Parameter("@Caption", buttonName));
         }
     }
 }
