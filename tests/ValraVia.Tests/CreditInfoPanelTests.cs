@@ -4,6 +4,12 @@ using RetailHero.POS.Core.Shared.Contracts.Models;
 using RetailHero.POS.Core.Shared.Contracts.ViewModels;
 using RetailHero.POS.Core.Shared.Host;
 using RetailHero.POS.Core.Shared.Services;
+using ValraVia.Activities.DataInteraction;
+using ValraVia.Activities.Support.DTO.Eft;
+using ValraVia.Activities.Support.DTO.Eft.Gallaria;
+using ValraVia.Activities.Support.DTO.Eft.Gallaria.Ingenico;
+using ValraVia.Data.Enums;
+using ValraVia.Data.RMS.Repositories;
 using ValraViaCreditInfoExtension.Models;
 using ValraViaCreditInfoExtension.ViewModels;
 using Xunit;
@@ -62,6 +68,28 @@ namespace ValraVia.Tests
             Assert.Equal(last4, viewModel.Last4);
             Assert.Equal(type, viewModel.CardType);
             Assert.Equal(expected, viewModel.Expiration);
+        }
+
+        [Fact]
+        public void ACardStoredByTheLibraryShowsInThePanel()
+        {
+            CustomerWithCard(40406, "-", 0, null);
+            var card = new BuildValraViaCardOnFileEntityActivity
+            {
+                EftRequest = new EftRequest(),
+                GallariaResult = new GallariaResult
+                {
+                    Card = new GallariaCard { CardNumber = "4111XXXXXXXX1234", RefinedCardNumber = "4111111111111234", ExpireDate = "1229" },
+                    EmvResult = new GallariaEmvResult { TransactionCode = GallariaTransactionCode.EmvSale, ResponseMessage = new EmvInvoiceInquiryResponse() }
+                }
+            }.Execute();
+            card.CustomerId = 40406;
+            new ValraViaCardOnFileRepository().SaveMany(new[] { card });
+            var viewModel = new InfoPanelContentViewModel(new HostView());
+
+            _transaction.SelectCustomer(new Customer { ID = 40406 });
+
+            Assert.Equal(new[] { "1234", "Other", "1229" }, new[] { viewModel.Last4, viewModel.CardType, viewModel.Expiration });
         }
 
         [Fact]

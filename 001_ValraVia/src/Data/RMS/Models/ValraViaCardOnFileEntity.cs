@@ -43,6 +43,8 @@ namespace ValraVia.Data.RMS.Models
             record["CardDataEntryMethod"] = CardDataEntryMethod;
             record["Frequency"] = Frequency;
             record["AccountLastFour"] = AccountLastFour;
+            // The credit info panel reads the card from AccountNumber.
+            record["AccountNumber"] = AccountLastFour;
             record["Cardholder"] = Cardholder;
             record["AccountExpiration"] = ExpireDate;
             record["ApprovalCode"] = ApprovalCode;
