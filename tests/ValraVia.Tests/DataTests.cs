@@ -4,7 +4,11 @@ using System.IO;
 using System.Linq;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using HostTransaction = RetailHero.POS.Core.Shared.Host.Transaction;
+using ValraVia.Activities.Configuration;
 using ValraVia.Activities.DataInteraction;
+using ValraVia.Activities.Eft.OfflineMode.Helpers;
+using ValraVia.Activities.Eft.OfflineMode.Offline.Processors;
+using ValraVia.Activities.Eft.OfflineMode.Offline.Processors.Actions;
 using ValraVia.Activities.Support.DTO.Configuration;
 using ValraVia.Activities.Support.DTO.Eft;
 using ValraVia.Activities.Support.DTO.Eft.Gallaria;
@@ -203,7 +207,7 @@ namespace ValraVia.Tests
         }
 
         [Fact]
-        public void TheOfflineStoreKeepsEntriesAndResetsErrorsToPending()
+        public void TheOfflineStoreKeepsCountsListsAndResetsItsEntries()
         {
             var path = Path.Combine(Path.GetTempPath(), "valravia-offline-" + Guid.NewGuid().ToString("N") + ".db3");
             var defaultPath = OfflineModeRepository.DatabasePath;
@@ -219,8 +223,22 @@ namespace ValraVia.Tests
                 Assert.Equal(2, repository.CountUnProcessed());
                 Assert.Equal(OfflineModeProcessingStatus.Error, repository.ByInvoiceNumber("INV-Error").Status);
                 Assert.True(repository.ExistsForValraViaPaymentEntityId(42));
+                Assert.Equal(2, new OfflineModeEntryCountActivity { OfflineModeRepository = repository }.Execute());
+
+                // The processing console lists the entries and counts a newly sent one.
+                var console = new OfflineModeProcessingViewModel { OfflineModeEntries = new ConvertOfflineModeEntriesForDisplayActivity { OfflineModeRepository = repository }.Execute() };
+                Assert.Equal(new[] { "", "d", "8" }, console.OfflineModeEntries.Select(e => e.ProcessingStatus));
+                console.UpdateEntryProcessingStatus("INV-Pending", true);
+                Assert.Equal(new[] { 2, 1 }, new[] { console.SuccessfulCount, console.FailureCount });
 
                 OfflineModeRepository.DatabasePath = path;
+                var request = new EftRequest { PaymentType = PaymentType.Void };
+                var recall = Assert.IsType<VoidActivity>(OfflineModeActivityFactory.Create(request));
+                Assert.Same(request, recall.EftRequest);
+                Assert.NotNull(recall.OfflineModeRepository);
+                Assert.IsType<DependentReturnActivity>(OfflineModeActivityFactory.Create(new EftRequest { PaymentType = PaymentType.DependentReturn }));
+                Assert.IsType<CreateEntryActivity>(OfflineModeActivityFactory.Create(new EftRequest { PaymentType = PaymentType.Sale }));
+
                 OfflineModeRepository.ResendViGskTransactions();
                 Assert.Equal(2, repository.CountByStatus(OfflineModeProcessingStatus.Pending));
                 Assert.Equal(2, OfflineModeRepository.GetViGsxTransactionCount());

@@ -10,6 +10,7 @@ namespace ValraVia.Activities.Views
     using ValraVia.Activities.Eft.OfflineMode.Helpers;
     using ValraVia.Activities.Support.Events;
     using ValraVia.Activities.Views.Models;
+    using ValraVia.Data.Offline.Repositories;
 
     #endregion
     /// <summary>
@@ -23,7 +24,8 @@ namespace ValraVia.Activities.Views
 
         private OfflineModeProcessingViewModel _dataContext;
 
-        private ProcessOfflineModeEntriesActivity _processOfflineModeEntriesActivity;
+        private ProcessOfflineModeEntriesActivity _processOfflineModeEntriesActivity =
+            new ProcessOfflineModeEntriesActivity { OfflineModeRepository = new OfflineModeRepository() };
 
         #endregion
 
@@ -65,8 +67,6 @@ namespace ValraVia.Activities.Views
 
         private void OnProcessingClicked(object sender, RoutedEventArgs e)
         {
-            // The activity field is never assigned in the code shown, so this is reached with the
-            // field's default null value.
             this._processOfflineModeEntriesActivity.PerformOfflineBatch();
         }
 

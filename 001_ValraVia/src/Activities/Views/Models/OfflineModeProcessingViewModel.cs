@@ -43,9 +43,14 @@ namespace ValraVia.Activities.Views.Models
         
         public void UpdateEntryProcessingStatus(string invoiceNumber, bool successful)
         {
-            // Matches on exact invoice text and returns null when no entry matches. The entry it
-            // finds is not changed.
+            // Matches on exact invoice text; when no entry matches, nothing changes. The entries are
+            // assigned again so the counts follow the new mark.
             var entry = this.OfflineModeEntries.FirstOrDefault(ome => ome.InvoiceNumber == invoiceNumber);
+            if (entry != null)
+            {
+                entry.ProcessingStatus = successful ? "8" : "d";
+                this.OfflineModeEntries = this._entries;
+            }
         }
         #endregion
         #region Properties

@@ -5,8 +5,8 @@ namespace ValraVia.Activities.Eft.OfflineMode.Helpers
     using ValraVia.Data.Offline.Repositories;
 
     /// <summary>
-    /// Counts payments stored while offline; Execute always returns zero, and the flag and change
-    /// handler stay unused.
+    /// Counts payments stored while offline: Execute returns the offline store's count of entries
+    /// not yet sent. The flag and change handler stay unused.
     /// </summary>
     public class OfflineModeEntryCountActivity : IResultActivity<int>
     {
@@ -15,8 +15,7 @@ namespace ValraVia.Activities.Eft.OfflineMode.Helpers
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int Execute()
         {
-            return 0;
-
+            return this.OfflineModeRepository.CountUnProcessed();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
