@@ -18,7 +18,7 @@ namespace ValraVia.OfflineConfiguration
             // Created before any settings are read, so the lock object exists before the first
             // read or write.
             SyncObject = new object();
-            PathToStore = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "");
+            PathToStore = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "BelraLio", "ValraVia", "Configuration", "OfflineConfiguration.xml");
             if (File.Exists(PathToStore))
             {
                 // If the file exists but cannot be read, defaults are used, so every start still
@@ -36,36 +36,37 @@ namespace ValraVia.OfflineConfiguration
 
         public static string ServerName
         {
-            get { return null; }
-            set { }
+            get { return _serverName; }
+            set { _serverName = value; }
         }
 
         public static string Database
         {
-            get { return null; }
-            set { }
+            get { return _database; }
+            set { _database = value; }
         }
 
         public static string Login
         {
-            get { return null; }
-            set { }
+            get { return _login; }
+            set { _login = value; }
         }
 
         public static string Password
         {
-            get { return null; }
-            set { }
+            get { return _password; }
+            set { _password = value; }
         }
 
         public static bool EnableRMSOffline
         {
-            get { return true; }
-            set { }
+            get { return _enableRMSOffline; }
+            set { _enableRMSOffline = value; }
         }
 
         private static void loadDefaultSettings()
         {
+            _enableRMSOffline = bool.Parse(SettingNames.DefaultBooleanValue);
         }
 
         /// <summary>

@@ -10,9 +10,14 @@ namespace SQLite
 		/// </summary>
 		public SQLite3.Result Result { get; private set; }
 
+		protected SQLiteException (SQLite3.Result r, string message) : base (message)
+		{
+			Result = r;
+		}
+
 		public static SQLiteException New (SQLite3.Result r, string message)
 		{
-            return null;
+			return new SQLiteException (r, message);
 		}
 	}
 
@@ -22,6 +27,10 @@ namespace SQLite
 		/// Only this type or a subclass can assign Columns.
 		/// </summary>
 		public IEnumerable<TableMapping.Column> Columns { get; protected set; }
+
+		protected NotNullConstraintViolationException (SQLite3.Result r, string message) : base (r, message)
+		{
+		}
 
 		public static new NotNullConstraintViolationException New (SQLite3.Result r, string message)
 		{
