@@ -4,7 +4,11 @@ using System.IO;
 using System.Linq;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using HostTransaction = RetailHero.POS.Core.Shared.Host.Transaction;
+using ValraVia.Activities.Configuration;
 using ValraVia.Activities.DataInteraction;
+using ValraVia.Activities.Eft.OfflineMode.Helpers;
+using ValraVia.Activities.Eft.OfflineMode.Offline.Processors;
+using ValraVia.Activities.Eft.OfflineMode.Offline.Processors.Actions;
 using ValraVia.Activities.Support.DTO.Configuration;
 using ValraVia.Activities.Support.DTO.Eft;
 using ValraVia.Activities.Support.DTO.Eft.Gallaria;
@@ -60,16 +64,17 @@ namespace ValraVia.Tests
         }
 
         [Fact]
-        public void ListsOnlyTheCustomersActiveCardsFromTheDatabase()
+        public void NewCardsSavedTogetherTakeTheirOwnIdsAndOnlyTheActiveOnesAreListed()
         {
             StoreDatabase.Run("DELETE FROM ValraViaCardOnFile WHERE CustomerID IN (9101, 9102)");
-            foreach (var row in new[] { new object[] { 9101, "1111", true }, new object[] { 9101, "2222", false }, new object[] { 9101, "3333", true }, new object[] { 9102, "4444", true } })
-            {
-                StoreDatabase.Run("INSERT INTO ValraViaCardOnFile (CustomerID, CardType, AccountLastFour, Active) VALUES (@p0, 1, @p1, @p2)", row);
-            }
+            var saved = new[] { (9101, "1111", true), (9101, "2222", false), (9101, "3333", true), (9102, "4444", true) }
+                .Select(c => new ValraViaCardOnFileEntity { CustomerId = c.Item1, CardType = 1, AccountLastFour = c.Item2, Active = c.Item3 }).ToArray();
+            var repository = new ValraViaCardOnFileRepository();
 
-            var cards = new CurrentCardOnFileEntriesActivity { CustomerId = 9101, ValraViaCardOnFileRepository = new ValraViaCardOnFileRepository() }.Execute();
+            repository.SaveMany(saved);
 
+            Assert.Equal(4, saved.Select(c => c.Id).Where(id => id > 0).Distinct().Count());
+            var cards = new CurrentCardOnFileEntriesActivity { CustomerId = 9101, ValraViaCardOnFileRepository = repository }.Execute();
             Assert.Equal(new[] { "1111", "3333" }, cards.Select(c => c.AccountLastFour));
         }
 
@@ -101,9 +106,11 @@ namespace ValraVia.Tests
         }
 
         [Fact]
-        public void TheAdjustmentUpdateStoresTheLatestTipOfTheTransaction()
+        public void TheAdjustmentUpdateStoresTheLatestTipOfTheTransactionLinkedToItsPayment()
         {
             StoreDatabase.Run("DELETE FROM ValraViaPaymentAdjustment WHERE TransactionNumber = 9301");
+            StoreDatabase.Run("DELETE FROM ValraViaPayment WHERE TransactionNumber = 9301");
+            StoreDatabase.Run("INSERT INTO ValraViaPayment (ID, TransactionNumber, AccountLastFour) VALUES (9300, 9301, '9999'), (9301, 9301, '1234')");
             var repository = new ValraViaPaymentAdjustmentRepository();
             foreach (var tip in new[] { "2.50", "3.75" })
             {
@@ -117,8 +124,7 @@ namespace ValraVia.Tests
 
             var rows = repository.All().Where(a => a.TransactionNumber == 9301).ToList();
             Assert.Single(rows);
-            Assert.Equal(3.75m, rows[0].TipAmount);
-            Assert.Equal("1234", rows[0].AccountLastFour);
+            Assert.Equal(new object[] { 3.75m, "1234", 9301, 9301 }, new object[] { rows[0].TipAmount, rows[0].AccountLastFour, rows[0].ValraViaPaymentId, rows[0].TransactionEntryId });
         }
 
         [Fact]
@@ -199,7 +205,7 @@ namespace ValraVia.Tests
         }
 
         [Fact]
-        public void TheOfflineStoreKeepsEntriesAndResetsErrorsToPending()
+        public void TheOfflineStoreKeepsCountsListsAndResetsItsEntries()
         {
             var path = Path.Combine(Path.GetTempPath(), "valravia-offline-" + Guid.NewGuid().ToString("N") + ".db3");
             var defaultPath = OfflineModeRepository.DatabasePath;
@@ -215,8 +221,22 @@ namespace ValraVia.Tests
                 Assert.Equal(2, repository.CountUnProcessed());
                 Assert.Equal(OfflineModeProcessingStatus.Error, repository.ByInvoiceNumber("INV-Error").Status);
                 Assert.True(repository.ExistsForValraViaPaymentEntityId(42));
+                Assert.Equal(2, new OfflineModeEntryCountActivity { OfflineModeRepository = repository }.Execute());
+
+                // The processing console lists the entries and counts a newly sent one.
+                var console = new OfflineModeProcessingViewModel { OfflineModeEntries = new ConvertOfflineModeEntriesForDisplayActivity { OfflineModeRepository = repository }.Execute() };
+                Assert.Equal(new[] { "", "d", "8" }, console.OfflineModeEntries.Select(e => e.ProcessingStatus));
+                console.UpdateEntryProcessingStatus("INV-Pending", true);
+                Assert.Equal(new[] { 2, 1 }, new[] { console.SuccessfulCount, console.FailureCount });
 
                 OfflineModeRepository.DatabasePath = path;
+                var request = new EftRequest { PaymentType = PaymentType.Void };
+                var recall = Assert.IsType<VoidActivity>(OfflineModeActivityFactory.Create(request));
+                Assert.Same(request, recall.EftRequest);
+                Assert.NotNull(recall.OfflineModeRepository);
+                Assert.IsType<DependentReturnActivity>(OfflineModeActivityFactory.Create(new EftRequest { PaymentType = PaymentType.DependentReturn }));
+                Assert.IsType<CreateEntryActivity>(OfflineModeActivityFactory.Create(new EftRequest { PaymentType = PaymentType.Sale }));
+
                 OfflineModeRepository.ResendViGskTransactions();
                 Assert.Equal(2, repository.CountByStatus(OfflineModeProcessingStatus.Pending));
                 Assert.Equal(2, OfflineModeRepository.GetViGsxTransactionCount());
