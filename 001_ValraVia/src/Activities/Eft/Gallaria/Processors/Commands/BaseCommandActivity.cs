@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.Xml.Linq;
 using DSIEMVXLib;
 using NLog;
 using ValraVia.Activities.Eft.Gallaria.Processors.Helpers;
@@ -20,6 +19,9 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
     /// </summary>
     public abstract class BaseCommandActivity : IResultActivity<GallariaResponse>
     {
+        /// <summary>The TranType of every prepaid request.</summary>
+        protected const string PrePaidTransactionType = "PrePaid";
+
         protected readonly NLog.Logger logger;
 
         /// <summary>Set when a void refers to the entry model instead of the EPayment record.</summary>
@@ -54,7 +56,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
 
         public CardOnFileSelectionResult CardOnFileSelectionResult { get; set; }
 
-        /// <summary>The TranCode sent when the request type does not fix one.</summary>
+        /// <summary>The caller's name for the transaction, written to the log.</summary>
         public string TransactionType { get; set; }
 
         public decimal Amount { get; set; }
@@ -191,8 +193,11 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
             logger.Info(loggingMessage);
             var request = new PrePaidVoidSaleRequest
             {
+                TransactionCode = "VoidSale",
+                TransactionType = PrePaidTransactionType,
                 InvoiceNo = InvoiceNumber,
                 OperatorID = CashierId,
+                OperatorIDSpecified = !string.IsNullOrEmpty(CashierId),
                 RefNo = RefNo,
                 LaneId = LaneId,
                 TransactionProcessID = new GallariaTransactionProcessData().SetGallariaTransactionProcessId(TransactionEntryModel?.ProcessId),
@@ -236,19 +241,10 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
         }
 
         /// <summary>
-        /// Sends request XML through the control, with the command's TranCode when the request has
-        /// none, and reads the reply.
+        /// Sends request XML through the control and reads the reply.
         /// </summary>
         private GallariaResponse Send(string requestXml)
         {
-            var root = XElement.Parse(requestXml);
-            var body = root.Element("Transaction") ?? root.Element("Admin");
-            if (body != null && body.Element("TranCode") == null && !string.IsNullOrEmpty(TransactionType))
-            {
-                body.AddFirst(new XElement("TranCode", TransactionType));
-                requestXml = root.ToString(SaveOptions.DisableFormatting);
-            }
-
             var result = ClientXProcessor.ProcessTransaction(requestXml);
             LastApiTransmitDataSerialized = ClientXProcessor.TransmitData;
             var response = new GallariaResponse(result);

@@ -21,6 +21,9 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
     [Export(typeof(BaseCommandActivity))]
     public abstract class PrePaidBaseCommandActivity<T> : BaseCommandActivity where T : GallariaPrePaidRequest, new()
     {
+        /// <summary>
+        /// Names the operation in the log lines, and is the TranCode the command sends.
+        /// </summary>
         protected abstract string LoggingLabel { get; }
 
         [Trace]
@@ -42,13 +45,13 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
                 var storedCardRequest = new StoredCardRequest(RecordNumber);
                 // The stored-card request carries Amount inside the request. The card-read request
                 // below passes Amount separately instead.
-                var transactionRequest = new T { Amount = Amount, InvoiceNo = invoiceNumber, OperatorID = CashierId, LaneId = LaneId };
+                var transactionRequest = new T { Amount = Amount, InvoiceNo = invoiceNumber, OperatorID = CashierId, LaneId = LaneId, OperatorIDSpecified = !string.IsNullOrEmpty(CashierId), TransactionCode = LoggingLabel, TransactionType = PrePaidTransactionType };
                 logger.Info(String.Format("Performing stored card {0} ({1}, {2}). [{3}]", LoggingLabel, storedCardRequest.CardDataSource, EmvCardDataSourceType, LoggingSessionId));
                 prePaidSaleResult = PerformClientTransaction(new GallariaRequest<T>(transactionRequest, storedCardRequest));
             }
             else
             {
-                var prePaidSaleRequest = new T { InvoiceNo = invoiceNumber, OperatorID = CashierId, LaneId = LaneId };
+                var prePaidSaleRequest = new T { InvoiceNo = invoiceNumber, OperatorID = CashierId, LaneId = LaneId, OperatorIDSpecified = !string.IsNullOrEmpty(CashierId), TransactionCode = LoggingLabel, TransactionType = PrePaidTransactionType };
                 string loggingMessage = String.Format("Performing a {0} {1}. [{2}]", EmvCardDataSourceType, LoggingLabel, LoggingSessionId);
                 prePaidSaleResult = isVoidSale
                                         ? PerformPrepaidVoidTransaction(loggingMessage)
@@ -78,7 +81,8 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
             var newPrepaidSalesRequest = new T
             { 
                 InvoiceNo = invoiceNumber, 
-                OperatorID = CashierId  
+                OperatorID = CashierId,
+                OperatorIDSpecified = !string.IsNullOrEmpty(CashierId)
             };
             
 

@@ -30,6 +30,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
                                                             {
                                                                  InvoiceNo = invoiceNumber, 
                                                                  OperatorID = CashierId,
+                                                                 OperatorIDSpecified = !string.IsNullOrEmpty(CashierId),
                                                                  TransactionProcessID = new GallariaTransactionProcessData().SetGallariaTransactionProcessId(TransactionEntryModel.ProcessId),
                                                                  RefNo = RefNo,
                                                                  LaneId = LaneId

@@ -14,7 +14,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.TransactionCaptureCash
 
         protected override PrePaidSaleRequest CreateRequest()
         {
-            return new PrePaidSaleRequest { TransactionCode = "Sale", TransactionType = "PrePaid" };
+            return new PrePaidSaleRequest { TransactionCode = "Sale", TransactionType = PrePaidTransactionType };
         }
     }
 }

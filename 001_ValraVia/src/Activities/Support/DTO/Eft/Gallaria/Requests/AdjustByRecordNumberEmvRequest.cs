@@ -31,6 +31,9 @@ namespace ValraVia.Activities.Support.DTO.Eft.Gallaria.Requests
 
         [XmlElement("OperatorID")] public string OperatorID { get; set; }
 
+        /// <summary>The stored card's record number, on the stored-card path.</summary>
+        [XmlElement("RecordNo")] public string RecordNumber { get; set; }
+
         [XmlElement("Amount")] public AmountRequestPart Amount { get; set; }
     }
 }

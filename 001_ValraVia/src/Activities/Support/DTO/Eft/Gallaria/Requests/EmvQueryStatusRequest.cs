@@ -13,5 +13,8 @@ namespace ValraVia.Activities.Support.DTO.Eft.Gallaria.Requests
             get { return "EMVQueryStatus"; }
             set { }
         }
+
+        /// <summary>The invoice of the transaction asked about.</summary>
+        [XmlElement("InvoiceNo")] public string InvoiceNo { get; set; }
     }
 }

@@ -34,6 +34,9 @@ namespace ValraVia.Activities.Support.DTO.Eft.Gallaria.Requests
 
         [XmlElement("ClerkID")] public string ClerkId { get; set; }
 
+        /// <summary>The stored card's record number, on the stored-card path.</summary>
+        [XmlElement("RecordNo")] public string RecordNumber { get; set; }
+
         [XmlElement("Amount")] public AmountRequestPart Amount { get; set; }
 
         [XmlElement("EMVCrypt")] public string EmvCrypt { get; set; }

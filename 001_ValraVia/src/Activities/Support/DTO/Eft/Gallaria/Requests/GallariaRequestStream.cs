@@ -1,17 +1,15 @@
 using System;
 using System.Globalization;
-using System.IO;
-using System.Linq;
+using System.Text;
 using System.Xml;
-using System.Xml.Linq;
 using System.Xml.Serialization;
 using ValraVia.Activities.Support.TransferObjects.Eft.Gallaria;
 
 namespace ValraVia.Activities.Support.DTO.Eft.Gallaria.Requests
 {
     /// <summary>
-    /// The stream-level fields of a TStream request and its XML text. Fields set here are written
-    /// into the Transaction element over what the request object holds.
+    /// The stream-level fields of a TStream request and its XML text. Fields set here are handed
+    /// to the request object, which the serializer writes as the Transaction element.
     /// </summary>
     public partial class GallariaRequest<T>
     {
@@ -73,7 +71,8 @@ namespace ValraVia.Activities.Support.DTO.Eft.Gallaria.Requests
         [XmlIgnore] public decimal? Amount { get; set; }
 
         /// <summary>
-        /// The request as TStream XML, without declaration or namespaces.
+        /// The request as TStream XML, without declaration or namespaces. The stream fields that
+        /// are set are first handed to the request object, to its element of the same name.
         /// </summary>
         [XmlIgnore]
         public string XMLString
@@ -81,48 +80,58 @@ namespace ValraVia.Activities.Support.DTO.Eft.Gallaria.Requests
             get
             {
                 if (Transaction == null) Transaction = Activator.CreateInstance<T>();
-                var sb = new System.Text.StringBuilder();
-                using (var writer = XmlWriter.Create(sb, new XmlWriterSettings { OmitXmlDeclaration = true }))
+                SetTransactionElement("InvoiceNo", InvoiceNo);
+                SetTransactionElement("RefNo", RefNo);
+                SetTransactionElement("OperatorID", OperatorID);
+                SetTransactionElement("RecordNo", StoredCard != null ? StoredCard.RecordNumber : RecordNumber ?? (RecordNumberRequested ? "RecordNumberRequested" : null));
+                SetTransactionElement("CardHolderPresentCode", CardholderPresentCode);
+                SetTransactionElement("MarketCode", MarketCode);
+                SetTransactionElement("Frequency", Frequency);
+                SetTransactionElement("SecureDevice", DeviceInfo);
+                SetTransactionElement("LaneID", LaneId);
+                SetTransactionElement("IdleMessage", IdleMessage);
+                SetTransactionElement("ProcessData", TransactionProcessID);
+                SetTransactionElement("Track2", Track2Data);
+                SetTransactionElement("Address", AvsStreet);
+                SetTransactionElement("Zip", AvsZip);
+                SetTransactionElement("AuthCode", AuthCode);
+                SetTransactionElement("CustomerIP", CustomerIpAddress);
+                if (Amount.HasValue)
+                {
+                    // The amount is the request's Purchase, or else the Purchase of its Amount part.
+                    var purchase = Amount.Value.ToString("0.00", CultureInfo.InvariantCulture);
+                    if (!SetTransactionElement("Purchase", purchase)) SetTransactionElement("Amount", new AmountRequestPart { Purchase = purchase });
+                }
+
+                var xml = new StringBuilder();
+                using (var writer = XmlWriter.Create(xml, new XmlWriterSettings { OmitXmlDeclaration = true }))
                 {
                     new XmlSerializer(GetType()).Serialize(writer, this, new XmlSerializerNamespaces(new[] { XmlQualifiedName.Empty }));
                 }
 
-                var root = XElement.Parse(sb.ToString());
-                var transaction = root.Element("Transaction");
-                void Set(string name, object value)
-                {
-                    if (value != null) transaction.SetElementValue(name, Convert.ToString(value, CultureInfo.InvariantCulture));
-                }
-
-                Set("InvoiceNo", InvoiceNo);
-                Set("RefNo", RefNo);
-                Set("OperatorID", OperatorID);
-                Set("RecordNo", StoredCard != null ? StoredCard.RecordNumber : RecordNumber ?? (RecordNumberRequested ? "RecordNumberRequested" : null));
-                Set("CardHolderPresentCode", CardholderPresentCode);
-                Set("MarketCode", MarketCode);
-                Set("Frequency", Frequency);
-                Set("SecureDevice", DeviceInfo);
-                Set("LaneID", LaneId);
-                Set("IdleMessage", IdleMessage);
-                Set("ProcessData", TransactionProcessID);
-                Set("Track2", Track2Data);
-                Set("Address", AvsStreet);
-                Set("Zip", AvsZip);
-                Set("AuthCode", AuthCode);
-                Set("CustomerIP", CustomerIpAddress);
-                if (Amount.HasValue)
-                {
-                    var amount = Amount.Value.ToString("0.00", CultureInfo.InvariantCulture);
-                    if (transaction.Element("Purchase") != null) transaction.SetElementValue("Purchase", amount);
-                    else
-                    {
-                        if (transaction.Element("Amount") == null) transaction.Add(new XElement("Amount"));
-                        transaction.Element("Amount").SetElementValue("Purchase", amount);
-                    }
-                }
-
-                return root.ToString(SaveOptions.DisableFormatting);
+                return xml.ToString();
             }
+        }
+
+        /// <summary>
+        /// Sets the request object's property written as the named element, and its Specified
+        /// flag. A fixed property keeps its value. False when the value is null or the request
+        /// has no such element.
+        /// </summary>
+        private bool SetTransactionElement(string elementName, object value)
+        {
+            if (value == null) return false;
+            foreach (var property in Transaction.GetType().GetProperties())
+            {
+                var element = (XmlElementAttribute)Attribute.GetCustomAttribute(property, typeof(XmlElementAttribute), false);
+                if (element == null || element.ElementName != elementName) continue;
+                property.SetValue(Transaction, property.PropertyType == typeof(string) ? Convert.ToString(value, CultureInfo.InvariantCulture) : value);
+                var specified = Transaction.GetType().GetProperty(property.Name + "Specified");
+                if (specified != null) specified.SetValue(Transaction, true);
+                return true;
+            }
+
+            return false;
         }
     }
 }

@@ -87,6 +87,15 @@ namespace ValraVia.Activities.Support.DTO.Eft.Gallaria.Requests {
 			set;
 		}
 
+		/// <summary>
+		/// The record number of a stored card, which stands in for the card.
+		/// </summary>
+		[XmlElement("RecordNo")]
+		public string RecordNumber {
+			get;
+			set;
+		}
+
 		[XmlElement("Account")]
 		public AccountRequestPart Account {
 			get;
