@@ -1,8 +1,8 @@
 namespace ValraVia.Activities.Support.Enums.Eft.Gallaria
 {
     /// <summary>
-    /// The CmdStatus texts a device reply carries, and the negative result code of a request the
-    /// device could not read.
+    /// The CmdStatus texts a device reply carries (ErrorPromptForHostAuth asks for a voice
+    /// authorization), and the negative result code of a request the device could not read.
     /// </summary>
     public enum TransactionStatus
     {
@@ -12,6 +12,7 @@ namespace ValraVia.Activities.Support.Enums.Eft.Gallaria
         Declined = 2,
         Error = 3,
         Success = 4,
-        Cancelled = 5
+        Cancelled = 5,
+        ErrorPromptForHostAuth = 6
     }
 }
