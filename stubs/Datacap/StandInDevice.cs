@@ -112,6 +112,9 @@ namespace DatacapStandIn
 
                 // The card: a stored record, a keyed account, track 2, or the card read on the pad.
                 var recordNo = Field("RecordNo");
+                // A void by record number names the record it voids.
+                if (tranCode.StartsWith("EMVVoid", StringComparison.Ordinal) && tranCode.EndsWith("ByRecordNo", StringComparison.Ordinal) && string.IsNullOrEmpty(recordNo))
+                    return Respond(ex, control, "003010", "Error", "Missing RecordNo", tran);
                 Record original = null;
                 string account, cardType = Field("CardType"), entry;
                 if (!string.IsNullOrEmpty(recordNo) && recordNo != "RecordNumberRequested")

@@ -4,12 +4,18 @@ using ValraVia.Activities.Support.DTO.Eft.Gallaria.Requests;
 namespace ValraVia.Activities.Eft.Gallaria.Processors.CancelLastTransaction
 {
     /// <summary>
-    /// Cancels the last transaction: voids the last sale of the card on the pad.
+    /// Cancels the last transaction: voids the sale whose record number the caller sets in
+    /// RecordNumber.
     /// </summary>
     public class GallariaTransCancelLTransaction : GallariaEmvTransactionActivity<CreditVoidSaleByRecordNumberRequest>
     {
         public GallariaTransCancelLTransaction(EftRequest eftRequest) : base(eftRequest)
         {
+        }
+
+        protected override CreditVoidSaleByRecordNumberRequest CreateRequest()
+        {
+            return new CreditVoidSaleByRecordNumberRequest { RecordNumber = RecordNumber };
         }
     }
 }

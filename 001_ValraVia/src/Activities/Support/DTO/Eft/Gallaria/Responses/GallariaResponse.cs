@@ -53,6 +53,7 @@ namespace ValraVia.Activities.Support.DTO.Eft.Gallaria.Responses
             ResponseOrigin = Cmd("ResponseOrigin") == "Client" ? ResponseOrigin.Client : ResponseOrigin.Server;
             ApprovalCode = Tran("AuthCode");
             UplTranId = Tran("ProcessData");
+            RecordNumber = Tran("RecordNo");
             InputData.BatchNo = Tran("BatchNo");
 
             var lines = root.Element("PrintData")?.Elements().Select(e => e.Value).ToArray();
@@ -81,6 +82,9 @@ namespace ValraVia.Activities.Support.DTO.Eft.Gallaria.Responses
 
         /// <summary>The processor's process id of the transaction.</summary>
         public string UplTranId { get; private set; }
+
+        /// <summary>The record number of the transaction, by which a later void refers to it.</summary>
+        public string RecordNumber { get; private set; }
 
         /// <summary>The receipt text.</summary>
         public string RawDetailData { get; set; }
