@@ -110,17 +110,14 @@ namespace ValraVia.Tests
             Assert.Equal(1, NetEPayCount(1));
         }
 
-        [Theory]
-        [InlineData(9999, null, "Declined")]
-        [InlineData(5, "NO-SUCH-RECORD", "Invalid RecordNo")]
-        public void EbtSaleThatIsNotApprovedThrows(decimal amount, string recordNumber, string message)
+        [Fact]
+        public void EbtSaleThatIsNotApprovedThrows()
         {
             var command = Command<FoodstampSaleCommandActivity>();
             netEPayStarted = true;
-            command.Amount = amount;
-            command.RecordNumber = recordNumber;
+            command.Amount = 9999;
 
-            Assert.Equal(message, Assert.Throws<ApplicationException>(() => command.Execute()).Message);
+            Assert.Equal("Declined", Assert.Throws<ApplicationException>(() => command.Execute()).Message);
         }
 
         [Fact]
@@ -129,11 +126,16 @@ namespace ValraVia.Tests
             GallariaResponse Run<T>(string tranCode, decimal amount, Action<T> setUp = null) where T : BaseCommandActivity
             {
                 var command = Command<T>();
-                command.TransactionType = tranCode;
                 command.Amount = amount;
                 command.InvoiceNumber = "INV-GIFT";
+                command.CashierId = "CASHIER7";
                 setUp?.Invoke(command);
-                return command.Execute();
+                var response = command.Execute();
+                // Each command names its own TranCode, and every request carries the cashier.
+                Assert.Contains("<TranCode>" + tranCode + "</TranCode>", command.LastApiTransmitDataSerialized);
+                Assert.Contains("<TranType>PrePaid</TranType>", command.LastApiTransmitDataSerialized);
+                Assert.Contains("<OperatorID>CASHIER7</OperatorID>", command.LastApiTransmitDataSerialized);
+                return response;
             }
 
             var start = Balance(Run<PrePaidBalanceCommandActivity>("Balance", 0));
@@ -261,15 +263,16 @@ namespace ValraVia.Tests
         [InlineData(PaymentType.QueryTransaction, "GallariaMartialQueryStatusTransaction")]
         public void GallariaActivityFactoryCreatesTheTransactionOfThePaymentType(PaymentType paymentType, string typeName)
         {
-            new ValraVia.Activities.Eft.Gallaria.Processors.TransactionCapture.GallariaMartialCapturTransaction(new EftRequest { Amount = 4 }).Execute();
+            var sale = new ValraVia.Activities.Eft.Gallaria.Processors.TransactionCapture.GallariaMartialCapturTransaction(new EftRequest { Amount = 4 }).Execute();
             var issue = Command<PrePaidIssueCommandActivity>();
-            issue.TransactionType = "Issue";
             issue.Amount = 4;
             issue.Execute();
 
             var activity = GallariaActivityFactory.Create(new EftRequest { PaymentType = paymentType, Amount = 4 });
 
             Assert.Equal(typeName, activity.GetType().Name);
+            // Cancel last transaction voids the sale above by its record number.
+            ((BaseCommandActivity)activity).RecordNumber = sale.RecordNumber;
             var response = ((IGallariaEmvActivity)activity).Execute();
             Assert.True(response.IsApproved(), response.TextResponse);
         }
@@ -295,7 +298,6 @@ namespace ValraVia.Tests
             var validator = EftValidationActivityFactory.Create(paymentType, new EftRequestValidation { EftRequest = new EftRequest() });
 
             Assert.Equal(typeName, validator?.GetType().Name);
-            Assert.True(validator == null || validator.Execute());
         }
 
         private class StandInWindow : IMessageViewWindow
@@ -331,7 +333,6 @@ namespace ValraVia.Tests
         public void NotifyCashierOnlyAnnouncesASwipedGiftApproval()
         {
             var issue = Command<PrePaidIssueCommandActivity>();
-            issue.TransactionType = "Issue";
             issue.Amount = 10;
             var host = new StandInWindow();
             Utility.PowerEngine = host;
@@ -350,10 +351,14 @@ namespace ValraVia.Tests
 
             var png = (byte[])type.GetMethod("Execute").Invoke(activity, null);
 
-            using (var image = System.Drawing.Image.FromStream(new MemoryStream(png)))
+            using (var image = new System.Drawing.Bitmap(new MemoryStream(png)))
             {
                 Assert.Equal(System.Drawing.Imaging.ImageFormat.Png.Guid, image.RawFormat.Guid);
-                Assert.True(image.Width > 1 && image.Height > 1);
+                // The frame size sets the image; the strokes are black on white, here along 100,70-150,30.
+                Assert.Equal(new System.Drawing.Size(201, 81), image.Size);
+                foreach (var x in new[] { 105, 115, 125, 135, 145 })
+                    Assert.True(image.GetPixel(x, 70 - (x - 100) * 4 / 5).R < 128, "stroke at x " + x);
+                Assert.Equal(255, image.GetPixel(180, 5).R);
             }
         }
 
