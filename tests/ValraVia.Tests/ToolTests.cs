@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -7,25 +9,46 @@ using Xunit;
 namespace ValraVia.Tests
 {
     /// <summary>
-    /// Starts the Tool through its own Main under the X display and closes its window once it is up.
+    /// Starts the Tool through its own Main under the X display and works its window as a user would.
     /// </summary>
     public class ToolTests
     {
         [Fact]
-        public void MainOpensTheLogoEditViewAndClosesCleanly()
+        public void MainListsTheAdModesCopiesTheBrowsedImageAndCloses()
         {
-            string shown = null;
+            string image = Path.Combine(Path.GetTempPath(), "valravia-logo.bmp");
+            File.WriteAllBytes(image, new byte[] { 66, 77 });
+            Form view = null;
+            string[] modes = null;
+            bool typed = false;
+            string[] shown = null;
             Exception failure = null;
             var thread = new Thread(() =>
             {
                 try
                 {
+                    Func<string, Control> control = name => view.Controls.Find(name, true).Single();
                     Application.Idle += (sender, e) =>
                     {
-                        if (Application.OpenForms.Count == 1 && shown == null)
+                        if (view == null && Application.OpenForms.Count == 1)
                         {
-                            shown = Application.OpenForms[0].GetType().Name;
-                            Application.OpenForms[0].Close();
+                            view = Application.OpenForms[0];
+                            modes = ((ComboBox)control("cboAdMode")).Items.Cast<string>().ToArray();
+                            // Returns once the file dialog below has been answered.
+                            ((Button)control("btnImageBrowse")).PerformClick();
+                        }
+                        else if (Application.OpenForms.Count == 2 && !typed)
+                        {
+                            // The open-file dialog: the file name box has the focus.
+                            typed = true;
+                            Application.OpenForms[1].ActiveControl.Text = image;
+                            ((Button)Application.OpenForms[1].AcceptButton).PerformClick();
+                        }
+                        else if (view != null && typed && shown == null && control("btnImageBrowse").Enabled)
+                        {
+                            shown = new[] { view.GetType().Name, control("txtImageFile").Text, control("lblCopyImage").Text,
+                                ((ProgressBar)control("pbCopyProgress")).Value.ToString() };
+                            ((Button)control("btnClose")).PerformClick();
                         }
                     };
                     var program = typeof(ValraVia.Tool.LogoEditView).Assembly.GetType("ValraVia.Tool.Program");
@@ -40,8 +63,10 @@ namespace ValraVia.Tests
             thread.Start();
 
             Assert.True(thread.Join(TimeSpan.FromSeconds(30)), "the window did not close");
+            File.Delete(image);
             Assert.Null(failure);
-            Assert.Equal("LogoEditView", shown);
+            Assert.Equal(new[] { "Disable Ad", "Display Single Ad", "Cycle Ad Once", "Cycle Ad Repeat", "Display Last Digit Specific Ad", "Display Device Specific Ad" }, modes);
+            Assert.Equal(new[] { "LogoEditView", image, "valravia-logo.bmp", "100" }, shown);
         }
     }
 }

@@ -2,12 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing.Imaging;
+using System.IO;
 using System.Windows.Forms;
 using ValraVia.Tool.Properties;
 
 namespace ValraVia.Tool
 {
-    public class LogoEditView : Form
+    public partial class LogoEditView : Form
     {
         private string ImageFileName;
         private string FileToCopy;
@@ -36,6 +37,12 @@ namespace ValraVia.Tool
 
         public LogoEditView()
             {
+                InitializeComponent();
+                AdImageLookup = new AdvertisementMode();
+                for (Int32 mode = 0; mode < AdImageLookup.AdModeLookup.Count; mode++)
+                {
+                    cboAdMode.Items.Add(AdImageLookup.AdModeLookup[mode]);
+                }
             }
 
         private Boolean PopulateOPOSList()
@@ -48,8 +55,22 @@ namespace ValraVia.Tool
             return true;
         }
 
+        /// <summary>
+        /// Picks the image file and starts copying it to the terminal under its file name.
+        /// </summary>
         private void btnImageBrowse_Click(object sender, EventArgs e)
             {
+                using (OpenFileDialog openFileDialog = new OpenFileDialog())
+                {
+                    openFileDialog.Filter = Properties.Resources.ImageFilter;
+                    if (openFileDialog.ShowDialog(this) != DialogResult.OK) return;
+                    ImageFileName = openFileDialog.FileName;
+                }
+                txtImageFile.Text = ImageFileName;
+                FileToCopy = ImageFileName;
+                btnImageBrowse.Enabled = false;
+                btnAbort.Enabled = true;
+                bgwCopyWorker.RunWorkerAsync(Path.GetFileName(FileToCopy));
             }
 
         /// <summary>
@@ -77,6 +98,21 @@ namespace ValraVia.Tool
         /// </summary>
         private void bgwCopyWorker_DoWork(object sender, DoWorkEventArgs doWorkEventArgs)
             {
+                CopyImageFileActivity copyImageFileActivity = new CopyImageFileActivity();
+                copyImageFileActivity.backgroundWorker = bgwCopyWorker;
+                copyImageFileActivity.doWorkEventArgs = doWorkEventArgs;
+                copyImageFileActivity.FileToCopy = FileToCopy;
+                copyImageFileActivity.ImageName = (String)doWorkEventArgs.Argument;
+                bgwCopyWorker.ReportProgress(0, copyImageFileActivity.ImageName);
+                doWorkEventArgs.Result = copyImageFileActivity.Execute();
+                if (bgwCopyWorker.CancellationPending)
+                {
+                    doWorkEventArgs.Cancel = true;
+                }
+                else
+                {
+                    bgwCopyWorker.ReportProgress(100, copyImageFileActivity.ImageName);
+                }
             }
 
         /// <summary>
@@ -85,6 +121,8 @@ namespace ValraVia.Tool
         /// </summary>
         private void bgwCopyWorker_ProgressChanged(object sender, ProgressChangedEventArgs progressChangedEventArgs)
             {
+                pbCopyProgress.Value = progressChangedEventArgs.ProgressPercentage;
+                SetCopyFileLabels(Properties.Resources.CopyStatusLabelText, (String)progressChangedEventArgs.UserState);
             }
 
         /// <summary>
@@ -93,10 +131,24 @@ namespace ValraVia.Tool
         /// </summary>
         private void bgwCopyWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs runWorkerCompletedEventArgs)
             {
+                btnAbort.Enabled = false;
+                btnImageBrowse.Enabled = true;
+                if (runWorkerCompletedEventArgs.Error != null
+                    || (!runWorkerCompletedEventArgs.Cancelled && !(Boolean)runWorkerCompletedEventArgs.Result))
+                {
+                    MessageBox.Show(this, Properties.Resources.DownloadErrorMessageText, Properties.Resources.DownloadErrorCaptionText,
+                        MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                ResetCopyStatusLabels(runWorkerCompletedEventArgs.Cancelled ? Properties.Resources.CancelledStatusLableText
+                    : Properties.Resources.CompletedStatusLableText, Path.GetFileName(FileToCopy));
             }
 
+        /// <summary>
+        /// Closing the window stops a running copy, as abort does.
+        /// </summary>
         private void LogoEditView_FormClosing(object sender, FormClosingEventArgs e)
             {
+                btnAbort_Click(sender, e);
             }
 
         private void btnEnterAd_Click(object sender, EventArgs e)
@@ -105,22 +157,42 @@ namespace ValraVia.Tool
 
         private void btnAbort_Click(object sender, EventArgs e)
             {
+                if (!bgwCopyWorker.IsBusy) return;
+                bgwCopyWorker.CancelAsync();
+                lblCopyStatus.Text = Properties.Resources.AbortStatusLabelText;
             }
 
         private void btnClose_Click(object sender, EventArgs e)
             {
+                Close();
             }
 
+        /// <summary>
+        /// Shows the status, the file being copied and the image name it gets on the terminal.
+        /// </summary>
         private void SetCopyFileLabels(string labelText, string imageName)
             {
+                lblCopyStatus.Text = labelText;
+                lblCopyFile.Text = FileToCopy;
+                lblCopyImage.Text = imageName;
             }
 
+        /// <summary>
+        /// Shows how the copy ended; the file label is cleared.
+        /// </summary>
         private void ResetCopyStatusLabels(string labelText, string imageName)
             {
+                SetCopyFileLabels(labelText, imageName);
+                lblCopyFile.Text = String.Empty;
             }
 
         protected override void Dispose(Boolean disposing)
             {
+                if (disposing && (components != null))
+                {
+                    components.Dispose();
+                }
+                base.Dispose(disposing);
             }
 
         private void UpdateConfiguation()
@@ -146,6 +218,11 @@ namespace ValraVia.Tool
 
         public AdvertisementMode()
             {
+                AdModeLookup = new Dictionary<Int32, String>();
+                for (Int32 mode = 0; mode < SettingOptions.Length; mode++)
+                {
+                    AdModeLookup.Add(mode, SettingOptions[mode]);
+                }
             }
 
         public void LoadImageNames()
