@@ -1,3 +1,5 @@
+using ValraVia.Data.RMS;
+
 namespace SqlDataAccess
 {
     /// <summary>
@@ -5,5 +7,19 @@ namespace SqlDataAccess
     /// </summary>
     public class RMSDatabase
     {
+        public RMSDatabase(string connectionString)
+        {
+            ConnectionString = connectionString;
+        }
+
+        /// <summary>
+        /// The store database, on the connection string in VALRAVIA_SQL_CONNECTION.
+        /// </summary>
+        public static RMSDatabase Store
+        {
+            get { return new RMSDatabase(RetailStoreDbConnectionStringBuilder.GetCurrentConnectionString()); }
+        }
+
+        public string ConnectionString { get; private set; }
     }
 }

@@ -56,6 +56,18 @@ namespace SqlDataAccess
             return result;
         }
 
+        public string GetPassword()
+        {
+            string result = null;
+            Execute(connection =>
+            {
+                // Taken from the connection string, which keeps it until the connection is opened.
+                result = new SqlConnectionStringBuilder(connection.ConnectionString).Password;
+            });
+
+            return result;
+        }
+
         #region IDisposable Members
 
         public void Dispose()

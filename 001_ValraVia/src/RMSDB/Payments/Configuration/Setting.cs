@@ -17,15 +17,21 @@ namespace RMSDB.Payments.Configuration
         private string appName;
 
         public Setting(string Value)
+            : this(Value, true)
         {
         }
 
         public Setting(string Value, bool IsWritable)
+            : this(Value, IsWritable, true, false)
         {
         }
 
         public Setting(string Value, bool IsWritable, bool Visible, bool Masked)
         {
+            value = Value;
+            isWritable = IsWritable;
+            visible = Visible;
+            masked = Masked;
         }
 
         /// <summary>
@@ -41,40 +47,43 @@ namespace RMSDB.Payments.Configuration
         /// </summary>
         public string GetRealValue()
         {
-            return null;
+            return value;
         }
 
         public bool IsWritable
         {
-            get { return true; }
+            get { return isWritable; }
         }
 
         public bool Masked
         {
-            get { return true; }
+            get { return masked; }
         }
 
         internal string SettingName
         {
-            get { return null; }
-            set { }
+            get { return settingName; }
+            set { settingName = value; }
         }
 
         internal string ApplicationName
         {
-            get { return null; }
-            set { }
+            get { return appName; }
+            set { appName = value; }
         }
 
+        /// <summary>
+        /// A masked setting shows its mask here; GetRealValue gives the stored value.
+        /// </summary>
         public string Value
         {
-            get { return null; }
-            set { }
+            get { return masked ? mask(this.value) : this.value; }
+            set { this.value = value; }
         }
 
         public bool Visible
         {
-            get { return true; }
+            get { return visible; }
         }
     }
 }

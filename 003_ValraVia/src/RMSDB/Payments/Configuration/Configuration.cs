@@ -18,14 +18,28 @@ namespace RMSDB.Payments.Configuration
         /// </summary>
         public Configuration(string type)
         {
-            
+            // Only the store database is known here; any other type reports null details.
+            if (type == "Store") _RMSDatabase = RMSDatabase.Store;
+        }
+
+        /// <summary>
+        /// Reads one detail of the chosen database's connection without opening it.
+        /// </summary>
+        private string Read(Func<SqlConnectionScope, string> getter)
+        {
+            if (_RMSDatabase == null) return null;
+            using (SqlConnection connection = new SqlConnection(_RMSDatabase.ConnectionString))
+            using (SqlConnectionScope scope = new SqlConnectionScope(connection))
+            {
+                return getter(scope);
+            }
         }
 
         public string Server
         {
             get
             {
-                return null;
+                return Read(scope => scope.GetServerName());
             }
         }
 
@@ -33,7 +47,7 @@ namespace RMSDB.Payments.Configuration
         {
             get
             {
-                return null;
+                return Read(scope => scope.GetUserName());
             }
         }
 
@@ -44,7 +58,7 @@ namespace RMSDB.Payments.Configuration
         {
             get
             {
-                return null;
+                return Read(scope => scope.GetPassword());
             }
         }
 
@@ -52,7 +66,7 @@ namespace RMSDB.Payments.Configuration
         {
             get
             {
-                return null;
+                return Read(scope => scope.GetDatabaseName());
             }
         }
     }
