@@ -12,12 +12,12 @@ namespace ValraViaRMH
   public abstract class HookBase
   {
     /// <summary>
-    /// Derived hooks call this to run an activity; the bool reports whether the hook should
-    /// proceed, and it is always true here.
+    /// Derived hooks call this to run an activity; the bool, the activity's own result, reports
+    /// whether the hook should proceed.
     /// </summary>
     protected bool InvokeHookActivity(IHookActivity hookActivity)
     {
-        return true;    
+        return hookActivity.Execute();
     }
   }
 }
