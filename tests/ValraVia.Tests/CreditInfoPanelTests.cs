@@ -1,4 +1,7 @@
 using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using RetailHero.POS.Core.Shared.BaseClasses;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using RetailHero.POS.Core.Shared.Contracts.ViewModels;
@@ -97,6 +100,17 @@ namespace ValraVia.Tests
             viewModel.LoadedCommand.Execute(null);
 
             Assert.Equal(new[] { "8431", "AmericanExpress", "09/26" }, new[] { viewModel.Last4, viewModel.CardType, viewModel.Expiration });
+        }
+
+        [Fact]
+        public void PanelContentShipsBesideTheExtensionAndBindsTheViewModel()
+        {
+            string folder = Path.GetDirectoryName(typeof(InfoPanelContentViewModel).Assembly.Location);
+            string xaml = File.ReadAllText(Path.Combine(folder, "CustomCreditInfoPanelContent.xaml"));
+
+            var bound = Regex.Matches(xaml, @"\{Binding (\w+)").Cast<Match>().Select(match => match.Groups[1].Value).ToArray();
+            Assert.Equal(new[] { "CardType", "Last4", "Expiration", "LoadedCommand" }, bound);
+            Assert.All(bound, name => Assert.NotNull(typeof(InfoPanelContentViewModel).GetProperty(name)));
         }
     }
 }
