@@ -5,13 +5,14 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition.Hosting;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using RetailHero.POS.Core.Shared.Contracts.Extensions;
 
 namespace RetailHero.POS.Host.Example
 {
     /// <summary>
-    /// Loads every assembly of the given folders through MEF, lists each ICustomExtension with its
-    /// ExtensionMetadata, creates it, and reads the Title of info panel content.
+    /// Loads every extension assembly of the given folders through MEF, lists each ICustomExtension with
+    /// its ExtensionMetadata, creates it, and reads the Title of info panel content.
     /// </summary>
     public static class Program
     {
@@ -27,7 +28,12 @@ namespace RetailHero.POS.Host.Example
                 List<Lazy<ICustomExtension, IDictionary<string, object>>> exports;
                 try
                 {
-                    exports = new CompositionContainer(new AssemblyCatalog(file))
+                    // Only an assembly built against MEF can export an extension; the libraries
+                    // copied beside the extensions are passed over.
+                    Assembly assembly = Assembly.LoadFrom(file);
+                    if (!assembly.GetReferencedAssemblies().Any(reference => reference.Name == "System.ComponentModel.Composition"))
+                    { continue; }
+                    exports = new CompositionContainer(new AssemblyCatalog(assembly))
                         .GetExports<ICustomExtension, IDictionary<string, object>>().ToList();
                 }
                 catch (Exception e)
