@@ -12,8 +12,8 @@ namespace ValraVia.Tests
     /// </summary>
     public class RmsdbSettingsTests
     {
-        private static readonly string SettingsFile = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)
-            + @"\BelraLio\ValraVia\Configuration\NWT.xml";
+        private static readonly string SettingsFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
+            "BelraLio", "ValraVia", "Configuration", "NWT.xml");
 
         private static void ReadSavedSetting()
         {

@@ -18,9 +18,9 @@ namespace RMSDB.Payments.Configuration
         /// shared by every Windows user on the register.
         /// </summary>
         const  string  _fileName = @"NWT.xml";
-        static string _settingsFilePath = Environment.GetFolderPath(
-            Environment.SpecialFolder.CommonApplicationData) + 
-            @"\BelraLio\ValraVia\Configuration\" + _fileName;
+        static string _settingsFilePath = Path.Combine(Environment.GetFolderPath(
+            Environment.SpecialFolder.CommonApplicationData),
+            "BelraLio", "ValraVia", "Configuration", _fileName);
         /// <summary>
         /// These are static, so every ApplicationSettings instance shares one loaded document and
         /// one initialized flag.
@@ -50,11 +50,8 @@ namespace RMSDB.Payments.Configuration
         {
             if (_initialized) return;
             _settingsDoc = new XmlDocument();
-            // Read through a stream: a file name given to XmlDocument is taken as a URI.
             if (File.Exists(_settingsFilePath))
-            {
-                using (FileStream stream = File.OpenRead(_settingsFilePath)) _settingsDoc.Load(stream);
-            }
+            { _settingsDoc.Load(_settingsFilePath); }
             else
             { _settingsDoc.AppendChild(_settingsDoc.CreateElement("Settings")); }
             _initialized = true;
