@@ -132,7 +132,7 @@ namespace ValraVia.Configuration.Management.Views.Models
           NotifyPropertyChanged("SelectedGiftCardItem");
 
           // The displayed copy is rebuilt from the new selection; with no selection it is rebuilt
-          // from whatever was displayed before, which must be non-null by this point.
+          // from whatever was displayed before, or from the defaults when nothing was.
           if (value != null)
             m_DisplayedGiftCardItem = value;
           DisplayNewGiftCardItem();
@@ -471,6 +471,10 @@ namespace ValraVia.Configuration.Management.Views.Models
       // event even when the value was already false.
       m_bGiftCardItemDetailsEnabled = false;
       NotifyPropertyChanged("GiftCardItemDetailsEnabled");
+
+      // With nothing displayed yet (a store with no gift items), the new item starts from the defaults.
+      if (m_DisplayedGiftCardItem == null)
+        m_DisplayedGiftCardItem = new GiftCardItemViewModel(GlobalConstants.DefaultGiftItemTicket, null, false, short.Parse(GlobalConstants.DefaultGiftItemTicket), short.Parse(GlobalConstants.DefaultGiftItemProductCategory), short.Parse(GlobalConstants.DefaultGiftItemProcessCode));
 
       // Set all of the immediate fields for gift card add
       // Now will will create a string that has the necessary values for a gift card in the configuration management.

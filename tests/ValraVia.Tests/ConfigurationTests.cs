@@ -173,8 +173,15 @@ namespace ValraVia.Tests
             var view = Loaded(true);
             view.Settings.TipCodeLabel = "TIP";
             view.Settings.ReceiptTipLineLabel = "Tip";
+            view.GiftCard.DisplayNewGiftCardItem();
+            view.GiftCard.DisplayedGiftCardItem.ItemNumber = 31005;
+            view.GiftCard.DisplayedGiftCardItem.Name = "Gift 5";
+            view.GiftCard.DisplayNewGiftCardItem();
+            Assert.True(view.GiftCard.ValidateGiftCardItemDetails().Result);
+            view.GiftCard.SaveGiftCardItem();
 
             Assert.True(view.Save());
+            Assert.Contains("31005=LevelFive,0,0,31005,Gift 5,No", File.ReadAllLines(ConfigurationFile));
 
             var reopened = new ConfigurationView();
             reopened.Load();
