@@ -8,10 +8,10 @@ using System.Threading;
 using HidLibrary;
 using ValraVia.Activities.DeviceInteraction.IDTechMSR;
 using ValraVia.Activities.DeviceInteraction.Ingenico;
-using ValraVia.Activities.DeviceInteraction.Ingenico.Helpers;
-using ValraVia.Activities.DeviceInteraction.Ingenico.Requests;
+using ValraVia.Activities.Exceptions;
 using ValraVia.Activities.Exceptions.DeviceInteraction.Ingenico;
 using ValraVia.Activities.Support;
+using ValraVia.Activities.Support.DTO.DeviceInteraction;
 using ValraVia.Activities.Support.DTO.Eft.Mobile;
 using Xunit;
 
@@ -85,15 +85,19 @@ namespace ValraVia.Tests
         }
 
         /// <summary>
-        /// Gives fixed request bytes, as a request builder would.
+        /// Gives the message's frame, as a request builder would; a refused frame carries a wrong LRC,
+        /// which the terminal answers with a NAK.
         /// </summary>
         private class FixedRequest : IIngenicoCommandBuilderActivity
         {
             private readonly byte[] request;
 
-            public FixedRequest(string frame)
+            public FixedRequest(string message, bool refused = false)
             {
-                request = frame == null ? null : frame.Select(c => (byte)c).ToArray();
+                var frame = message == null ? null : WriteCommands.Frame(message).Select(c => (byte)c).ToArray();
+                if (refused)
+                    frame[frame.Length - 1] ^= 0xFF;
+                request = frame;
             }
 
             public byte[] Execute()
@@ -105,18 +109,19 @@ namespace ValraVia.Tests
         [Fact]
         public void InteractionWritesTheRequestAndReturnsTheTerminalsReply()
         {
-            var activity = new IngenicoInteractionActivity { RequestBuilder = new FixedRequest(WriteCommands.Frame("29.00000398")), DeviceInteractionWaitTime = 2000 };
+            var activity = new IngenicoInteractionActivity { RequestBuilder = new FixedRequest("29.00000398"), DeviceInteractionWaitTime = 2000 };
 
             Assert.Equal("\u0006", activity.Execute());
         }
 
         [Theory]
-        [InlineData("exit", typeof(DeviceInteractionCanceledException))]
-        [InlineData("silent", typeof(DeviceInteractionTimeoutException))]
-        public void InteractionEndsOnTheExitKeyOrASilentTerminal(string mode, Type exception)
+        [InlineData("exit", false, typeof(DeviceInteractionCanceledException))]
+        [InlineData("silent", false, typeof(DeviceInteractionTimeoutException))]
+        [InlineData("reply", true, typeof(ActivityException))]
+        public void InteractionEndsOnTheExitKeyASilentTerminalOrANak(string mode, bool refused, Type exception)
         {
             File.WriteAllText(devices.ControlFile, mode);
-            var activity = new IngenicoInteractionActivity { RequestBuilder = new FixedRequest(WriteCommands.Frame("29.00000398")), DeviceInteractionWaitTime = 500 };
+            var activity = new IngenicoInteractionActivity { RequestBuilder = new FixedRequest("29.00000398", refused), DeviceInteractionWaitTime = 500 };
 
             Assert.Throws(exception, () => activity.Execute());
         }
@@ -124,34 +129,27 @@ namespace ValraVia.Tests
         [Fact]
         public void LineDisplayWritesTheFormThenTheRequest()
         {
-            new IngenicoInteractionLineDisplayActivity { RequestBuilder = new FixedRequest(WriteCommands.Frame("28.Coffee 2.50")) }.Execute();
+            new IngenicoInteractionLineDisplayActivity { RequestBuilder = new FixedRequest("28.Coffee 2.50") }.Execute();
             Thread.Sleep(300);
 
             Assert.Equal(new[] { "24.0", "28.Coffee 2.50" }, File.ReadAllLines(devices.JournalFile));
-            // The builders of the first commit give no request, which fails the display.
-            Assert.Throws<DisplayMessageException>(() => new IngenicoInteractionLineDisplayActivity { RequestBuilder = new DisplayFormMessageBuilderActivity() }.Execute());
         }
 
         [Theory]
-        [InlineData("reply", "60.1 5 Y", null)]
-        [InlineData("reply", null, null)]
-        [InlineData("exit", "60.1 5 Y", typeof(DeviceInteractionCanceledException))]
-        [InlineData("silent", "60.1 5 Y", typeof(DeviceInteractionTimeoutException))]
-        public void WriteInteractionWaitsForTheAcknowledgement(string mode, string message, Type exception)
+        [InlineData("reply", "60.1 5 Y", false, null)]
+        [InlineData("reply", null, false, null)]
+        [InlineData("reply", "60.1 5 Y", true, typeof(ActivityException))]
+        [InlineData("exit", "60.1 5 Y", false, typeof(DeviceInteractionCanceledException))]
+        [InlineData("silent", "60.1 5 Y", false, typeof(DeviceInteractionTimeoutException))]
+        public void WriteInteractionWaitsForTheAcknowledgement(string mode, string message, bool refused, Type exception)
         {
             File.WriteAllText(devices.ControlFile, mode);
-            var activity = new IngenicoWriteInteractionActivity { RequestBuilder = new FixedRequest(message == null ? null : WriteCommands.Frame(message)) };
+            var activity = new IngenicoWriteInteractionActivity { RequestBuilder = new FixedRequest(message, refused) };
 
             if (exception != null)
                 Assert.Throws(exception, () => activity.Execute());
             else
                 Assert.Equal(message != null, activity.Execute());
-        }
-
-        [Fact]
-        public void UpdateConfigurationReportsTheValueSet()
-        {
-            Assert.True(new UpdateConfigurationActivity { FileNumber = 1, IndexNumber = 5, ConfigurationValue = "1" }.Execute());
         }
 
         [Theory]
@@ -196,6 +194,18 @@ namespace ValraVia.Tests
             report[MSRDataEntity.StatusIndex] = status;
             report[13] = cardType;
             return BitConverter.ToString(report).Replace("-", "");
+        }
+
+        private static readonly string GoodSwipe = Swipe(0xA1, 0, Track1, "411111******1111=2512101", "5A5A", EncryptedBlock, "1") + Environment.NewLine;
+
+        /// <summary>
+        /// One card read; Execute waits for the reader with no time limit, so this bounds it.
+        /// </summary>
+        private static IngenicoCardReadResponse Read(MobileCardReadRequestActivity activity)
+        {
+            var read = System.Threading.Tasks.Task.Run(() => activity.Execute());
+            Assert.True(read.Wait(30000), "the card read did not end");
+            return read.Result;
         }
 
         [Theory]

@@ -4,6 +4,7 @@ using System.IO.Ports;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
+using ValraVia.Activities.Exceptions;
 using ValraVia.Activities.Exceptions.DeviceInteraction.Ingenico;
 using ValraVia.Activities.Support;
 
@@ -120,8 +121,10 @@ namespace ValraVia.Activities.DeviceInteraction.Ingenico
                 if (deviceResponse == Serial.KEY_TIMEOUT)
                     throw new DeviceInteractionTimeoutException();
 
-                // Parse response to determine successful request
-                transaction.Execute();
+                // Parse response to determine successful request; a reply the filter rejects (NAK)
+                // ends the interaction with an error.
+                if (!transaction.Execute())
+                    throw new ActivityException("The terminal refused the request.");
 
                 return;
             }

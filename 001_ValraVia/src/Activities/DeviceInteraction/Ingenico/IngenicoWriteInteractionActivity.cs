@@ -3,6 +3,7 @@ using System.IO.Ports;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
+using ValraVia.Activities.Exceptions;
 using ValraVia.Activities.Exceptions.DeviceInteraction.Ingenico;
 using ValraVia.Activities.Support;
 using ValraVia.Activities.Support.Enums.DeviceInteraction;
@@ -11,7 +12,7 @@ namespace ValraVia.Activities.DeviceInteraction.Ingenico
 {
     public class IngenicoWriteInteractionActivity : IResultActivity<bool>
     {
-        private bool responseReceived;
+        private string response;
         private bool interactionCanceled = false;
         private AutoResetEvent responseEvent = new AutoResetEvent(false);
         private readonly string signatureProperty = "signature";
@@ -82,9 +83,10 @@ namespace ValraVia.Activities.DeviceInteraction.Ingenico
                     throw new DeviceInteractionCanceledException();
                 }
 
-                if (!responseReceived)
+                // No reply is a time-out; only an ACK acknowledges the write, a NAK refuses it.
+                if (!new ResponseFilterActivity { Response = response }.Execute())
                 {
-                    throw new DeviceInteractionTimeoutException();
+                    throw new ActivityException("The terminal refused the request.");
                 }
             }
             finally
@@ -110,7 +112,7 @@ namespace ValraVia.Activities.DeviceInteraction.Ingenico
                 return;
             }
 
-            responseReceived = true;
+            response = info;
             responseEvent.Set();
         }
     }
