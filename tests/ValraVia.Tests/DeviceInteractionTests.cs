@@ -216,10 +216,7 @@ namespace ValraVia.Tests
         {
             File.WriteAllText(devices.ReportFile, Swipe((byte)cardType, 0, Track1, "411111******1111=2512101", "5A5A", EncryptedBlock, "1") + Environment.NewLine);
 
-            // Execute waits for the reader with no time limit, so the test bounds it.
-            var read = System.Threading.Tasks.Task.Run(() => new MobileCardReadRequestActivity { DisplayMessage = "Swipe card" }.Execute());
-            Assert.True(read.Wait(30000), "the card read did not end");
-            var response = read.Result;
+            var response = Read(new MobileCardReadRequestActivity { DisplayMessage = "Swipe card" });
 
             Assert.Equal(entryType, response.EntryType);
             Assert.Equal(name, response.CardHolderName);
@@ -232,20 +229,35 @@ namespace ValraVia.Tests
         }
 
         [Fact]
-        public void CardReaderRaisesTheErrorEventForAnEmptyReport()
+        public void CardReadEndsOnAnEmptyReportOrABadSwipeAndTakesTheNextSwipe()
         {
-            File.WriteAllText(devices.ReportFile, Environment.NewLine);
-            var reader = new IDTechMSRDeviceReader();
-            var raised = new ManualResetEventSlim();
-            DeviceErrorResponseEventArgs error = null;
-            reader.MSRErrorEvent += (sender, e) => { error = e; raised.Set(); };
+            File.WriteAllText(devices.ReportFile, Environment.NewLine + Swipe(0xA1, 1, Track1) + Environment.NewLine + GoodSwipe);
+            var activity = new MobileCardReadRequestActivity();
 
-            reader.OpenMSRDevice();
-            var signalled = raised.Wait(30000);
-            reader.CloseMSRDevice();
+            Assert.Null(Read(activity));
+            Assert.Null(Read(activity));
+            Assert.Equal("Credit", Read(activity).EntryType);
+        }
 
-            Assert.True(signalled);
-            Assert.Equal("IDTech Card Read Error", error.Caption);
+        [Fact]
+        public void CardReadGoesOnWhenTheReaderIsUnpluggedAfterARead()
+        {
+            File.WriteAllText(devices.ReportFile, GoodSwipe);
+            Assert.Equal("Credit", Read(new MobileCardReadRequestActivity()).EntryType);
+
+            // The next read opens the reader again and finds it unplugged; its removal clears the
+            // reader's device (a failing removal handler ends the process), and the swipe made once
+            // it is plugged back in ends the read.
+            File.Delete(devices.ReportFile);
+            var device = typeof(IDTechMSRDeviceReader).GetField("hidIdTechMsrDevice", BindingFlags.NonPublic | BindingFlags.Static);
+            var read = System.Threading.Tasks.Task.Run(() => new MobileCardReadRequestActivity().Execute());
+            for (var i = 0; i < 300 && device.GetValue(null) != null; i++)
+                Thread.Sleep(100);
+            Assert.Null(device.GetValue(null));
+            File.WriteAllText(devices.ReportFile, GoodSwipe);
+
+            Assert.True(read.Wait(30000), "the card read did not end");
+            Assert.Equal("Credit", read.Result.EntryType);
         }
     }
 }

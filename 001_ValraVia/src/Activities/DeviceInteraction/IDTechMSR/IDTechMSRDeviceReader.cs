@@ -104,6 +104,11 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
                 if (hidIdTechMsrDevice == null) 
                     return;
 
+                // This reader's handlers come off the device, so the next open adds the only pair.
+                hidIdTechMsrDevice.Inserted -= HidIDTechMsrDeviceInserted;
+
+                hidIdTechMsrDevice.Removed -= HidIDTechMsrDeviceRemovalEventHandler;
+
                 if (hidIdTechMsrDevice.IsOpen)
                 {
                     hidIdTechMsrDevice.Dispose();
@@ -128,19 +133,24 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
             this.GetDevice();
 
             // The device is opened only when it was found, is not already open and the reader is not
-            // closing, so repeated loop passes and a closing reader do not reopen it.
-            if (hidIdTechMsrDevice != null && !hidIdTechMsrDevice.IsOpen && !this.msrReadData)
+            // closing, so repeated loop passes and a closing reader do not reopen it. The handle is
+            // read once, as the removal handler may clear it meanwhile.
+            var device = hidIdTechMsrDevice;
+
+            if (device != null && !device.IsOpen && !this.msrReadData)
             {
-                hidIdTechMsrDevice.MonitorDeviceEvents = true;
+                device.MonitorDeviceEvents = true;
 
-                hidIdTechMsrDevice.Inserted += HidIDTechMsrDeviceInserted;
+                device.Inserted += HidIDTechMsrDeviceInserted;
 
-                hidIdTechMsrDevice.OpenDevice();
+                // The removal handler is added before the read starts, so it sees a removal that
+                // read reports.
+                device.Removed += HidIDTechMsrDeviceRemovalEventHandler;
+
+                device.OpenDevice();
 
                 // OnReport receives the next input report from the device.
-                hidIdTechMsrDevice.ReadReport(OnReport);
-
-                hidIdTechMsrDevice.Removed += HidIDTechMsrDeviceRemovalEventHandler;
+                device.ReadReport(OnReport);
             }
         }
         #endregion
@@ -168,10 +178,13 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
         /// </summary>
         private void HidIDTechMsrDeviceRemovalEventHandler()
         {
-            // Clearing the static handle makes GetDevice enumerate again on the next loop pass.
-            hidIdTechMsrDevice.Dispose();
+            // Clearing the static handle makes GetDevice enumerate again on the next loop pass. It is
+            // cleared before the device is disposed, so the loop cannot reopen the removed device.
+            var removedDevice = hidIdTechMsrDevice;
 
             hidIdTechMsrDevice = null;
+
+            removedDevice.Dispose();
 
             ValraViaBridge.Instance.LogExceptionEvent("IDTech Removal Event" ,null, "IDTECH MSR Device Removed");
         }
@@ -222,8 +235,7 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
             {
                 hidReport.Data.CopyTo(buffer, 0);
 
-                // Reports that pass the length check but fail this test raise neither event, so
-                // Execute keeps waiting.
+                // Reports that pass the length check but fail this test raise the error event below.
                 if (buffer[0] == 129 && this.CheckForException(buffer))
                 {
                     // Byte 13 selects the decoder. An unknown value still raises the completion
@@ -256,6 +268,12 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
                     }
 
                     return;
+                }
+
+                // A bad swipe ends the read with the error event, as an empty or long report does.
+                if (this.MSRErrorEvent != null)
+                {
+                    this.MSRErrorEvent(this, new DeviceErrorResponseEventArgs("IDTech Card Read Error", "IDTech Card Read Error - Bad Swipe !"));
                 }
             }
             else
