@@ -8,10 +8,10 @@ using System.Threading;
 using HidLibrary;
 using ValraVia.Activities.DeviceInteraction.IDTechMSR;
 using ValraVia.Activities.DeviceInteraction.Ingenico;
-using ValraVia.Activities.DeviceInteraction.Ingenico.Helpers;
-using ValraVia.Activities.DeviceInteraction.Ingenico.Requests;
+using ValraVia.Activities.Exceptions;
 using ValraVia.Activities.Exceptions.DeviceInteraction.Ingenico;
 using ValraVia.Activities.Support;
+using ValraVia.Activities.Support.DTO.DeviceInteraction;
 using ValraVia.Activities.Support.DTO.Eft.Mobile;
 using Xunit;
 
@@ -85,15 +85,19 @@ namespace ValraVia.Tests
         }
 
         /// <summary>
-        /// Gives fixed request bytes, as a request builder would.
+        /// Gives the message's frame, as a request builder would; a refused frame carries a wrong LRC,
+        /// which the terminal answers with a NAK.
         /// </summary>
         private class FixedRequest : IIngenicoCommandBuilderActivity
         {
             private readonly byte[] request;
 
-            public FixedRequest(string frame)
+            public FixedRequest(string message, bool refused = false)
             {
-                request = frame == null ? null : frame.Select(c => (byte)c).ToArray();
+                var frame = message == null ? null : WriteCommands.Frame(message).Select(c => (byte)c).ToArray();
+                if (refused)
+                    frame[frame.Length - 1] ^= 0xFF;
+                request = frame;
             }
 
             public byte[] Execute()
@@ -105,18 +109,19 @@ namespace ValraVia.Tests
         [Fact]
         public void InteractionWritesTheRequestAndReturnsTheTerminalsReply()
         {
-            var activity = new IngenicoInteractionActivity { RequestBuilder = new FixedRequest(WriteCommands.Frame("29.00000398")), DeviceInteractionWaitTime = 2000 };
+            var activity = new IngenicoInteractionActivity { RequestBuilder = new FixedRequest("29.00000398"), DeviceInteractionWaitTime = 2000 };
 
             Assert.Equal("\u0006", activity.Execute());
         }
 
         [Theory]
-        [InlineData("exit", typeof(DeviceInteractionCanceledException))]
-        [InlineData("silent", typeof(DeviceInteractionTimeoutException))]
-        public void InteractionEndsOnTheExitKeyOrASilentTerminal(string mode, Type exception)
+        [InlineData("exit", false, typeof(DeviceInteractionCanceledException))]
+        [InlineData("silent", false, typeof(DeviceInteractionTimeoutException))]
+        [InlineData("reply", true, typeof(ActivityException))]
+        public void InteractionEndsOnTheExitKeyASilentTerminalOrANak(string mode, bool refused, Type exception)
         {
             File.WriteAllText(devices.ControlFile, mode);
-            var activity = new IngenicoInteractionActivity { RequestBuilder = new FixedRequest(WriteCommands.Frame("29.00000398")), DeviceInteractionWaitTime = 500 };
+            var activity = new IngenicoInteractionActivity { RequestBuilder = new FixedRequest("29.00000398", refused), DeviceInteractionWaitTime = 500 };
 
             Assert.Throws(exception, () => activity.Execute());
         }
@@ -124,34 +129,27 @@ namespace ValraVia.Tests
         [Fact]
         public void LineDisplayWritesTheFormThenTheRequest()
         {
-            new IngenicoInteractionLineDisplayActivity { RequestBuilder = new FixedRequest(WriteCommands.Frame("28.Coffee 2.50")) }.Execute();
+            new IngenicoInteractionLineDisplayActivity { RequestBuilder = new FixedRequest("28.Coffee 2.50") }.Execute();
             Thread.Sleep(300);
 
             Assert.Equal(new[] { "24.0", "28.Coffee 2.50" }, File.ReadAllLines(devices.JournalFile));
-            // The builders of the first commit give no request, which fails the display.
-            Assert.Throws<DisplayMessageException>(() => new IngenicoInteractionLineDisplayActivity { RequestBuilder = new DisplayFormMessageBuilderActivity() }.Execute());
         }
 
         [Theory]
-        [InlineData("reply", "60.1 5 Y", null)]
-        [InlineData("reply", null, null)]
-        [InlineData("exit", "60.1 5 Y", typeof(DeviceInteractionCanceledException))]
-        [InlineData("silent", "60.1 5 Y", typeof(DeviceInteractionTimeoutException))]
-        public void WriteInteractionWaitsForTheAcknowledgement(string mode, string message, Type exception)
+        [InlineData("reply", "60.1 5 Y", false, null)]
+        [InlineData("reply", null, false, null)]
+        [InlineData("reply", "60.1 5 Y", true, typeof(ActivityException))]
+        [InlineData("exit", "60.1 5 Y", false, typeof(DeviceInteractionCanceledException))]
+        [InlineData("silent", "60.1 5 Y", false, typeof(DeviceInteractionTimeoutException))]
+        public void WriteInteractionWaitsForTheAcknowledgement(string mode, string message, bool refused, Type exception)
         {
             File.WriteAllText(devices.ControlFile, mode);
-            var activity = new IngenicoWriteInteractionActivity { RequestBuilder = new FixedRequest(message == null ? null : WriteCommands.Frame(message)) };
+            var activity = new IngenicoWriteInteractionActivity { RequestBuilder = new FixedRequest(message, refused) };
 
             if (exception != null)
                 Assert.Throws(exception, () => activity.Execute());
             else
                 Assert.Equal(message != null, activity.Execute());
-        }
-
-        [Fact]
-        public void UpdateConfigurationReportsTheValueSet()
-        {
-            Assert.True(new UpdateConfigurationActivity { FileNumber = 1, IndexNumber = 5, ConfigurationValue = "1" }.Execute());
         }
 
         [Theory]
@@ -198,6 +196,18 @@ namespace ValraVia.Tests
             return BitConverter.ToString(report).Replace("-", "");
         }
 
+        private static readonly string GoodSwipe = Swipe(0xA1, 0, Track1, "411111******1111=2512101", "5A5A", EncryptedBlock, "1") + Environment.NewLine;
+
+        /// <summary>
+        /// One card read; Execute waits for the reader with no time limit, so this bounds it.
+        /// </summary>
+        private static IngenicoCardReadResponse Read(MobileCardReadRequestActivity activity)
+        {
+            var read = System.Threading.Tasks.Task.Run(() => activity.Execute());
+            Assert.True(read.Wait(30000), "the card read did not end");
+            return read.Result;
+        }
+
         [Theory]
         [InlineData(0xA1, "Credit", "DOE/JOHN", "411111", "FFFF9876543210E00001", "2512")]
         [InlineData(0xA3, "Debit", "DOE/JOHN", "411111", "FFFF9876543210E00001", "2512")]
@@ -206,10 +216,7 @@ namespace ValraVia.Tests
         {
             File.WriteAllText(devices.ReportFile, Swipe((byte)cardType, 0, Track1, "411111******1111=2512101", "5A5A", EncryptedBlock, "1") + Environment.NewLine);
 
-            // Execute waits for the reader with no time limit, so the test bounds it.
-            var read = System.Threading.Tasks.Task.Run(() => new MobileCardReadRequestActivity { DisplayMessage = "Swipe card" }.Execute());
-            Assert.True(read.Wait(30000), "the card read did not end");
-            var response = read.Result;
+            var response = Read(new MobileCardReadRequestActivity { DisplayMessage = "Swipe card" });
 
             Assert.Equal(entryType, response.EntryType);
             Assert.Equal(name, response.CardHolderName);
@@ -222,20 +229,35 @@ namespace ValraVia.Tests
         }
 
         [Fact]
-        public void CardReaderRaisesTheErrorEventForAnEmptyReport()
+        public void CardReadEndsOnAnEmptyReportOrABadSwipeAndTakesTheNextSwipe()
         {
-            File.WriteAllText(devices.ReportFile, Environment.NewLine);
-            var reader = new IDTechMSRDeviceReader();
-            var raised = new ManualResetEventSlim();
-            DeviceErrorResponseEventArgs error = null;
-            reader.MSRErrorEvent += (sender, e) => { error = e; raised.Set(); };
+            File.WriteAllText(devices.ReportFile, Environment.NewLine + Swipe(0xA1, 1, Track1) + Environment.NewLine + GoodSwipe);
+            var activity = new MobileCardReadRequestActivity();
 
-            reader.OpenMSRDevice();
-            var signalled = raised.Wait(30000);
-            reader.CloseMSRDevice();
+            Assert.Null(Read(activity));
+            Assert.Null(Read(activity));
+            Assert.Equal("Credit", Read(activity).EntryType);
+        }
 
-            Assert.True(signalled);
-            Assert.Equal("IDTech Card Read Error", error.Caption);
+        [Fact]
+        public void CardReadGoesOnWhenTheReaderIsUnpluggedAfterARead()
+        {
+            File.WriteAllText(devices.ReportFile, GoodSwipe);
+            Assert.Equal("Credit", Read(new MobileCardReadRequestActivity()).EntryType);
+
+            // The next read opens the reader again and finds it unplugged; its removal clears the
+            // reader's device (a failing removal handler ends the process), and the swipe made once
+            // it is plugged back in ends the read.
+            File.Delete(devices.ReportFile);
+            var device = typeof(IDTechMSRDeviceReader).GetField("hidIdTechMsrDevice", BindingFlags.NonPublic | BindingFlags.Static);
+            var read = System.Threading.Tasks.Task.Run(() => new MobileCardReadRequestActivity().Execute());
+            for (var i = 0; i < 300 && device.GetValue(null) != null; i++)
+                Thread.Sleep(100);
+            Assert.Null(device.GetValue(null));
+            File.WriteAllText(devices.ReportFile, GoodSwipe);
+
+            Assert.True(read.Wait(30000), "the card read did not end");
+            Assert.Equal("Credit", read.Result.EntryType);
         }
     }
 }
