@@ -89,7 +89,8 @@ namespace HidLibrary
             {
                 if (!File.Exists(reportFile))
                 {
-                    if (Removed != null && MonitorDeviceEvents)
+                    // The removal is reported once, by the read of the open device that finds it.
+                    if (isOpen && Removed != null && MonitorDeviceEvents)
                         Removed();
                     isOpen = false;
                     return null;

@@ -13,8 +13,11 @@ namespace ValraVia.Tests
     /// </summary>
     public class ToolTests
     {
-        [Fact]
-        public void MainListsTheAdModesCopiesTheBrowsedImageAndCloses()
+        /// <summary>
+        /// Runs in a domain of its own: under Mono, once other threads of the process have shown forms
+        /// (other tests do), a later window thread's Application.Run does not end when its window closes.
+        /// </summary>
+        private static void RunTool()
         {
             string image = Path.Combine(Path.GetTempPath(), "valravia-logo.bmp");
             File.WriteAllBytes(image, new byte[] { 66, 77 });
@@ -62,11 +65,25 @@ namespace ValraVia.Tests
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
 
-            Assert.True(thread.Join(TimeSpan.FromSeconds(30)), "the window did not close");
+            AppDomain.CurrentDomain.SetData("closed", thread.Join(TimeSpan.FromSeconds(30)));
             File.Delete(image);
-            Assert.Null(failure);
-            Assert.Equal(new[] { "Disable Ad", "Display Single Ad", "Cycle Ad Once", "Cycle Ad Repeat", "Display Last Digit Specific Ad", "Display Device Specific Ad" }, modes);
-            Assert.Equal(new[] { "LogoEditView", image, "valravia-logo.bmp", "100" }, shown);
+            AppDomain.CurrentDomain.SetData("failure", failure == null ? null : failure.ToString());
+            AppDomain.CurrentDomain.SetData("modes", modes);
+            AppDomain.CurrentDomain.SetData("shown", shown);
+            AppDomain.CurrentDomain.SetData("image", image);
+        }
+
+        [Fact]
+        public void MainListsTheAdModesCopiesTheBrowsedImageAndCloses()
+        {
+            AppDomain domain = AppDomain.CreateDomain("ToolTests", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.DoCallBack(RunTool);
+
+            Assert.True((bool)domain.GetData("closed"), "the window did not close");
+            Assert.Null(domain.GetData("failure"));
+            Assert.Equal(new[] { "Disable Ad", "Display Single Ad", "Cycle Ad Once", "Cycle Ad Repeat", "Display Last Digit Specific Ad", "Display Device Specific Ad" }, (string[])domain.GetData("modes"));
+            Assert.Equal(new[] { "LogoEditView", (string)domain.GetData("image"), "valravia-logo.bmp", "100" }, (string[])domain.GetData("shown"));
+            AppDomain.Unload(domain);
         }
     }
 }

@@ -50,6 +50,11 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
         private static HidDevice hidIdTechMsrDevice;
 
         /// <summary>
+        /// Keeps the removal handler and a loop pass that opens the device apart.
+        /// </summary>
+        private static readonly object deviceLock = new object();
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="IDTechMSRDeviceReader" /> class.
         /// </summary>
         public IDTechMSRDeviceReader()
@@ -130,27 +135,31 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
         /// </summary>
         private void ListenToIDTechMSRReader()
         {
-            this.GetDevice();
-
-            // The device is opened only when it was found, is not already open and the reader is not
-            // closing, so repeated loop passes and a closing reader do not reopen it. The handle is
-            // read once, as the removal handler may clear it meanwhile.
-            var device = hidIdTechMsrDevice;
-
-            if (device != null && !device.IsOpen && !this.msrReadData)
+            lock (deviceLock)
             {
-                device.MonitorDeviceEvents = true;
+                this.GetDevice();
 
-                device.Inserted += HidIDTechMsrDeviceInserted;
+                // The device is opened only when it was found, is not already open and the reader is not
+                // closing, so repeated loop passes and a closing reader do not reopen it. The lock keeps
+                // the removal handler from clearing the handle meanwhile, so a removed device is not
+                // opened again.
+                var device = hidIdTechMsrDevice;
 
-                // The removal handler is added before the read starts, so it sees a removal that
-                // read reports.
-                device.Removed += HidIDTechMsrDeviceRemovalEventHandler;
+                if (device != null && !device.IsOpen && !this.msrReadData)
+                {
+                    device.MonitorDeviceEvents = true;
 
-                device.OpenDevice();
+                    device.Inserted += HidIDTechMsrDeviceInserted;
 
-                // OnReport receives the next input report from the device.
-                device.ReadReport(OnReport);
+                    // The removal handler is added before the read starts, so it sees a removal that
+                    // read reports.
+                    device.Removed += HidIDTechMsrDeviceRemovalEventHandler;
+
+                    device.OpenDevice();
+
+                    // OnReport receives the next input report from the device.
+                    device.ReadReport(OnReport);
+                }
             }
         }
         #endregion
@@ -178,13 +187,16 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
         /// </summary>
         private void HidIDTechMsrDeviceRemovalEventHandler()
         {
-            // Clearing the static handle makes GetDevice enumerate again on the next loop pass. It is
-            // cleared before the device is disposed, so the loop cannot reopen the removed device.
-            var removedDevice = hidIdTechMsrDevice;
+            // Clearing the static handle makes GetDevice enumerate again on the next loop pass. The lock
+            // keeps a loop pass from opening the removed device again meanwhile.
+            lock (deviceLock)
+            {
+                var removedDevice = hidIdTechMsrDevice;
 
-            hidIdTechMsrDevice = null;
+                hidIdTechMsrDevice = null;
 
-            removedDevice.Dispose();
+                removedDevice.Dispose();
+            }
 
             ValraViaBridge.Instance.LogExceptionEvent("IDTech Removal Event" ,null, "IDTECH MSR Device Removed");
         }
