@@ -15,6 +15,8 @@ namespace ValraVia.Configuration.Management.Views.Models
         /// </summary>
         private const int LookupCodeLength = 25;
 
+        private short? m_ItemNumber;
+
         /// <summary>
         /// Parses stored text; throws FormatException when it is not in the stored form.
         /// </summary>
@@ -34,10 +36,10 @@ namespace ValraVia.Configuration.Management.Views.Models
 
         public GiftCardItemViewModel(string id, string name, bool? allowAddValue, short? itemNumber, short? productCategory, short? processCode)
             {
+            ItemNumber = itemNumber;
             ID = id;
             Name = name;
             AllowAddValue = allowAddValue;
-            ItemNumber = itemNumber;
             ProductCategory = productCategory;
             ProcessCode = processCode;
             }
@@ -56,7 +58,14 @@ namespace ValraVia.Configuration.Management.Views.Models
 
         public bool? AllowAddValue { get; set; }
 
-        public short? ItemNumber { get; set; }
+        /// <summary>
+        /// The item number; setting it (the Item box) makes it the ID as well, which the item is stored under.
+        /// </summary>
+        public short? ItemNumber
+            {
+            get { return m_ItemNumber; }
+            set { m_ItemNumber = value; ID = value?.ToString(); }
+            }
 
         public short? ProductCategory { get; set; }
 

@@ -176,7 +176,6 @@ namespace ValraVia.Tests
             view.GiftCard.DisplayNewGiftCardItem();
             view.GiftCard.DisplayedGiftCardItem.ItemNumber = 31005;
             view.GiftCard.DisplayedGiftCardItem.Name = "Gift 5";
-            view.GiftCard.DisplayNewGiftCardItem();
             Assert.True(view.GiftCard.ValidateGiftCardItemDetails().Result);
             view.GiftCard.SaveGiftCardItem();
 
@@ -441,20 +440,23 @@ namespace ValraVia.Tests
             Assert.True(giftCard.ValidateGiftCardItemDetails().Result);
             giftCard.SaveGiftCardItem();
 
-            giftCard.SelectedGiftCardItem = null;
-            giftCard.DisplayedGiftCardItem.ItemNumber = 31003;
-            giftCard.DisplayedGiftCardItem.Name = "Gift 50";
-            giftCard.DisplayNewGiftCardItem();
-            Assert.True(giftCard.ValidateGiftCardItemDetails().Result);
-            giftCard.SaveGiftCardItem();
+            // "+" as the window's NewGiftCardItem_Click does it, then Save item with nothing typed.
             giftCard.SelectedGiftCardItem = null;
             giftCard.DisplayNewGiftCardItem();
             var duplicate = giftCard.ValidateGiftCardItemDetails();
-
-            Assert.Equal(new[] { "Gift 30", "Gift 50" }, giftCard.GiftCardItems.Select(i => i.Name));
-            Assert.Equal("The gift card item entry is already in the list.", duplicate.OptionalMessage);
+            giftCard.DisplayedGiftCardItem.ItemNumber = 31003;
+            giftCard.DisplayedGiftCardItem.Name = "Gift 50";
+            Assert.True(giftCard.ValidateGiftCardItemDetails().Result);
+            giftCard.SaveGiftCardItem();
             Assert.True(view.Save());
-            Assert.Contains("31003=LevelFive,7,3,31003,Gift 50,Yes", File.ReadAllLines(ConfigurationFile));
+
+            Assert.Equal("The gift card item entry is already in the list.", duplicate.OptionalMessage);
+            var file = File.ReadAllLines(ConfigurationFile);
+            Assert.Contains("31001=LevelFive,7,3,31001,Gift 30,Yes", file);
+            Assert.Contains("31003=LevelFive,7,3,31003,Gift 50,Yes", file);
+            var reopened = new ConfigurationView();
+            reopened.Load();
+            Assert.Equal(new[] { "Gift 30", "Gift 50" }, reopened.GiftCard.GiftCardItems.Select(i => i.Name));
         }
 
         [Theory]

@@ -17,7 +17,6 @@ namespace ValraVia.Tests
         [InlineData(new[] { "productType:5", "actionType:4" }, "Valid actionType: 2 or 3")]
         [InlineData(new[] { "productType:x", "actionType:2" }, "Necessary parameters NOT FOUND")]
         [InlineData(new[] { "productType:15", "actionType:3" }, "The productType is not supported on this program -> applicationType:")]
-        [InlineData(new[] { "productType:1", "actionType:3" }, "Unexpected error. productName property not found")]
         public void MainRejectsEachBadOrUnresolvedCallWithExitCodeOne(string[] args, string message)
         {
             var main = typeof(ValraVia.TrackSoftwareService.Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);

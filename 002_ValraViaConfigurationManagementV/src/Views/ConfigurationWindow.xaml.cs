@@ -51,6 +51,8 @@ namespace ValraVia.Configuration.Management.Views
 
         private void NewGiftCardItem_Click(object sender, RoutedEventArgs e)
             {
+            // Nothing stays selected, so Save item adds the new copy instead of replacing the selection.
+            m_Models.GiftCard.SelectedGiftCardItem = null;
             m_Models.GiftCard.DisplayNewGiftCardItem();
             }
 
