@@ -24,6 +24,7 @@ namespace ValraVia.Tests
             Form view = null;
             string[] modes = null;
             bool typed = false;
+            bool browsed = false;
             string[] shown = null;
             Exception failure = null;
             var thread = new Thread(() =>
@@ -37,8 +38,9 @@ namespace ValraVia.Tests
                         {
                             view = Application.OpenForms[0];
                             modes = ((ComboBox)control("cboAdMode")).Items.Cast<string>().ToArray();
-                            // Returns once the file dialog below has been answered.
+                            // Returns once the file dialog below has been answered and the copy started.
                             ((Button)control("btnImageBrowse")).PerformClick();
+                            browsed = true;
                         }
                         else if (Application.OpenForms.Count == 2 && !typed)
                         {
@@ -47,7 +49,9 @@ namespace ValraVia.Tests
                             Application.OpenForms[1].ActiveControl.Text = image;
                             ((Button)Application.OpenForms[1].AcceptButton).PerformClick();
                         }
-                        else if (view != null && typed && shown == null && control("btnImageBrowse").Enabled)
+                        // Not before the click above has returned: Idle also runs inside the dialog's modal loop
+                        // after it has left the open forms, while the browse button is still enabled.
+                        else if (browsed && shown == null && control("btnImageBrowse").Enabled)
                         {
                             shown = new[] { view.GetType().Name, control("txtImageFile").Text, control("lblCopyImage").Text,
                                 ((ProgressBar)control("pbCopyProgress")).Value.ToString() };
@@ -62,6 +66,8 @@ namespace ValraVia.Tests
                     failure = e;
                 }
             });
+            // A window left open then fails the test instead of keeping the run from ending.
+            thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
 
