@@ -185,9 +185,9 @@ namespace ValraVia.Configuration.Management.Views.Models
                             break;
                         }
 
-                    // The same setting is read twice with opposite defaults: when absent,
-                    // DisableOfflineMode becomes false and LargeOfflineModeActivated also false.
-                    var useOfflineModeLarge = settings.GetBoolGallariaSettingValue(ConfigurationSettings.UseOfflineModeForLargeText, true);
+                    // The same setting is read twice with the same default: when absent,
+                    // DisableOfflineMode becomes true and LargeOfflineModeActivated false.
+                    var useOfflineModeLarge = settings.GetBoolGallariaSettingValue(ConfigurationSettings.UseOfflineModeForLargeText, false);
                     DisableOfflineMode = !useOfflineModeLarge;
                     LargeOfflineModeActivated = settings.GetBoolGallariaSettingValue(ConfigurationSettings.UseOfflineModeForLargeText, false);
 
@@ -226,7 +226,7 @@ namespace ValraVia.Configuration.Management.Views.Models
                     try
                         {
                         OfflineModeRepository.ResendViGskTransactions();
-                        OfflineModeEntryCount = OfflineModeRepository.GetViGsxTransactionCount();
+                        CountOfflineModeEntries();
                         }
                     catch (Exception excp)
                         {

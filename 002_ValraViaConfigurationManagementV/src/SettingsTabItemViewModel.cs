@@ -140,11 +140,10 @@ namespace ValraVia.Configuration.Management.Views.Models
             bool giftSubsystemEnabled;
             using (var registryManagement = new RegistryManagement())
                 {
-                // The gift card flag is compared against the gift card subsystem setting, read back
-                // from the store where the GiftCardsEnabled setter saves it, not against the setting
-                // it was loaded from. Never saved, it is on, as gift cards load when their setting
-                // is absent.
-                giftSubsystemEnabled = bool.Parse(StoreRepository.GetSetting(ConfigurationSettings.GiftCardSubsystemText) ?? bool.TrueString);
+                // The gift card flag is compared against the setting it was loaded from and
+                // UpdateConfiguration writes, not against the gift card subsystem setting, which the
+                // GiftCardsEnabled setter saves at once. Absent, it is on, as when loading.
+                giftSubsystemEnabled = registryManagement.GetBoolGallariaSettingValue(ConfigurationSettings.GiftCardsAllowedText, true);
 
                 if (giftSubsystemEnabled == GiftCards
                     && IndependentReturns == registryManagement.GetBoolGallariaSettingValue(ConfigurationSettings.UnlinkedReturnsAllowedText, false)
@@ -182,9 +181,8 @@ namespace ValraVia.Configuration.Management.Views.Models
         public void SetCashoutGiftItem()
             {
             var client = new WebServiceClient();
-            // FirstOrDefault followed by .Code throws NullReferenceException when the service
-            // returns no gift card tender.
-            var tenderCodeForPaymentAdjustment = client.GetConfigurationTenderByTypes(TenderType.GiftCard, false, null).FirstOrDefault().Code;
+            // Null when the service returns no gift card tender.
+            var tenderCodeForPaymentAdjustment = client.GetConfigurationTenderByTypes(TenderType.GiftCard, false, null).FirstOrDefault()?.Code;
 
             Item gcItem;
             using (var itemRepository = new ItemRepository())
@@ -192,7 +190,11 @@ namespace ValraVia.Configuration.Management.Views.Models
                 gcItem = itemRepository.GetItemByLookupCode(RegistryManagement.GetStringSetting(SettingNames.GiftCardCashout, SettingDescriptions.GiftCardCashoutDescription));
                 }
 
-            // gcItem is used without a null check, so a missing cashout item throws here.
+            // Without a gift card tender or a cashout item there is no cashout to configure, and
+            // the tab loads as it is.
+            if (tenderCodeForPaymentAdjustment == null || gcItem == null)
+                return;
+
             client.ConfigureCashout(gcItem.ItemId, tenderCodeForPaymentAdjustment, gcItem.ItemDescription, gcItem.DisplayItemDescription);
             }
 

@@ -169,7 +169,7 @@ namespace ValraVia.Configuration.Management.Views.Models
                 // ConfigurationService.Save.
                 operationMonitor = delegate (OperationMonitorData data)
                  {
-                     TenderRepository.SaveTenders(SelectedTender.BaseTender);
+                     TenderRepository.SaveTenders(DisplayedTender.BaseTender);
 
                      var configurationStore = SharedKernels.GetConfigurationStore() as GallariaRetailStore;
                      var configurationModel = new RMSConfigurationModel();
@@ -204,12 +204,12 @@ namespace ValraVia.Configuration.Management.Views.Models
 
         public void DisplayNewTender()
             {
-            // The new id is the last tender's id plus 10000, e.g. 10005 after a last id of 5;
-            // Tenders.Last throws when the list is empty.
+            // The new id is the last tender's id plus 10000, e.g. 10005 after a last id of 5, and
+            // 10000 when the list is empty.
             SelectedTender = new TenderViewModel
             {
                 BaseTender = new Tender(),
-                TenderId = Tenders.Last().TenderId + 10000
+                TenderId = Tenders.Select(t => t.TenderId).LastOrDefault() + 10000
             };
 
             TenderDetailsEnabled = true;
@@ -263,13 +263,14 @@ namespace ValraVia.Configuration.Management.Views.Models
                 return new ViewModelValidationResult(false, Messages.CannotSaveCaption, message);
                 }
 
-            // Tender id 1 skips the final check on the view model's Code.
-            if (SelectedTender.BaseTender.TenderId == 1)
+            // Tender id 1 skips the final check on the view model's Code. Both checks are of the
+            // displayed tender, the one saved.
+            if (selectedBaseTender.TenderId == 1)
                 {
                 return new ViewModelValidationResult();
                 }
 
-            var tvm = (TenderViewModel)SelectedTender;
+            var tvm = selectedTender;
             if (tvm.Code.All(char.IsLetterOrDigit))
                 {
                 return new ViewModelValidationResult();
@@ -313,14 +314,14 @@ namespace ValraVia.Configuration.Management.Views.Models
                 operationMonitor = delegate (OperationMonitorData data)
                 {
                     // 12= EBT Cash
-                    if (SelectedTender.BaseTender.TenderSubTypeId == 12)
+                    if (DisplayedTender.BaseTender.TenderSubTypeId == 12)
                         {
-                        TenderRepository.SaveTenders(SelectedTender.BaseTender);
+                        TenderRepository.SaveTenders(DisplayedTender.BaseTender);
                         message = Messages.GallariaEbtTenderEditSuccessful;
                         return;
                         }
 
-                    TenderRepository.SaveTenders(SelectedTender.BaseTender);
+                    TenderRepository.SaveTenders(DisplayedTender.BaseTender);
                     var configurationStore = SharedKernels.GetConfigurationStore() as GallariaRetailStore;
                     var configurationModel = new RMSConfigurationModel();
                     var externalTenderRepository = new ExternalTenderRepository(RetailStoreDbConnectionStringBuilder.GetCurrentConnectionString());

@@ -277,11 +277,12 @@ namespace ValraVia.Configuration.Management.Views.Models
         {
           m_bSerialPortNumberIsEnabled = value;
 
-          // If the serial port number is not enabled, then reset the numbers to default
+          // If the serial port number is not enabled, then reset the numbers to default, the range
+          // a load gives, so enabling it again saves a range the next load can read
           if (false == m_bSerialPortNumberIsEnabled)
           {
-            this.MinimumSerialPortNumber = null;
-            this.MaximumSerialPortNumber = null;
+            this.MinimumSerialPortNumber = 1;
+            this.MaximumSerialPortNumber = 20;
           }
 
           NotifyPropertyChanged("SerialPortNumberIsEnabled");
@@ -435,7 +436,7 @@ namespace ValraVia.Configuration.Management.Views.Models
       // Check if the serial port is enabled or not, since if it is, you will need to load the serial port settings
       if (CurrentConfigurationRepository.GetConfigurationValue(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.ValraviaConnectUseSerialPort) == "Yes")
       {
-        // Enabling comes before setting the range, because disabling clears the minimum and
+        // Enabling comes before setting the range, because disabling resets the minimum and
         // maximum; the else branch sets the defaults after disabling for the same reason.
         this.SerialPortNumberIsEnabled = true;
         this.MinimumSerialPortNumber = Int32.Parse(CurrentConfigurationRepository.GetConfigurationValue(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.SerialEftPortV2MinKey));
@@ -547,7 +548,7 @@ namespace ValraVia.Configuration.Management.Views.Models
       {
         this.NetEPayHostAddress,
         this.NetEPayMerchantId,
-        this.TerminalTypeSelectedValue.ToString(),
+        this.TerminalTypeSelectedValue?.ToString(),
         ((bool)this.SerialPortNumberIsEnabled) ? "Yes" : "No",
         ((bool)this.ShowScannedItem) ? "Yes" : "No",
         ((bool)this.ShowMerchantId) ? "Yes" : "No",

@@ -167,6 +167,28 @@ namespace ValraVia.Tests
             Assert.Equal(77, view.PasswordEntry.SelectedRegisterNumber);
         }
 
+        [Theory]
+        [InlineData("tender")]
+        [InlineData("item")]
+        public void TheSettingsLoadWithoutAGiftCardTenderOrACashoutItem(string missing)
+        {
+            var settings = Loaded().Settings;
+            if (missing == "tender")
+                new WebServiceClient().SetConfigurationTenders(new Tender[0]);
+            else
+                StoreDatabase.Run("DELETE FROM Item WHERE ItemLookupCode = @p0", CashoutLookupCode);
+            try
+            {
+                settings.LoadConfiguration();
+            }
+            finally
+            {
+                new ExternalTenderRepository(RetailStoreDbConnectionStringBuilder.GetCurrentConnectionString()).UpdateDatabase();
+            }
+
+            Assert.Equal("Tip", settings.ReceiptTipLineLabel);
+        }
+
         [Fact]
         public void ANewStoreOpensOnTheShippedConfigurationFileAndReopensUnchangedAfterASave()
         {
@@ -192,6 +214,7 @@ namespace ValraVia.Tests
         [InlineData("OfflineMode")]
         [InlineData("GiftCard")]
         [InlineData("ValraVia")]
+        [InlineData("TerminalType")]
         [InlineData("Advanced")]
         public void ATabReportsAChangeOnlyAfterAnEdit(string tab)
         {
@@ -202,6 +225,7 @@ namespace ValraVia.Tests
                 { "OfflineMode", Tuple.Create<IConfigurationViewModel, Action>(view.OfflineMode, () => view.OfflineMode.InvalidBin = "411111") },
                 { "GiftCard", Tuple.Create<IConfigurationViewModel, Action>(view.GiftCard, () => view.GiftCard.GiftSecurityLevelEnabled = false) },
                 { "ValraVia", Tuple.Create<IConfigurationViewModel, Action>(view.ValraViaTab, () => view.ValraViaTab.EnableLogging = false) },
+                { "TerminalType", Tuple.Create<IConfigurationViewModel, Action>(view.ValraViaTab, () => view.ValraViaTab.TerminalTypeSelectedValue = null) },
                 { "Advanced", Tuple.Create<IConfigurationViewModel, Action>(view.Advanced, () => view.Advanced.OfflineModeVariable = "9") }
             };
 
@@ -319,6 +343,11 @@ namespace ValraVia.Tests
 
             Assert.Equal(NextTenderId(), tenders.DisplayedTender.BaseTender.TenderId);
             Assert.DoesNotContain(tenders.DisplayedTender, tenders.Tenders);
+
+            // A store with no tenders starts at 10000.
+            tenders.Tenders = new LinkedList<TenderViewModel>();
+            tenders.DisplayNewTender();
+            Assert.Equal(10000, tenders.DisplayedTender.BaseTender.TenderId);
         }
 
         [Theory]
@@ -341,13 +370,19 @@ namespace ValraVia.Tests
             StoreDatabase.Run("DELETE FROM Tender WHERE ID = 8810");
         }
 
-        [Fact]
-        public void SavingATenderStoresItWithTheDebitButtonAndTellsTheService()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void SavingATenderStoresItWithTheDebitButtonAndTellsTheService(bool selectedWithoutTender)
         {
             var view = Loaded();
             var id = NextTenderId();
+            var tenders = NewTender(view, "EBT3", "Food stamps 3");
 
-            NewTender(view, "EBT3", "Food stamps 3").SaveTender();
+            // A selection without a tender leaves the new one displayed, and it is that one saved.
+            if (selectedWithoutTender)
+                tenders.SelectedTender = new TenderViewModel();
+            tenders.SaveTender();
 
             Assert.Equal("EBT3", StoreDatabase.Run("SELECT Code FROM Tender WHERE ID = @p0", id));
             Assert.Contains(id + "\tEBT3\tFood stamps 3", Service("tenders?type=0"));
@@ -479,16 +514,24 @@ namespace ValraVia.Tests
         [InlineData(2, false)]
         public void OnlyTheSerialPortTerminalUsesTheSerialPortFields(int index, bool serial)
         {
-            var valraVia = Loaded().ValraViaTab;
+            var view = Loaded();
+            var valraVia = view.ValraViaTab;
             valraVia.TerminalTypeSelectedIndex = 1;
             valraVia.SerialPortNumberIsEnabled = true;
-            valraVia.MinimumSerialPortNumber = 1;
+            valraVia.MinimumSerialPortNumber = 4;
 
             valraVia.TerminalTypeSelectedIndex = index;
 
             Assert.Equal(serial, valraVia.SerialPortNumberIsEnabled);
             Assert.Equal(serial, valraVia.SelectedTerminalType.GetPConfigDescriptor().IsV2);
-            Assert.Equal(serial ? 1 : (int?)null, valraVia.MinimumSerialPortNumber);
+            Assert.Equal(serial ? 4 : 1, valraVia.MinimumSerialPortNumber);
+
+            // Back on the serial port terminal, the range saved is one the next load reads.
+            valraVia.TerminalTypeSelectedIndex = 0;
+            Assert.True(view.Save());
+            var reopened = new ConfigurationView();
+            reopened.Load();
+            Assert.Equal(new int?[] { serial ? 4 : 1, 20 }, new[] { reopened.ValraViaTab.MinimumSerialPortNumber, reopened.ValraViaTab.MaximumSerialPortNumber });
         }
     }
 }
