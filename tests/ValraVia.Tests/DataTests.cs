@@ -35,6 +35,7 @@ namespace ValraVia.Tests
         [InlineData(GallariaTransactionCode.EmvSale, RequestType.Sale)]
         [InlineData(GallariaTransactionCode.EmvReturn, RequestType.Return)]
         [InlineData(GallariaTransactionCode.EmvVoidSale, RequestType.VoidSale)]
+        [InlineData(GallariaTransactionCode.Adjust, RequestType.Sale)]
         public void BuildsTheCardOnFileEntityFromTheEftResult(GallariaTransactionCode code, RequestType expected)
         {
             var activity = new BuildValraViaCardOnFileEntityActivity
@@ -145,17 +146,18 @@ namespace ValraVia.Tests
         }
 
         [Theory]
-        [InlineData(new[] { "8", "8", "8" }, 3, 0, false)]
-        [InlineData(new[] { "8", "d", " " }, 1, 1, true)]
-        [InlineData(new[] { "8", "dd" }, 1, 0, false)]
-        public void TheOfflineConsoleCountsSuccessesAndFailures(string[] statuses, int successes, int failures, bool processing)
+        [InlineData(new[] { "8", "8", "8" }, 3, 0, false, false)]
+        [InlineData(new[] { "8", "d", " " }, 1, 1, true, false)]
+        [InlineData(new[] { "8", "d" }, 1, 1, false, true)]
+        [InlineData(new[] { "8", "dd" }, 1, 0, false, false)]
+        public void TheOfflineConsoleCountsSuccessesAndFailures(string[] statuses, int successes, int failures, bool processing, bool retry)
         {
             var model = new OfflineModeProcessingViewModel
             {
                 OfflineModeEntries = statuses.Select(s => new OfflineModeDisplayEntry { ProcessingStatus = s }).ToArray()
             };
 
-            Assert.Equal(new object[] { successes, failures, processing, !processing },
+            Assert.Equal(new object[] { successes, failures, processing, retry },
                          new object[] { model.SuccessfulCount, model.FailureCount, model.Processing, model.CanRetry });
         }
 

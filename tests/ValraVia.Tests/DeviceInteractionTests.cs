@@ -112,6 +112,11 @@ namespace ValraVia.Tests
             var activity = new IngenicoInteractionActivity { RequestBuilder = new FixedRequest("29.00000398"), DeviceInteractionWaitTime = 2000 };
 
             Assert.Equal("\u0006", activity.Execute());
+
+            // A second request the terminal leaves unanswered times out; the first reply is not
+            // taken for its own.
+            File.WriteAllText(devices.ControlFile, "silent");
+            Assert.Throws<DeviceInteractionTimeoutException>(() => activity.Execute());
         }
 
         [Theory]
@@ -124,6 +129,9 @@ namespace ValraVia.Tests
             var activity = new IngenicoInteractionActivity { RequestBuilder = new FixedRequest("29.00000398", refused), DeviceInteractionWaitTime = 500 };
 
             Assert.Throws(exception, () => activity.Execute());
+
+            // The interaction that ended so still releases the shared connection.
+            Assert.Null(typeof(SerialPortConnectionManager).GetField("connectedSerialPort", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
         }
 
         [Fact]

@@ -87,7 +87,8 @@ namespace ValraVia.Tests
         {
             var transaction = NewTransaction(0m,
                 new TenderEntry { Value = 25m, EftCardPan = "4111" },
-                new TenderEntry { Value = 10m, EftCardPan = "5500" });
+                new TenderEntry { Value = 10m, EftCardPan = "5500" },
+                new TenderEntry { Value = 10m, EftCardPan = "6011" });
             var verification = new DependentReturnVerificationActivity
             {
                 Transaction = transaction,
@@ -174,7 +175,7 @@ namespace ValraVia.Tests
         [Theory]
         [InlineData(null)]
         [InlineData("CARD DECLINED")]
-        public void DisplayScannedItemClearsTheCashierShowsTheErrorAndRecalculates(string error)
+        public void DisplayScannedItemKeepsTheCashierShowsTheErrorAndRecalculates(string error)
         {
             var transaction = NewTransaction(50m);
             transaction.Properties[PropertyCodes.ValidationError] = error;
@@ -183,7 +184,7 @@ namespace ValraVia.Tests
 
             Assert.Equal(error, ShownOnDisplay(() => Assert.True(new DisplayScannedItemActivity { Transaction = transaction }.Execute())));
 
-            Assert.Null(Context.Terminal.Cashier);
+            Assert.Equal("cashier 1", Context.Terminal.Cashier);
             Assert.True(transaction.CALC);
             Assert.Equal(30m, transaction.TotalDue());
             Assert.True(new DisplayScannedItemActivity().Execute());

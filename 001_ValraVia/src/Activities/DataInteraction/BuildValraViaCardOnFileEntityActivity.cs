@@ -40,8 +40,8 @@ namespace ValraVia.Activities.DataInteraction
             returnValue.TenderType = 1;
             if(GallariaResult.EmvResult.TransactionCode==GallariaTransactionCode.Adjust)
             {
-                // Compares two constants, so the result is always Return.
-                returnValue.TransactionType = GallariaTransactionCode.Adjust == GallariaTransactionCode.Sale ? (int)RequestType.Sale : (int)RequestType.Return;
+                // An adjustment is of an earlier sale, so it is recorded as a sale.
+                returnValue.TransactionType = (int)RequestType.Sale;
                 // Convert.ToInt32 throws when MerchantId is not a whole number.
                 returnValue.MerchantId = Convert.ToInt32(GallariaResult.MerchantId);
                 returnValue.CardType = GallariaResult.Card.Type == GallariaCardType.NotDefined ? (int)GallariaCardType.Other : (int)GallariaResult.Card.Type;

@@ -14,8 +14,8 @@ namespace ValraVia.Activities.Support
 
         /// <summary>
         /// Opens a connection on the configured port and makes it the shared one. A connection still
-        /// held (an interaction that ended by an exception does not release it) is closed first, so
-        /// its handlers cannot take the replies meant for the new interaction.
+        /// held is closed first, so its handlers cannot take the replies meant for the new
+        /// interaction.
         /// </summary>
         public static SerialPort GetConnectedSerialPort()
         {

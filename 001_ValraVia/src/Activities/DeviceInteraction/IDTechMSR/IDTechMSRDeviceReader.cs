@@ -74,12 +74,25 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
             try
             {
                 // The background task keeps calling ListenToIDTechMSRReader until msrReadData
-                // becomes true, which only CloseMSRDevice sets.
+                // becomes true, which only CloseMSRDevice sets. A failure to open or read the
+                // device ends it, logged and raised as the error event, so a waiting read ends.
                 this.listening = Task.Run(() =>
                 {
-                    while (!this.msrReadData)
+                    try
                     {
-                        this.ListenToIDTechMSRReader();
+                        while (!this.msrReadData)
+                        {
+                            this.ListenToIDTechMSRReader();
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        ValraViaBridge.Instance.LogExceptionEvent("MSR Open Event", null, ex.ToString());
+
+                        if (this.MSRErrorEvent != null)
+                        {
+                            this.MSRErrorEvent(this, new DeviceErrorResponseEventArgs("IDTech Card Read Error", ex.Message));
+                        }
                     }
                 }, cts.Token);
             }

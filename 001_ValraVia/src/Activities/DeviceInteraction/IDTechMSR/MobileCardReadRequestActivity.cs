@@ -95,10 +95,6 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
                 // fires, and blocks the calling thread until then.
                 this.manualResetEvent.WaitOne();
 
-                // Closing the device also sets the reader flag that ends its background listening
-                // loop.
-                this.idTechMsrDeviceReader.CloseMSRDevice();
-
 
                 // After an error event no new response is built, so this returns whatever the
                 // field already held, which is null on a first run.
@@ -106,6 +102,11 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
             }
             finally
             {
+                // Closing the device, whatever the outcome, also sets the reader flag that ends its
+                // background listening loop.
+                this.idTechMsrDeviceReader?.CloseMSRDevice();
+
+                this.manualResetEvent.Dispose();
             }
         }
         #endregion

@@ -74,20 +74,26 @@ namespace ValraVia.Activities.DeviceInteraction.Ingenico
 
             ResponseFilter.PrependInputParameters(this);
 
-            AttemptIngenicoInteraction(serialPort);
-
-            // The shared connection is released in finally, even when Close throws.
             try
             {
-                serialPort.Close();
-            }
-            catch (IOException exception)
-            {
-                throw new SerialPortCloseException(SerialPortParameters.SerialPortName, exception);
+                AttemptIngenicoInteraction(serialPort);
             }
             finally
             {
-                SerialPortConnectionManager.CloseConnectedSerialPort();
+                // The port is closed after every outcome, an interaction that throws included, and
+                // the shared connection is released in finally, even when Close throws.
+                try
+                {
+                    serialPort.Close();
+                }
+                catch (IOException exception)
+                {
+                    throw new SerialPortCloseException(SerialPortParameters.SerialPortName, exception);
+                }
+                finally
+                {
+                    SerialPortConnectionManager.CloseConnectedSerialPort();
+                }
             }
 
             return;
@@ -110,15 +116,15 @@ namespace ValraVia.Activities.DeviceInteraction.Ingenico
 
             try
             {
-                // WaitOne returns on timeout too, so deviceResponse may still hold an earlier or
-                // null value here.
-                autoResetEvent.WaitOne(DeviceInteractionWaitTime);
+                // WaitOne returns false on timeout, when deviceResponse may still hold an earlier
+                // or null value, which is then not parsed.
+                var replied = autoResetEvent.WaitOne(DeviceInteractionWaitTime);
 
                 // Cancel is checked before timeout, so a cancel key wins when both apply.
                 if (deviceResponse == Serial.KEY_EXIT)
                     throw new DeviceInteractionCanceledException();
 
-                if (deviceResponse == Serial.KEY_TIMEOUT)
+                if (!replied || deviceResponse == Serial.KEY_TIMEOUT)
                     throw new DeviceInteractionTimeoutException();
 
                 // Parse response to determine successful request; a reply the filter rejects (NAK)

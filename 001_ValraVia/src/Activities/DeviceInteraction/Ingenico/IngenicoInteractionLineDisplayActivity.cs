@@ -1,3 +1,4 @@
+using System;
 using System.IO.Ports;
 using System.Runtime.CompilerServices;
 using ValraVia.Activities.Exceptions.DeviceInteraction.Ingenico;
@@ -23,9 +24,9 @@ namespace ValraVia.Activities.DeviceInteraction.Ingenico
                 serialPort.Write(WriteCommands.FormCommand);
                 serialPort.Write(request, 0, request.Length);
             }
-            catch
+            catch (Exception exception)
             {
-                throw DisplayMessageException.DisplayFormFailed();
+                throw DisplayMessageException.DisplayFormFailed(exception);
             }
         }
     }

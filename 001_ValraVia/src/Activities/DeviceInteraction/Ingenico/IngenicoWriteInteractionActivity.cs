@@ -74,7 +74,7 @@ namespace ValraVia.Activities.DeviceInteraction.Ingenico
             {
                 // Fixed 5000 ms wait; a cancel key does not set the event, so cancellation is only
                 // seen after the timeout.
-                responseEvent.WaitOne(5000);
+                var replied = responseEvent.WaitOne(5000);
 
                 // Cancel is checked before the timeout, so a cancel key reports as canceled even
                 // without a reply.
@@ -83,8 +83,9 @@ namespace ValraVia.Activities.DeviceInteraction.Ingenico
                     throw new DeviceInteractionCanceledException();
                 }
 
-                // No reply is a time-out; only an ACK acknowledges the write, a NAK refuses it.
-                if (!new ResponseFilterActivity { Response = response }.Execute())
+                // No reply in time is a time-out, even when an earlier one is held; only an ACK
+                // acknowledges the write, a NAK refuses it.
+                if (!new ResponseFilterActivity { Response = replied ? response : null }.Execute())
                 {
                     throw new ActivityException("The terminal refused the request.");
                 }

@@ -16,9 +16,10 @@ namespace ValraVia.Activities.Hooks.Helpers
         {
             foreach (Support.DTO.Eft.EftRequest e in EftRequests.Where(_ => _.ProcessingCode == "1" || _.ProcessingCode == "4"))
             {
-                // Sums the tender entries whose value equals the request amount. This gives 0 when
-                // none match.
-                decimal TotalAbsAmount = Transaction.TenderEntries.Where(_ => _.Value == e.Amount).Sum(_ => _.Value).GetValueOrDefault();
+                // The value of the first tender entry whose value equals the request amount, the
+                // one whose card is taken below, so two such entries are not added up. This gives 0
+                // when none match.
+                decimal TotalAbsAmount = Transaction.TenderEntries.Where(_ => _.Value == e.Amount).Select(_ => _.Value).FirstOrDefault().GetValueOrDefault();
                 string FirstFour = Transaction.TenderEntries.Where(_ => _.Value == e.Amount).Select(_ => _.EftCardPan).FirstOrDefault();
 
                 // The total is negated, so 25.00 is sent as -25.00. The list is replaced on each

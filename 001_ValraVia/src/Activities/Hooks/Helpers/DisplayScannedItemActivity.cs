@@ -12,9 +12,6 @@ namespace ValraVia.Activities.Hooks.Helpers
 
         public bool Execute()
         {
-            // The terminal cashier is cleared before the amount is updated.
-            Context.Terminal.Cashier = null;
-
             // A non-blank validation error on the transaction is passed on to the customer display
             // through SetError.
             if (Transaction != null && !string.IsNullOrWhiteSpace((string)Transaction.Properties[PropertyCodes.ValidationError]))

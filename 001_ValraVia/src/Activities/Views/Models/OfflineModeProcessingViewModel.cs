@@ -100,17 +100,17 @@ namespace ValraVia.Activities.Views.Models
 
                 var failed = (from ome in this._entries select ome).Count(ome => ome.ProcessingStatus.Equals("d"));
 
-                // Retry is offered only when no entry is failed or blank. For example, with 3
-                // entries at "8" the sum is 0 and Retry becomes visible, but with one entry at "d"
-                // it stays collapsed.
-                if ((failed + pending + processing) == 0)
+                // Processing ends once no entry is blank, and Retry is then offered when any entry
+                // failed. For example, with entries at "8" and "d" Retry becomes visible, but with 3
+                // entries at "8" it stays collapsed.
+                if ((pending + processing) == 0)
                 {
                     this.Processing = false;
-                    this.CanRetry = true;
+                    this.CanRetry = failed > 0;
 
                     // This writes the backing field directly, and the property setter raises no
                     // change notification either.
-                    this._retryButtonVisibility = Visibility.Visible;
+                    this._retryButtonVisibility = failed > 0 ? Visibility.Visible : Visibility.Collapsed;
                 }
                 else
                 {

@@ -70,7 +70,17 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
             GallariaEmvProcessor.TimeoutMilliseconds = 30000;
 
             string action = "<Action><ActionType>OSSUSPD</ActionType></Action>";
-            string strResult = GallariaEmvProcessor.ProcessTransaction(action);
+            string strResult;
+            try
+            {
+                strResult = GallariaEmvProcessor.ProcessTransaction(action);
+            }
+            catch
+            {
+                // A pin pad call that throws pops the context pushed above as well.
+                MdcLogger.PopOperationContext("METHOD");
+                throw;
+            }
 
             GallariaResponse = new GallariaResponse(strResult);
 

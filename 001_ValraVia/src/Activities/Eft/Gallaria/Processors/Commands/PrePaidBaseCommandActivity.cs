@@ -33,29 +33,38 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
             string methodSignature = String.Format("{0} In {1} on {2} with {3}", methodBase.ReflectedType, methodBase.Name, methodBase.Module, TransactionType);
             logger.Trace(methodSignature);
             // Every path out of this method pops the context pushed here, including the throw at
-            // the end.
+            // the end and an exception from the transaction.
             MdcLogger.PushOperationContext("METHOD", methodBase.Name);
 
             // Void sale is detected by type, because only the non-stored-card path treats it
             // differently.
             var isVoidSale = this is PrePaidVoidSaleCommandActivity;
             GallariaResponse prePaidSaleResult;
-            if (ShouldUseStoredCard)
+            try
             {
-                var storedCardRequest = new StoredCardRequest(RecordNumber);
-                // The stored-card request carries Amount inside the request. The card-read request
-                // below passes Amount separately instead.
-                var transactionRequest = new T { Amount = Amount, InvoiceNo = invoiceNumber, OperatorID = CashierId, LaneId = LaneId, OperatorIDSpecified = !string.IsNullOrEmpty(CashierId), TransactionCode = LoggingLabel, TransactionType = PrePaidTransactionType };
-                logger.Info(String.Format("Performing stored card {0} ({1}, {2}). [{3}]", LoggingLabel, storedCardRequest.CardDataSource, EmvCardDataSourceType, LoggingSessionId));
-                prePaidSaleResult = PerformClientTransaction(new GallariaRequest<T>(transactionRequest, storedCardRequest));
+                if (ShouldUseStoredCard)
+                {
+                    var storedCardRequest = new StoredCardRequest(RecordNumber);
+                    // The stored-card request carries Amount inside the request. The card-read request
+                    // below passes Amount separately instead.
+                    var transactionRequest = new T { Amount = Amount, InvoiceNo = invoiceNumber, OperatorID = CashierId, LaneId = LaneId, OperatorIDSpecified = !string.IsNullOrEmpty(CashierId), TransactionCode = LoggingLabel, TransactionType = PrePaidTransactionType };
+                    logger.Info(String.Format("Performing stored card {0} ({1}, {2}). [{3}]", LoggingLabel, storedCardRequest.CardDataSource, EmvCardDataSourceType, LoggingSessionId));
+                    prePaidSaleResult = PerformClientTransaction(new GallariaRequest<T>(transactionRequest, storedCardRequest));
+                }
+                else
+                {
+                    var prePaidSaleRequest = new T { InvoiceNo = invoiceNumber, OperatorID = CashierId, LaneId = LaneId, OperatorIDSpecified = !string.IsNullOrEmpty(CashierId), TransactionCode = LoggingLabel, TransactionType = PrePaidTransactionType };
+                    string loggingMessage = String.Format("Performing a {0} {1}. [{2}]", EmvCardDataSourceType, LoggingLabel, LoggingSessionId);
+                    prePaidSaleResult = isVoidSale
+                                            ? PerformPrepaidVoidTransaction(loggingMessage)
+                                            : PerformClientTransaction(new GallariaRequest<T>(prePaidSaleRequest), loggingMessage, Amount);
+                }
             }
-            else
+            catch
             {
-                var prePaidSaleRequest = new T { InvoiceNo = invoiceNumber, OperatorID = CashierId, LaneId = LaneId, OperatorIDSpecified = !string.IsNullOrEmpty(CashierId), TransactionCode = LoggingLabel, TransactionType = PrePaidTransactionType };
-                string loggingMessage = String.Format("Performing a {0} {1}. [{2}]", EmvCardDataSourceType, LoggingLabel, LoggingSessionId);
-                prePaidSaleResult = isVoidSale
-                                        ? PerformPrepaidVoidTransaction(loggingMessage)
-                                        : PerformClientTransaction(new GallariaRequest<T>(prePaidSaleRequest), loggingMessage, Amount);
+                // A transaction that throws pops the context as well.
+                MdcLogger.PopOperationContext("METHOD");
+                throw;
             }
 
             // A null result is treated as a missing card and raised as an ActivityException.

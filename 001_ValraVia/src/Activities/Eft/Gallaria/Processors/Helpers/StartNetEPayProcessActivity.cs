@@ -63,17 +63,20 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Helpers
         /// </summary>
         public static void TerminateAllNetEPayProcess()
         {
-            // Kills one process per pass, then queries the list again, and stops only once none
-            // are found. A process that cannot be killed makes Kill throw, which ends the loop
-            // with an exception.
+            // Kills one process per pass and waits for it to exit, so the next pass no longer
+            // lists it, then queries the list again, and stops only once none are found. A process
+            // that cannot be killed makes Kill throw, which ends the loop with an exception.
             while (true)
             {
                 Process[] processes = Process.GetProcessesByName(EftConfig.NetePayProcessName);
                 foreach (Process process in processes)
                 {
                     process.Kill();
+                    process.WaitForExit();
                     break;
                 }
+                foreach (Process process in processes)
+                    process.Dispose();
                 if (processes.Length == 0) break;
             }
            
@@ -108,6 +111,9 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Helpers
                     }
                 }
             }
+
+            foreach (Process process in processes)
+                process.Dispose();
 
             // True whenever a process with this name exists, whether or not any window could be
             // shown.
