@@ -11,10 +11,5 @@ namespace ValraVia.Data.RMS.Repositories
         /// Writes the setting, replacing any value it had.
         /// </summary>
         void SaveSetting(string name, object value, SettingValueType valueType, string description);
-
-        /// <summary>
-        /// The setting's value as saved, or null when it was never saved.
-        /// </summary>
-        string GetSetting(string name);
     }
 }

@@ -25,18 +25,5 @@ namespace ValraVia.Data.RMS.Repositories
                 }
             }
         }
-
-        public string GetSetting(string name)
-        {
-            using (var connection = new SqlConnection(RetailStoreDbConnectionStringBuilder.GetCurrentConnectionString()))
-            {
-                connection.Open();
-                using (var command = new SqlCommand("SELECT Value FROM ValraViaStoreSetting WHERE Name = @Name", connection))
-                {
-                    command.Parameters.AddWithValue("@Name", name);
-                    return command.ExecuteScalar() as string;
-                }
-            }
-        }
     }
 }
