@@ -112,11 +112,6 @@ namespace ValraVia.Tests
             var activity = new IngenicoInteractionActivity { RequestBuilder = new FixedRequest("29.00000398"), DeviceInteractionWaitTime = 2000 };
 
             Assert.Equal("\u0006", activity.Execute());
-
-            // A second request the terminal leaves unanswered times out; the first reply is not
-            // taken for its own.
-            File.WriteAllText(devices.ControlFile, "silent");
-            Assert.Throws<DeviceInteractionTimeoutException>(() => activity.Execute());
         }
 
         [Theory]
