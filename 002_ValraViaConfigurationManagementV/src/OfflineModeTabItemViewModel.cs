@@ -185,11 +185,11 @@ namespace ValraVia.Configuration.Management.Views.Models
                             break;
                         }
 
-                    // The same setting is read twice with the same default: when absent,
-                    // DisableOfflineMode becomes true and LargeOfflineModeActivated false.
+                    // The setting is read once for both: when absent, DisableOfflineMode becomes
+                    // true and LargeOfflineModeActivated false.
                     var useOfflineModeLarge = settings.GetBoolGallariaSettingValue(ConfigurationSettings.UseOfflineModeForLargeText, false);
                     DisableOfflineMode = !useOfflineModeLarge;
-                    LargeOfflineModeActivated = settings.GetBoolGallariaSettingValue(ConfigurationSettings.UseOfflineModeForLargeText, false);
+                    LargeOfflineModeActivated = useOfflineModeLarge;
 
                     var sizeMinimum = Convert.ToDecimal(ConfigurationManager.AppSettings["LargeOfflineModeMinimum"]);
                     LargeOfflineModeMinimum = sizeMinimum;
