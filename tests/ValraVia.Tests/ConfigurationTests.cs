@@ -93,7 +93,6 @@ namespace ValraVia.Tests
         private ConfigurationView Loaded(bool newStore = false)
         {
             var settings = new List<string> { "GiftCardCashout=" + CashoutLookupCode };
-            StoreDatabase.Run("DELETE FROM ValraViaStoreSetting WHERE Name = @p0", ConfigurationSettings.GiftCardSubsystemText);
             if (newStore)
             {
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ValraVia.ini"), ConfigurationFile);
@@ -114,7 +113,6 @@ namespace ValraVia.Tests
                     "[GiftItems]", "31001=LevelFive,7,3,31001,Gift 25,Yes",
                     "[ProcessVariables]", "OfflineMode=1", "CreditCard=2", "SignatureInformation=3", "SignatureBitMap=4", "TransactionDetails=5"
                 });
-                new StoreRepository().SaveSetting(ConfigurationSettings.GiftCardSubsystemText, true, SettingValueType.Bool, null);
             }
             using (var key = Registry.CurrentUser.CreateSubKey(m_RegistryKey))
             {
