@@ -98,11 +98,11 @@ namespace ValraVia.TrackSoftwareService
                     return;
                 }
 
-                int RegisterName = GetRegisterNumber();
+                int registerNumber = GetRegisterNumber();
 
                 // A register number of 0 is taken to mean the database could not be read, so the
                 // exit is retryable.
-                if (RegisterName == 0)
+                if (registerNumber == 0)
                 {
                     Environment.ExitCode = EXIT_CODE_RETRY;
                     Console.WriteLine("Not SQL access.");
@@ -111,18 +111,18 @@ namespace ValraVia.TrackSoftwareService
                 string storeName = GetStoreName((ProductType)productTypeInt);
                 // The company is built as store name, a dash and state code, for example
                 // "Main-TX"; a null part becomes empty, giving "-" when both are null.
-                string comapnyName = storeName + "-" + GetStateCode((ProductType)productTypeInt);
+                string companyName = storeName + "-" + GetStateCode((ProductType)productTypeInt);
                 string processorId = GetProcessorId((ProductType)productTypeInt);
 
                 ServiceParam request = new ServiceParam
                 {
-                    company = comapnyName,
+                    company = companyName,
                     processorId = processorId,
                     actionType = actionTypeInt.ToString(),
                     storeName = storeName,
                     productName =  productName,
                     productVersion =  productVersion,
-                    registerName = RegisterName.ToString()
+                    registerName = registerNumber.ToString()
                 };
 
                 // The bool result is ignored, so the exit code stays at its default of 0 whether
