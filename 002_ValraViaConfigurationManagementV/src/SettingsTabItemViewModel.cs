@@ -137,15 +137,15 @@ namespace ValraVia.Configuration.Management.Views.Models
         /// </summary>
         public bool InputHasChanged()
             {
-            bool giftSubsystemEnabled;
+            bool giftCardsAllowed;
             using (var registryManagement = new RegistryManagement())
                 {
                 // The gift card flag is compared against the setting it was loaded from and
                 // UpdateConfiguration writes, not against the gift card subsystem setting, which the
                 // GiftCardsEnabled setter saves at once. Absent, it is on, as when loading.
-                giftSubsystemEnabled = registryManagement.GetBoolGallariaSettingValue(ConfigurationSettings.GiftCardsAllowedText, true);
+                giftCardsAllowed = registryManagement.GetBoolGallariaSettingValue(ConfigurationSettings.GiftCardsAllowedText, true);
 
-                if (giftSubsystemEnabled == GiftCards
+                if (giftCardsAllowed == GiftCards
                     && IndependentReturns == registryManagement.GetBoolGallariaSettingValue(ConfigurationSettings.UnlinkedReturnsAllowedText, false)
                     && ReturnsToGiftOnly == registryManagement.GetBoolGallariaSettingValue(ConfigurationSettings.ReturnsToGiftCardOnlyText, false)
                     && GiftCardOnly == registryManagement.GetBoolGallariaSettingValue(ConfigurationSettings.BlockOtherTendersText, false)
@@ -205,8 +205,8 @@ namespace ValraVia.Configuration.Management.Views.Models
         private void RegisterEventHandlers()
             {
             GiftCardsEnabledChangedEvent +=
-                (a, e) =>
-                StoreRepository.SaveSetting(ConfigurationSettings.GiftCardSubsystemText, a,
+                (value, settingType) =>
+                StoreRepository.SaveSetting(ConfigurationSettings.GiftCardSubsystemText, value,
                                                 SettingValueType.Bool, SettingDescriptions.GiftCardSubsystemDescription);
             }
 

@@ -24,7 +24,7 @@ namespace ValraVia.Configuration.Management.Views.Models
     /// </summary>
     public class TendersTabItemViewModel : INotifyPropertyChanged, IConfigurationViewModel
         {
-        private LinkedList<TenderViewModel> tenderViewModel;
+        private LinkedList<TenderViewModel> tenderViewModels;
         private int selectedIndex;
         private TenderViewModel viewModelSelected;
         private TenderViewModel displayedTender;
@@ -36,10 +36,10 @@ namespace ValraVia.Configuration.Management.Views.Models
 
         public LinkedList<TenderViewModel> Tenders
             {
-            get { return tenderViewModel; }
+            get { return tenderViewModels; }
             set
                 {
-                tenderViewModel = value; RaisePropertyChanged("Tenders");
+                tenderViewModels = value; RaisePropertyChanged("Tenders");
                 }
             }
 
@@ -133,7 +133,7 @@ namespace ValraVia.Configuration.Management.Views.Models
 
         public void LoadConfiguration()
             {
-            Tenders = CreateTenderViewModel();
+            Tenders = CreateTenderViewModels();
             PopulateCardTypeComboBox();
 
             CardTypeSelectedIndex = 0;
@@ -220,18 +220,18 @@ namespace ValraVia.Configuration.Management.Views.Models
             {
             var message = string.Empty;
 
-            var selectedTender = DisplayedTender;
-            var selectedBaseTender = selectedTender.BaseTender;
+            var tender = DisplayedTender;
+            var baseTender = tender.BaseTender;
             // A null TenderCode throws here; an empty one passes, since All is true for an empty
             // sequence.
-            if (!selectedBaseTender.TenderCode.All(char.IsLetterOrDigit))
+            if (!baseTender.TenderCode.All(char.IsLetterOrDigit))
                 {
                 message = Messages.GallariaTenderCodeInvalid;
                 return new ViewModelValidationResult(false, Messages.CannotSaveCaption, message);
                 }
 
             // Codes containing "GIFT" in any case are rejected.
-            if (selectedBaseTender.TenderCode.ToUpper().Contains("GIFT"))
+            if (baseTender.TenderCode.ToUpper().Contains("GIFT"))
                 {
                 message = Messages.GallariaTenderCodeInvalid;
                 return new ViewModelValidationResult(false, Messages.CannotSaveCaption, message);
@@ -239,25 +239,25 @@ namespace ValraVia.Configuration.Management.Views.Models
 
             // Subtype 12 only copies the name onto the listed tender and skips the code and
             // description uniqueness checks.
-            if (selectedBaseTender.TenderSubTypeId == 12)
+            if (baseTender.TenderSubTypeId == 12)
                 {
-                var existingTender = Tenders.FirstOrDefault(tvms => tvms.BaseTender.TenderId == selectedTender.BaseTender.TenderId);
+                var existingTender = Tenders.FirstOrDefault(tvms => tvms.BaseTender.TenderId == tender.BaseTender.TenderId);
                 if (existingTender != null)
-                    existingTender.BaseTender.Name = selectedTender.BaseTender.Name;
+                    existingTender.BaseTender.Name = tender.BaseTender.Name;
                 return new ViewModelValidationResult();
                 }
 
             // A code must be unique among other tenders and must not match an existing button
             // name.
-            if (Tenders.Any(tdr => tdr.BaseTender.TenderCode == selectedBaseTender.TenderCode && tdr.BaseTender.TenderId != selectedBaseTender.TenderId)
-                || ConfigurationRepository.GetButtonForButtonName(selectedBaseTender.TenderCode) != null)
+            if (Tenders.Any(tdr => tdr.BaseTender.TenderCode == baseTender.TenderCode && tdr.BaseTender.TenderId != baseTender.TenderId)
+                || ConfigurationRepository.GetButtonForButtonName(baseTender.TenderCode) != null)
                 {
                 message = Messages.GallariaTenderCodeExists;
                 return new ViewModelValidationResult(false, Messages.CannotSaveCaption, message);
                 }
 
-            if (Tenders.Any(tdr => tdr.BaseTender.TenderDescription == selectedBaseTender.TenderDescription
-                                   && tdr.BaseTender.TenderId != selectedBaseTender.TenderId))
+            if (Tenders.Any(tdr => tdr.BaseTender.TenderDescription == baseTender.TenderDescription
+                                   && tdr.BaseTender.TenderId != baseTender.TenderId))
                 {
                 message = Messages.GallariaTenderDescriptionExists;
                 return new ViewModelValidationResult(false, Messages.CannotSaveCaption, message);
@@ -265,13 +265,12 @@ namespace ValraVia.Configuration.Management.Views.Models
 
             // Tender id 1 skips the final check on the view model's Code. Both checks are of the
             // displayed tender, the one saved.
-            if (selectedBaseTender.TenderId == 1)
+            if (baseTender.TenderId == 1)
                 {
                 return new ViewModelValidationResult();
                 }
 
-            var tvm = selectedTender;
-            if (tvm.Code.All(char.IsLetterOrDigit))
+            if (tender.Code.All(char.IsLetterOrDigit))
                 {
                 return new ViewModelValidationResult();
                 }
@@ -286,9 +285,7 @@ namespace ValraVia.Configuration.Management.Views.Models
         /// </summary>
         public void SaveTender()
             {
-            var isChanged = InputHasChanged();
-
-            if (!isChanged)
+            if (!InputHasChanged())
                 {
                 return;
                 }
@@ -356,8 +353,7 @@ namespace ValraVia.Configuration.Management.Views.Models
 
         public void RemoveTender()
             {
-            var selectedTenderViewModel = DisplayedTender;
-            var tender = selectedTenderViewModel.BaseTender;
+            var tender = DisplayedTender.BaseTender;
             Tender removedTender = null;
             if (tender == null)
                 {
@@ -451,10 +447,9 @@ namespace ValraVia.Configuration.Management.Views.Models
                    || TransactionRepository.GetTransactions<RetailTransaction>(TransactionStatusGroup.Pending).Any();
             }
 
-        private LinkedList<TenderViewModel> CreateTenderViewModel()
+        private LinkedList<TenderViewModel> CreateTenderViewModels()
             {
-            var list = new LinkedList<TenderViewModel>(TenderRepository.GetTenders().Select(t => new TenderViewModel { BaseTender = t }));
-            return list;
+            return new LinkedList<TenderViewModel>(TenderRepository.GetTenders().Select(t => new TenderViewModel { BaseTender = t }));
             }
 
         public event PropertyChangedEventHandler PropertyChanged;
