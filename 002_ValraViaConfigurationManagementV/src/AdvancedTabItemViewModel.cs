@@ -115,18 +115,14 @@ namespace ValraVia.Configuration.Management.Views.Models
       set
       {
         // Test to see if the value is not equal, only then do you need to notify
-        Object oCastValue = value as object;
-        // The as object casts do not change the values, so the three branches differ only in how
-        // null is treated.
-        Object oCastCurrentValue = m_SelectedRegisterNumberValue as object;
-
-        // Null to null raises nothing, and a change between null and a value always notifies.
-        if (true == ((oCastValue == null) && (oCastCurrentValue == null)))
+        // The three branches differ only in how null is treated: null to null raises nothing, and a
+        // change between null and a value always notifies.
+        if (true == ((value == null) && (m_SelectedRegisterNumberValue == null)))
         {
           // Do nothing
         }
         else
-          if (true == ((oCastValue == null) || (oCastCurrentValue == null)))
+          if (true == ((value == null) || (m_SelectedRegisterNumberValue == null)))
         {
           m_SelectedRegisterNumberValue = value;
           NotifyPropertyChanged("SelectedRegisterNumberValue");
@@ -520,13 +516,13 @@ namespace ValraVia.Configuration.Management.Views.Models
       // Valid means Int32.TryParse succeeds and the value is zero or greater. Null, empty,
       // whitespace and out-of-range text fail, and so does "-1".
       bool bStatus = true;
-      int iTest = 0;
+      int processVariable = 0;
 
       // See if the process variable can be converted to an int.
-      if (Int32.TryParse(sValue, out iTest) == true)
+      if (Int32.TryParse(sValue, out processVariable) == true)
       {
         // Verify the process variable is not negative
-        if (iTest < 0)
+        if (processVariable < 0)
         {
           bStatus = false;  // A process variable cannot be negative
         }

@@ -316,11 +316,9 @@ namespace ValraVia.Configuration.Management.Views.Models
         // items already in the list, so calling this twice doubles the list.
         foreach (var key in CurrentConfigurationRepository.GetConfigurationValuesList(GlobalConstants.GiftItemTableName))
         {
-          var giftCardItem = CurrentConfigurationRepository.GetConfigurationValue(GlobalConstants.GiftItemTableName, key);
+          var storedText = CurrentConfigurationRepository.GetConfigurationValue(GlobalConstants.GiftItemTableName, key);
 
-          var itemReference = new GiftCardItemViewModel(giftCardItem);
-
-          this.GiftCardItems.AddLast(itemReference);
+          this.GiftCardItems.AddLast(new GiftCardItemViewModel(storedText));
         }
       }
             
@@ -454,7 +452,7 @@ namespace ValraVia.Configuration.Management.Views.Models
         CurrentConfigurationRepository.SetConfigurationValueInList(ValraVia.Configuration.Management.GlobalConstants.GiftItemTableName, giftCardItemViewModel.ID, giftCardItemViewModel.ToString());
       }
 
-      CurrentConfigurationRepository.SetConfigurationValueInList(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.ValraviaConnectGiftCardsEnabled, ((bool)this.GiftCardsEnabled) ? "Yes" : "No");
+      CurrentConfigurationRepository.SetConfigurationValueInList(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.ValraviaConnectGiftCardsEnabled, (this.GiftCardsEnabled) ? "Yes" : "No");
       // A null nullable flag is written as "No" because only true produces "Yes".
       CurrentConfigurationRepository.SetConfigurationValueInList(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.ValraviaConnectGiftCardReloadEnabled, (this.GiftCardReloadActionEnabled == true) ? "Yes" : "No");
       CurrentConfigurationRepository.SetConfigurationValueInList(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.ValraviaConnectGiftSecurityEnabled, (this.GiftSecurityLevelEnabled == true) ? "Yes" : "No");
@@ -493,16 +491,14 @@ namespace ValraVia.Configuration.Management.Views.Models
       // instead.
       try
       {
-        var giftCardItem = new GiftCardItemViewModel(itemDescString);
-        DisplayedGiftCardItem = giftCardItem;
+        DisplayedGiftCardItem = new GiftCardItemViewModel(itemDescString);
       }
       catch
       {
         // Every cast here throws when its value is null, and the catch handler has no guard of its
         // own.
         string id = QueryGiftCardItem();
-        var giftCardItem = new GiftCardItemViewModel(id, m_DisplayedGiftCardItem.Name, (bool)m_DisplayedGiftCardItem.AllowAddValue, (short)m_DisplayedGiftCardItem.ItemNumber, (short)m_DisplayedGiftCardItem.ProductCategory, (short)m_DisplayedGiftCardItem.ProcessCode);
-        DisplayedGiftCardItem = giftCardItem;
+        DisplayedGiftCardItem = new GiftCardItemViewModel(id, m_DisplayedGiftCardItem.Name, (bool)m_DisplayedGiftCardItem.AllowAddValue, (short)m_DisplayedGiftCardItem.ItemNumber, (short)m_DisplayedGiftCardItem.ProductCategory, (short)m_DisplayedGiftCardItem.ProcessCode);
       }
     }
 

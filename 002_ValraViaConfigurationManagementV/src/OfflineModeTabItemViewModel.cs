@@ -191,13 +191,11 @@ namespace ValraVia.Configuration.Management.Views.Models
                     DisableOfflineMode = !useOfflineModeLarge;
                     LargeOfflineModeActivated = useOfflineModeLarge;
 
-                    var sizeMinimum = Convert.ToDecimal(ConfigurationManager.AppSettings["LargeOfflineModeMinimum"]);
-                    LargeOfflineModeMinimum = sizeMinimum;
+                    LargeOfflineModeMinimum = Convert.ToDecimal(ConfigurationManager.AppSettings["LargeOfflineModeMinimum"]);
 
-                    var offlineMode = Convert.ToInt32(ConfigurationManager.AppSettings["LargeOfflineModeBehavior"]);
+                    var largeBehavior = Convert.ToInt32(ConfigurationManager.AppSettings["LargeOfflineModeBehavior"]);
                     // Only 0 maps to the first large-mode entry; any other value selects index 1.
-                    var index = (offlineMode == 0) ? 0 : 1;
-                    LargeOfflineModeBehaviorSelectedIndex = index;
+                    LargeOfflineModeBehaviorSelectedIndex = (largeBehavior == 0) ? 0 : 1;
 
                     OfflineModeDatabasePath = settings.GetGallariaSettingValue(ConfigurationSettings.OfflineModeDatabasePathText);
                     EmailNotifications = settings.GetBoolGallariaSettingValue(ConfigurationSettings.EmailNotificationsText);
@@ -217,11 +215,11 @@ namespace ValraVia.Configuration.Management.Views.Models
             if (OfflineModeEntriesExist)
                 {
                 var message = String.Format(@"{0} {1}", Messages.UnsentOfflineModeTransactionsExist, Messages.AskResendTransactions);
-                var box = MessageBox.ShowGallaria(message,
+                var answer = MessageBox.ShowGallaria(message,
                                                 null,
                                                 System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question);
 
-                if (box == (int)System.Windows.MessageBoxResult.Yes)
+                if (answer == (int)System.Windows.MessageBoxResult.Yes)
                     {
                     try
                         {
@@ -243,9 +241,7 @@ namespace ValraVia.Configuration.Management.Views.Models
                     }
                 }
 
-            var validateconfig = ValidateBinConfiguration(new ViewModelValidationResult());
-
-            return validateconfig;
+            return ValidateBinConfiguration(new ViewModelValidationResult());
             }
 
         /// <summary>

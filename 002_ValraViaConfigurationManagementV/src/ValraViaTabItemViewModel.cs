@@ -187,15 +187,12 @@ namespace ValraVia.Configuration.Management.Views.Models
       set
       {
         // Test to see if the value is not equal, only then do you need to notify
-        Object oCastValue = value as object;
-        Object oCastCurrentValue = m_TerminalTypeSelectedValue as object;
-
-        if (true == ((oCastValue == null) && (oCastCurrentValue == null)))
+        if (true == ((value == null) && (m_TerminalTypeSelectedValue == null)))
         {
           // Do nothing
         }
         else
-        if (true == ((oCastValue == null) || (oCastCurrentValue == null)))
+        if (true == ((value == null) || (m_TerminalTypeSelectedValue == null)))
         {
           m_TerminalTypeSelectedValue = value;
 
@@ -507,8 +504,7 @@ namespace ValraVia.Configuration.Management.Views.Models
     /// <returns>True if the validation passes or false otherwise.</returns> 
     public ViewModelValidationResult ValidateInput()
     {
-      ViewModelValidationResult vmvr = new ViewModelValidationResult() { Result = true, OptionalMessage = "ValraVia configuration validated successfully." };
-      return vmvr;
+      return new ViewModelValidationResult() { Result = true, OptionalMessage = "ValraVia configuration validated successfully." };
     }
 
     /// <summary>
@@ -549,12 +545,12 @@ namespace ValraVia.Configuration.Management.Views.Models
         this.NetEPayHostAddress,
         this.NetEPayMerchantId,
         this.TerminalTypeSelectedValue?.ToString(),
-        ((bool)this.SerialPortNumberIsEnabled) ? "Yes" : "No",
-        ((bool)this.ShowScannedItem) ? "Yes" : "No",
-        ((bool)this.ShowMerchantId) ? "Yes" : "No",
-        ((bool)this.RequireSignatureVoidReturn) ? "Yes" : "No",
-        ((bool)this.DisableAmountConfirm) ? "Yes" : "No",
-        ((bool)this.EnableLogging) ? "Yes" : "No"
+        (this.SerialPortNumberIsEnabled) ? "Yes" : "No",
+        (this.ShowScannedItem) ? "Yes" : "No",
+        (this.ShowMerchantId) ? "Yes" : "No",
+        (this.RequireSignatureVoidReturn) ? "Yes" : "No",
+        (this.DisableAmountConfirm) ? "Yes" : "No",
+        (this.EnableLogging) ? "Yes" : "No"
       };
       
       if (this.SerialPortNumberIsEnabled == true)
@@ -601,22 +597,22 @@ namespace ValraVia.Configuration.Management.Views.Models
       CurrentConfigurationRepository.SetConfigurationValueInList(EftConstants.EftSectionName,
           EftConstants.IsV2, Convert.ToString(pConfig.IsV2));
 
-      CurrentConfigurationRepository.SetConfigurationValueInList(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.ValraviaConnectUseSerialPort, (bool)this.SerialPortNumberIsEnabled ? "Yes" : "No");
+      CurrentConfigurationRepository.SetConfigurationValueInList(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.ValraviaConnectUseSerialPort, this.SerialPortNumberIsEnabled ? "Yes" : "No");
 
       // Port settings are written only while the serial port is enabled; otherwise the previously
       // stored values stay.
-      if ((bool)this.SerialPortNumberIsEnabled == true)
+      if (this.SerialPortNumberIsEnabled == true)
       {
         CurrentConfigurationRepository.SetConfigurationValueInList(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.SerialEftPortV2MinKey, this.MinimumSerialPortNumber.ToString());
         CurrentConfigurationRepository.SetConfigurationValueInList(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.SerialEftPortV2MaxKey, this.MaximumSerialPortNumber.ToString());
         CurrentConfigurationRepository.SetConfigurationValueInList(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.SerialEftPortV2Key, this.SerialPortNumberSelectedValue.ToString());
       }
 
-      CurrentConfigurationRepository.SetConfigurationValueInList(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.EnableLogging, (bool)this.EnableLogging ? "Yes" : "No");
-      CurrentConfigurationRepository.SetConfigurationValueInList(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.ValraviaConnectDisplayScanned, (bool)this.ShowScannedItem ? "Yes" : "No");
-      CurrentConfigurationRepository.SetConfigurationValueInList(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.ValraviaConnectDisplayMerchant, (bool)this.ShowMerchantId ? "Yes" : "No");
-      CurrentConfigurationRepository.SetConfigurationValueInList(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.SpecialRequireSignatureCheckBoxVoidReturnKey, (bool)this.RequireSignatureVoidReturn ? "Yes" : "No");
-      CurrentConfigurationRepository.SetConfigurationValueInList(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.SpecialAmountDisableCheckBoxKey, (bool)this.DisableAmountConfirm ? "Yes" : "No");
+      CurrentConfigurationRepository.SetConfigurationValueInList(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.EnableLogging, this.EnableLogging ? "Yes" : "No");
+      CurrentConfigurationRepository.SetConfigurationValueInList(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.ValraviaConnectDisplayScanned, this.ShowScannedItem ? "Yes" : "No");
+      CurrentConfigurationRepository.SetConfigurationValueInList(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.ValraviaConnectDisplayMerchant, this.ShowMerchantId ? "Yes" : "No");
+      CurrentConfigurationRepository.SetConfigurationValueInList(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.SpecialRequireSignatureCheckBoxVoidReturnKey, this.RequireSignatureVoidReturn ? "Yes" : "No");
+      CurrentConfigurationRepository.SetConfigurationValueInList(GlobalConstants.ValraviaConnectGenericKeyName, GlobalConstants.SpecialAmountDisableCheckBoxKey, this.DisableAmountConfirm ? "Yes" : "No");
     }
 
     /// <summary>
@@ -626,8 +622,7 @@ namespace ValraVia.Configuration.Management.Views.Models
     public ViewModelValidationResult PerformParameterDownload()
     {
       // Always reports success and does nothing else.
-      ViewModelValidationResult vmvr = new ViewModelValidationResult() { Result = true, OptionalMessage = "Emulating ValraVia parameter download." };
-      return vmvr;
+      return new ViewModelValidationResult() { Result = true, OptionalMessage = "Emulating ValraVia parameter download." };
     }
     #endregion
 
@@ -645,13 +640,13 @@ namespace ValraVia.Configuration.Management.Views.Models
         if (selectedTerminalType != null)
         {
           var terminalTypes = new List<TerminalType>(this.TerminalTypes.Cast<TerminalType>());
-          int iTerminalNumber = terminalTypes.IndexOf(selectedTerminalType);
+          int terminalTypeIndex = terminalTypes.IndexOf(selectedTerminalType);
           // A value not found in the list leaves the index and the serial state unchanged.
-          if (iTerminalNumber >= 0)
+          if (terminalTypeIndex >= 0)
           {
             // Setting the index goes back through TerminalTypeSelectedIndex, which finds the value
             // already equal and stops.
-            this.TerminalTypeSelectedIndex = iTerminalNumber;
+            this.TerminalTypeSelectedIndex = terminalTypeIndex;
 
             // Test to see if the selected terminal type is equal to the "Serial Port" choice which will enable the serial port number fields
             if (0 == selectedTerminalType.Description.CompareTo(GlobalConstants.SerialTerminalDescriptor))
