@@ -223,7 +223,7 @@ namespace ValraVia.Configuration.Management.Views.Models
                     {
                     try
                         {
-                        OfflineModeRepository.ResendViGskTransactions();
+                        OfflineModeRepository.ResendFailedTransactions();
                         CountOfflineModeEntries();
                         }
                     catch (Exception excp)
@@ -279,7 +279,7 @@ namespace ValraVia.Configuration.Management.Views.Models
         /// </summary>
         public void CountOfflineModeEntries()
             {
-            OfflineModeEntryCount = OfflineModeRepository.GetViGsxTransactionCount();
+            OfflineModeEntryCount = OfflineModeRepository.GetUnprocessedTransactionCount();
 
             var entriesNeedResending = OfflineModeEntryCount > 0;
             OfflineModeEntryLabelText = (entriesNeedResending) ? Messages.OfflineModeEntriesWaiting : string.Empty;

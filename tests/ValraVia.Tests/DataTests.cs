@@ -239,9 +239,9 @@ namespace ValraVia.Tests
                 Assert.IsType<DependentReturnActivity>(OfflineModeActivityFactory.Create(new EftRequest { PaymentType = PaymentType.DependentReturn }));
                 Assert.IsType<CreateEntryActivity>(OfflineModeActivityFactory.Create(new EftRequest { PaymentType = PaymentType.Sale }));
 
-                OfflineModeRepository.ResendViGskTransactions();
+                OfflineModeRepository.ResendFailedTransactions();
                 Assert.Equal(2, repository.CountByStatus(OfflineModeProcessingStatus.Pending));
-                Assert.Equal(2, OfflineModeRepository.GetViGsxTransactionCount());
+                Assert.Equal(2, OfflineModeRepository.GetUnprocessedTransactionCount());
 
                 repository.ClearProcessedRecords();
                 Assert.Equal(2, repository.Count());

@@ -35,7 +35,7 @@ namespace ValraVia.Data.Offline.Repositories
         /// <summary>
         /// Returns the count of stored entries not yet processed.
         /// </summary>
-        public static int GetViGsxTransactionCount()
+        public static int GetUnprocessedTransactionCount()
         {
             return new OfflineModeRepository().CountUnProcessed();
         }
@@ -43,7 +43,7 @@ namespace ValraVia.Data.Offline.Repositories
         /// <summary>
         /// Puts the stored entries that failed back to pending, so they are sent again.
         /// </summary>
-        public static void ResendViGskTransactions()
+        public static void ResendFailedTransactions()
         {
             new OfflineModeRepository().ResetErrorsToPending();
         }
