@@ -32,7 +32,7 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
         /// <summary>
         /// The MSR read data
         /// </summary>
-        private bool msrReadData;
+        private bool stopListening;
 
         /// <summary>
         /// The listening loop started by OpenMSRDevice
@@ -73,14 +73,14 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
 
             try
             {
-                // The background task keeps calling ListenToIDTechMSRReader until msrReadData
+                // The background task keeps calling ListenToIDTechMSRReader until stopListening
                 // becomes true, which only CloseMSRDevice sets. A failure to open or read the
                 // device ends it, logged and raised as the error event, so a waiting read ends.
                 this.listening = Task.Run(() =>
                 {
                     try
                     {
-                        while (!this.msrReadData)
+                        while (!this.stopListening)
                         {
                             this.ListenToIDTechMSRReader();
                         }
@@ -116,7 +116,7 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
             {
                 // The listening loop is stopped, and its last pass waited for, first, so it cannot
                 // reopen the device disposed below.
-                this.msrReadData = true;
+                this.stopListening = true;
                 this.listening?.Wait();
 
                 if (hidIdTechMsrDevice == null) 
@@ -158,7 +158,7 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
                 // opened again.
                 var device = hidIdTechMsrDevice;
 
-                if (device != null && !device.IsOpen && !this.msrReadData)
+                if (device != null && !device.IsOpen && !this.stopListening)
                 {
                     device.MonitorDeviceEvents = true;
 
@@ -250,7 +250,7 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
             var buffer = new byte[1024];
 
             // This byte is overwritten by the report copy whenever the report is accepted.
-            buffer[0] = 129;
+            buffer[0] = MSRDataEntity.ReportId;
 
             this.securedHeadMSRData = new SecureHeadMSRData();
 
@@ -261,7 +261,7 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
                 hidReport.Data.CopyTo(buffer, 0);
 
                 // Reports that pass the length check but fail this test raise the error event below.
-                if (buffer[0] == 129 && this.CheckForException(buffer))
+                if (buffer[0] == MSRDataEntity.ReportId && this.IsGoodRead(buffer))
                 {
                     // Byte 13 selects the decoder. An unknown value still raises the completion
                     // event, with no card data set.
@@ -269,17 +269,17 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
                     {
                         // credit card
                         case 0xA1:
-                            this.logTheDisplayNumber("Processing Response...");
+                            this.ShowStatus("Processing Response...");
                             securedHeadMSRData.CreditCardData = new MSRDataEntity().DecodeEncyrptedCreditCardData(buffer);
                             break;
                         // debit card
                         case 0xA3:
-                            this.logTheDisplayNumber("Processing Response...");
+                            this.ShowStatus("Processing Response...");
                             securedHeadMSRData.DebitCardData = new MSRDataEntity().DecodeEncyrptedPINPadDebitCardData(buffer);
                             break;
                         // Gift card 
                         case 0xAE:
-                            this.logTheDisplayNumber("Processing Response...");
+                            this.ShowStatus("Processing Response...");
                             securedHeadMSRData.GiftCardData = new MSRDataEntity().DecodeEncryptedPrivateProprietaryData(buffer);
                             break;
                         default:
@@ -359,7 +359,7 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
         /// </summary>
         /// <param name="readData">The read data.</param>
         /// <returns><c>true</c> when the report carries no read error.</returns>
-        private bool CheckForException(byte[] readData)
+        private bool IsGoodRead(byte[] readData)
         {
             var length = MSRDataEntity.DeclaredLength(readData);
 
@@ -379,10 +379,10 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
         }
 
         /// <summary>
-        ///     Msgs the specified message.
+        ///     Shows the message as the status text and logs it.
         /// </summary>
         /// <param name="message">The message.</param>
-        private void logTheDisplayNumber(string message)
+        private void ShowStatus(string message)
         {
             // The status text and the event log always receive the same message.
             ValraViaBridge.Instance.StatusDisplayText = message;

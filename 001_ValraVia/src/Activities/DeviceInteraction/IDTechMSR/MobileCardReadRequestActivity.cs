@@ -27,7 +27,7 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
         /// <summary>
         /// The manual reset event
         /// </summary>
-        private AutoResetEvent manualResetEvent;
+        private AutoResetEvent readCompletedEvent;
 
        
         /// <summary>
@@ -81,7 +81,7 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
             {
                 // The event starts unsignalled. Execute blocks until the read or error handler
                 // sets it.
-                this.manualResetEvent = new AutoResetEvent(false);
+                this.readCompletedEvent = new AutoResetEvent(false);
 
                 this.idTechMsrDeviceReader = new IDTechMSRDeviceReader();
 
@@ -93,7 +93,7 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
 
                 // This wait has no timeout. It returns only after a card-complete or error event
                 // fires, and blocks the calling thread until then.
-                this.manualResetEvent.WaitOne();
+                this.readCompletedEvent.WaitOne();
 
 
                 // After an error event no new response is built, so this returns whatever the
@@ -106,7 +106,7 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
                 // background listening loop.
                 this.idTechMsrDeviceReader?.CloseMSRDevice();
 
-                this.manualResetEvent.Dispose();
+                this.readCompletedEvent.Dispose();
             }
         }
         #endregion
@@ -233,7 +233,7 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
 
             // The event is set on every path, including when no card type matched, so Execute is
             // always released.
-            this.manualResetEvent.Set();
+            this.readCompletedEvent.Set();
         }
 
         #endregion
@@ -248,7 +248,7 @@ namespace ValraVia.Activities.DeviceInteraction.IDTechMSR
         private void OnMSRErrorEvent(object sender, DeviceErrorResponseEventArgs e)
         {
             // This releases Execute without building a response.
-            this.manualResetEvent.Set();
+            this.readCompletedEvent.Set();
         }
 
         #endregion

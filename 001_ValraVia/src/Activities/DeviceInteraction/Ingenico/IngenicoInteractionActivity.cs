@@ -51,7 +51,7 @@ namespace ValraVia.Activities.DeviceInteraction.Ingenico
         public int DeviceInteractionWaitTime
         {
             // Falls back to 5000 milliseconds through GetProperty when no wait time is given.
-            get { return this.GetProperty(deviceInteractionWaitTime, () => 5000); }
+            get { return this.GetProperty(deviceInteractionWaitTime, () => _deviceInteractionTimeoutInMilliseconds); }
             set { deviceInteractionWaitTime = value; }
         }
 
@@ -104,9 +104,9 @@ namespace ValraVia.Activities.DeviceInteraction.Ingenico
         {
             RequestBuilder.PrependInputParameters(this);
 
-            var transaction = ResponseFilter.GetProperty(responseFilterPropertyName);
-            transaction.PrependInputParameters(this);
-            transaction.PrependInputParameters("response", (Func<string>)(() => deviceResponse));
+            var filter = ResponseFilter.GetProperty(responseFilterPropertyName);
+            filter.PrependInputParameters(this);
+            filter.PrependInputParameters("response", (Func<string>)(() => deviceResponse));
 
             // The built request is written before the reply is awaited; without a builder or a
             // request the activity waits for a message the terminal sends on its own.
@@ -129,7 +129,7 @@ namespace ValraVia.Activities.DeviceInteraction.Ingenico
 
                 // Parse response to determine successful request; a reply the filter rejects (NAK)
                 // ends the interaction with an error.
-                if (!transaction.Execute())
+                if (!filter.Execute())
                     throw new ActivityException("The terminal refused the request.");
 
                 return;

@@ -53,7 +53,7 @@ namespace ValraVia.Activities.DeviceInteraction.Ingenico
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool WriteRequest(SerialPort b)
+        private bool WriteRequest(SerialPort serialPort)
         {
             RequestBuilder.PrependInputParameters(this);
 
@@ -63,12 +63,12 @@ namespace ValraVia.Activities.DeviceInteraction.Ingenico
                 return false;
             }
 
-            b.Write(request, 0, request.Length);
+            serialPort.Write(request, 0, request.Length);
             return true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void WaitForResponse(SerialPort b)
+        private void WaitForResponse(SerialPort serialPort)
         {
             try
             {
@@ -98,9 +98,9 @@ namespace ValraVia.Activities.DeviceInteraction.Ingenico
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void DataReceivedHandler(object b, SerialDataReceivedEventArgs c)
+        private void DataReceivedHandler(object sender, SerialDataReceivedEventArgs e)
         {
-            var serialPort = (SerialPort)b;
+            var serialPort = (SerialPort)sender;
             var info = serialPort.ReadExisting();
             if (string.IsNullOrEmpty(info))
                 return;

@@ -76,7 +76,7 @@ namespace ValraVia.Activities.DeviceInteraction.Ingenico.Helpers.Signature
             while (startIndex < SignatureDataAsASCII.Length)
             {
                 var segment = GetSegment(startIndex);
-                var signatureSegment = UpdateSegment(segment.SegmentStartIndex, segment.PenUpIndex);
+                var signatureSegment = ParseSegment(segment.SegmentStartIndex, segment.PenUpIndex);
 
                 // Empty strokes, such as two markers in a row, are left out so they add nothing to
                 // the bounds.
@@ -95,7 +95,7 @@ namespace ValraVia.Activities.DeviceInteraction.Ingenico.Helpers.Signature
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private SignatureSegment UpdateSegment(int startIndex, int penUpIndex)
+        private SignatureSegment ParseSegment(int startIndex, int penUpIndex)
         {
             // Splits the text between the segment start and the pen-up marker into integers; a
             // non-numeric entry makes Convert.ToInt32 throw.
@@ -107,7 +107,7 @@ namespace ValraVia.Activities.DeviceInteraction.Ingenico.Helpers.Signature
 
             // Pairs values as X,Y, so "10,20,30,40" gives (10,20) and (30,40); an odd trailing
             // value is dropped.
-            var lastData = Enumerable.Range(0, values.Length / 2)
+            var points = Enumerable.Range(0, values.Length / 2)
                 .Select(i => new Point(values[i * 2], values[i * 2 + 1]));
 
             // Skips past the pen-up marker so the next segment starts after it; the final segment
@@ -116,7 +116,7 @@ namespace ValraVia.Activities.DeviceInteraction.Ingenico.Helpers.Signature
                 ? penUpIndex + "255,0,255,0,255,0".Length
                 : penUpIndex;
 
-            return new SignatureSegment(endIndex, new LinkedList<Point>(lastData));
+            return new SignatureSegment(endIndex, new LinkedList<Point>(points));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -130,32 +130,32 @@ namespace ValraVia.Activities.DeviceInteraction.Ingenico.Helpers.Signature
         [MethodImpl(MethodImplOptions.NoInlining)]
         private LinkedList<Point> GetSegmentPoints(Segment segment)
         {
-            return UpdateSegment(segment.SegmentStartIndex, segment.PenUpIndex).SignaturePoints;
+            return ParseSegment(segment.SegmentStartIndex, segment.PenUpIndex).SignaturePoints;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Point PenDownMaxPoint(Segment d)
+        private Point PenDownMaxPoint(Segment segment)
         {
-            return GetSegmentPoints(d).OrderByDescending(p => p.Y).FirstOrDefault();
+            return GetSegmentPoints(segment).OrderByDescending(p => p.Y).FirstOrDefault();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Point GetMinYValue(int i)
+        private Point GetMinYValue(int startIndex)
         {
-            return GetSegmentPoints(GetSegment(i)).OrderBy(p => p.Y).FirstOrDefault();
+            return GetSegmentPoints(GetSegment(startIndex)).OrderBy(p => p.Y).FirstOrDefault();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Point GetMinXValue(int i)
+        private Point GetMinXValue(int startIndex)
         {
-            return GetSegmentPoints(GetSegment(i)).OrderBy(p => p.X).FirstOrDefault();
+            return GetSegmentPoints(GetSegment(startIndex)).OrderBy(p => p.X).FirstOrDefault();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private int PenUpIndex(int i)
+        private int PenUpIndex(int startIndex)
         {
-            // Returns -1 when no pen-up marker follows index i.
-            return SignatureDataAsASCII.IndexOf("255,0,255,0,255,0", i);
+            // Returns -1 when no pen-up marker follows startIndex.
+            return SignatureDataAsASCII.IndexOf("255,0,255,0,255,0", startIndex);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -163,8 +163,8 @@ namespace ValraVia.Activities.DeviceInteraction.Ingenico.Helpers.Signature
         {
             var standardizedData = TranslateData(signatureData);
 
-            using (var d = new Bitmap(standardizedData.Width, standardizedData.Height))
-            using (var g = Graphics.FromImage(d))
+            using (var bitmap = new Bitmap(standardizedData.Width, standardizedData.Height))
+            using (var g = Graphics.FromImage(bitmap))
             using (var p = new Pen(Color.Black, 1f))
             using (var memStream = new MemoryStream())
             {
@@ -179,19 +179,19 @@ namespace ValraVia.Activities.DeviceInteraction.Ingenico.Helpers.Signature
 
                 // Encoded as BMP into memory; the bytes are copied out before the streams are
                 // disposed.
-                d.Save(memStream, ImageFormat.Bmp);
+                bitmap.Save(memStream, ImageFormat.Bmp);
                 return memStream.ToArray();
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private StandardizedSignatureData TranslateData(LinkedList<LinkedList<Point>> d)
+        private StandardizedSignatureData TranslateData(LinkedList<LinkedList<Point>> strokes)
         {
             // Shifts every point so the smallest X and Y become zero; with points (5,7) and (9,12)
             // the image becomes 5 by 6 pixels.
-            var minPoint = GetMinimumPoint(d);
+            var minPoint = GetMinimumPoint(strokes);
 
-            var result = d
+            var result = strokes
                 .Select(e => LinkedListToArray(e).Select(x => new Point(x.X - minPoint.X, x.Y - minPoint.Y)).ToArray())
                 .ToArray();
 
@@ -201,9 +201,9 @@ namespace ValraVia.Activities.DeviceInteraction.Ingenico.Helpers.Signature
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Point GetMinimumPoint(IEnumerable<IEnumerable<Point>> d)
+        private Point GetMinimumPoint(IEnumerable<IEnumerable<Point>> strokes)
         {
-            var allPoints = d.SelectMany(e => e).ToList();
+            var allPoints = strokes.SelectMany(e => e).ToList();
             return new Point(allPoints.Min(x => x.X), allPoints.Min(x => x.Y));
         }
 
