@@ -84,21 +84,21 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors
         /// <summary>
         /// Create Gallaria martial warranty enrollment activity.
         /// </summary>
-        /// <param name="card">The card.</param>
-        static IGallariaEmvActivity CreateGallariaMartialWarrantyEnrollmentActivity(EftRequest card)
+        /// <param name="eftRequest">The EFT request.</param>
+        static IGallariaEmvActivity CreateGallariaMartialWarrantyEnrollmentActivity(EftRequest eftRequest)
         {
             // Warranty enrollment and warranty refund use separate classes, so each must keep its
             // own dictionary entry.
-            return new GallariaTransWrntyCapturTransaction(card);
+            return new GallariaTransWrntyCapturTransaction(eftRequest);
         }
 
         /// <summary>
         /// Create Gallaria martial warranty refund activity.
         /// </summary>
-        /// <param name="card">The card.</param>
-        static IGallariaEmvActivity CreateGallariaMartialWarrantyRefundActivity(EftRequest card)
+        /// <param name="eftRequest">The EFT request.</param>
+        static IGallariaEmvActivity CreateGallariaMartialWarrantyRefundActivity(EftRequest eftRequest)
         {
-            return new GallariaMartialWarrantyRefundCapturTransaction(card);
+            return new GallariaMartialWarrantyRefundCapturTransaction(eftRequest);
         }
 
         /// <summary>

@@ -16,7 +16,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
         /// Sends the batch summary admin request and reads the reply. The first try names the pin
         /// pad's port; the retry after a failed send leaves it out.
         /// </summary>
-        private GallariaResponse BuildSignal(bool includeDevicePort)
+        private GallariaResponse SendBatchSummaryRequest(bool includeDevicePort)
         {
             var admin = new XElement("Admin",
                 new XElement("MerchantID", ClientXProcessor.MerchID),

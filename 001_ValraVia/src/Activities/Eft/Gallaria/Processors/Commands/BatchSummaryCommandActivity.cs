@@ -77,9 +77,9 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
                     }
                 }
 
-                // The first attempt passes true to BuildSignal. If IResult comes back negative,
+                // The first attempt passes true to SendBatchSummaryRequest. If IResult comes back negative,
                 // the call is retried once with false.
-                GallariaResponse = BuildSignal(true);
+                GallariaResponse = SendBatchSummaryRequest(true);
             }
             catch (Exception ex)
             {
@@ -93,7 +93,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
 
             if (GallariaResponse.IResult < 0)
             {
-                GallariaResponse = BuildSignal(false);
+                GallariaResponse = SendBatchSummaryRequest(false);
             }
 
 
@@ -101,10 +101,10 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
             // with the detail left as the library gave it.
             if (GallariaResponse.CmdStatus == TransactionStatus.Approved.ToString())
             {
-                var nowFormattedAsDateTime = GallariaReceiptType.GetDateTimeAsText(GallariaResponse.InputData.RawDetailAsArray);
+                var receiptDateTime = GallariaReceiptType.GetDateTimeAsText(GallariaResponse.InputData.RawDetailAsArray);
 
                 var processIdField = new ProcessIdField(GallariaResponse.UplTranId);
-                var dateTimeField = new DateTimeField(nowFormattedAsDateTime);
+                var dateTimeField = new DateTimeField(receiptDateTime);
 
                 // The trimmed receipt text comes first, then the process id field, then the
                 // date-time field. Anything that parses this string depends on that order.

@@ -68,8 +68,8 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
             // throws with a message that depends on whether the facade module is in use.
             if (transactionResponse.IResult < 0) //If IResult is <0 then transaction did not pass IP Validation
             {
-                var tran = ClientXProcessor.GetTrace();
-                var tran2 = ClientXProcessor.GetRedactableTrace();
+                var trace = ClientXProcessor.GetTrace();
+                var redactableTrace = ClientXProcessor.GetRedactableTrace();
                 // Enum.Parse throws if the negative code has no matching TransactionStatus member.
                 var transactionStatusCode = (TransactionStatus)Enum.Parse(typeof(TransactionStatus), Convert.ToString(transactionResponse.IResult));
                 string statusMessage;

@@ -56,9 +56,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
 
             if (ShouldUseMobileReturn)
             {
-                var mobileReturnResult = PerformMobileReturn(invoiceNumber, MobileReturnType);
-
-                return mobileReturnResult;
+                return PerformMobileReturn(invoiceNumber, MobileReturnType);
             }
 
             var transactionRequestStream = BuildLegacyTransactionRequestStream(invoiceNumber);
@@ -68,11 +66,11 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
         }
 
         [ExcludeFromCodeCoverage]
-        protected GallariaResponse PerformMobileReturn(string invoiceNumber, string responseMessage)
+        protected GallariaResponse PerformMobileReturn(string invoiceNumber, string mobileReturnType)
         {
             // Manual entry replaces the whole request, so the token and cryptogram request built
             // before it is discarded.
-            var isManualEntry = responseMessage == MobileReturnType.Manual;
+            var isManualEntry = mobileReturnType == MobileReturnType.Manual;
            
             var refreshEMVToken = EmvCardDataSourceType == EmvCardDataSourceType.SERTransPresentToken;
             // Without a data source type, the request has only ClerkId and no invoice or amount.
@@ -91,7 +89,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
                                {
                                    ClerkId = CashierId,
                                    ProcessId = LookupOriginalTransactionProcessId(),
-                                   AuthenticationCode = TransactionEntryModel.ApprovalNumber,
+                                   AuthorizationCode = TransactionEntryModel.ApprovalNumber,
                                    CardEntryMode = CardEntryMode.ManualEntry,
                                    AvsStreet = TransactionEntryModel.AvsStreetAddress,
                                    AvsZip = TransactionEntryModel.AvsPostalCode
@@ -105,7 +103,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
                     if (record != null)
                     {
                         mobileReturn.ProcessId = record.UplReferenceNumber;
-                        mobileReturn.AuthenticationCode = record.ApprovalNumber;
+                        mobileReturn.AuthorizationCode = record.ApprovalNumber;
                         mobileReturn.AvsStreet = record.StreetAddress;
                         mobileReturn.AvsZip = record.PostalCode;
                     }
@@ -120,8 +118,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
                                           ? new GallariaRequest<EmvReturnRequest>(mobileReturn)
                                           : new GallariaRequest<EmvReturnRequest>(mobileReturn);
 
-            var returnResult = PerformClientTransaction(mobileReturnRequest);
-            return returnResult;
+            return PerformClientTransaction(mobileReturnRequest);
         }
     }
 }

@@ -67,7 +67,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
             }
 
             // The timeout is set after the device fields, just before the action is sent.
-            GallariaEmvProcessor.TimeoutMilliseconds = 30000;
+            GallariaEmvProcessor.TimeoutMilliseconds = Time.ThirtyThousandMillisecondTimeout;
 
             string action = "<Action><ActionType>OSSUSPD</ActionType></Action>";
             string strResult;

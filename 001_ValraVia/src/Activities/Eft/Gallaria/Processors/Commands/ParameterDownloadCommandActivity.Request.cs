@@ -21,7 +21,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
         /// <summary>
         /// Sends the EMV parameter download admin request through the control and reads the reply.
         /// </summary>
-        private GallariaResponse BuildSignal()
+        private GallariaResponse SendParameterDownloadRequest()
         {
             var request = new GallariaAdminRequest<EmvParameterDownloadRequest>
             {

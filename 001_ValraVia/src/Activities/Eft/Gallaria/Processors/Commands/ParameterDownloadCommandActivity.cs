@@ -84,7 +84,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
 
                 // The first attempt is made with whatever argument the terminal branch set, which
                 // may be none.
-                GallariaResponse = BuildSignal();
+                GallariaResponse = SendParameterDownloadRequest();
 
 
                 // CmdStatus must parse as a TransactionStatus. An unknown value throws and the
@@ -92,12 +92,12 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
                 if ((TransactionStatus)(Enum.Parse(typeof(TransactionStatus), GallariaResponse.CmdStatus)) == TransactionStatus.Declined)
                 {
                     GallariaEmvProcessor.ArgAsString = "8";
-                    GallariaResponse = BuildSignal();
+                    GallariaResponse = SendParameterDownloadRequest();
                 }
                 if ((TransactionStatus)(Enum.Parse(typeof(TransactionStatus), GallariaResponse.CmdStatus)) == TransactionStatus.Declined)
                 {
                     GallariaEmvProcessor.ArgAsString = "8";
-                    GallariaResponse = BuildSignal();
+                    GallariaResponse = SendParameterDownloadRequest();
                 }
                 // Waits 10 seconds after the download before returning, holding the calling
                 // thread.

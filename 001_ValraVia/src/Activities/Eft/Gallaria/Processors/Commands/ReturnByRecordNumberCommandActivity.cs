@@ -26,8 +26,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
         {
             // The stored-card branch and amount handling are left to the inherited
             // BuildTransactionRequestStream.
-            var transactionRequestStream = BuildTransactionRequestStream(invoiceNumber);
-            return PerformClientTransaction(transactionRequestStream);
+            return PerformClientTransaction(BuildTransactionRequestStream(invoiceNumber));
         }
     }
 }

@@ -56,8 +56,8 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Helpers
             if (hasEmvTags && this.TransactionResponseStream.IsOffline == true)
             {
                 string offlineIndicator = Utility.PrintTransReceiptOfflineIndicator(this.TransactionResponseStream);
-                string orMsg = "Offline EMV";
-                var result = this.ShowMessageView(orMsg, offlineIndicator, MessageViewButtons.YesNo);
+                string caption = "Offline EMV";
+                var result = this.ShowMessageView(caption, offlineIndicator, MessageViewButtons.YesNo);
                 // A null result means no window was available, so the earlier IsReceiptConfirmed
                 // value is kept rather than forced to false.
                 if (result.HasValue)
@@ -67,8 +67,8 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Helpers
                      this.TransactionResponseStream.IsEmv())
             {
                 string approvalCode = "Approval Code: " + this.TransactionResponseStream.ApprovalCode;
-                string orMsg = "Gift Card Approval";
-                var result = this.ShowMessageViewWithOkCancel(orMsg, approvalCode);
+                string caption = "Gift Card Approval";
+                var result = this.ShowMessageViewWithOkCancel(caption, approvalCode);
                 // Only change the value IF and ONLY IF there is a return value
                 if (result.HasValue)
                     this.TransactionResponseStream.IsReceiptConfirmed = result.Value;
@@ -86,33 +86,32 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Helpers
             return null;
         }
 
-        bool? ShowMessageViewWithOkCancel(string giftCardApproval, string approvalCode)
+        bool? ShowMessageViewWithOkCancel(string caption, string text)
         {
-            return this.ShowMessageView(giftCardApproval, approvalCode, MessageViewButtons.OkCancel);
+            return this.ShowMessageView(caption, text, MessageViewButtons.OkCancel);
         }
 
-        bool? ShowMessageView(string giftCardApproval, string approvalCode, MessageViewButtons buttons)
+        bool? ShowMessageView(string caption, string text, MessageViewButtons buttons)
         {
             // Any missing link in the request, config or view chain yields null here, which the
             // caller treats as "no answer".
             var associatedWindow = this.EftRequest?.InputConfig?.View?.AssociatedWindow;
             if (associatedWindow == null) return null;
 
-            var giftCardMessage = new Message
+            var captionMessage = new Message
             {
-                Text = giftCardApproval,
+                Text = caption,
                 Style = buttons
             };
 
-            var approvalCodeMessage = new Message
+            var textMessage = new Message
             {
-                Text = approvalCode
+                Text = text
             };
             // Only YesNo picks the Yes/No dialog; any other button style falls back to Ok/Cancel.
-            var rs = buttons == MessageViewButtons.YesNo
-                ? associatedWindow.ShowMessageViewWithYesNo(approvalCodeMessage, giftCardMessage)
-                : associatedWindow.ShowMessageViewWithOkCancel(approvalCodeMessage, giftCardMessage);
-            return rs;
+            return buttons == MessageViewButtons.YesNo
+                ? associatedWindow.ShowMessageViewWithYesNo(textMessage, captionMessage)
+                : associatedWindow.ShowMessageViewWithOkCancel(textMessage, captionMessage);
         }
 
         #endregion

@@ -44,9 +44,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Helpers
             }
 
             // Turn the array of stroke points into a png
-            var png = this.GetPngBytes(strokePoints);
-
-            return png;
+            return this.GetPngBytes(strokePoints);
         }
         #endregion
 
@@ -135,7 +133,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Helpers
         /// <summary>Moves the strokes to the 0,0 coordinate and measures them.</summary>
         /// <param name="strokes">The strokes.</param>
         /// <returns>The bounded signature data.</returns>
-        private PenMovementIntensityData GetBoundedSignatureData(LinkedList<LinkedList<Point>> strokes)
+        private BoundedSignatureData GetBoundedSignatureData(LinkedList<LinkedList<Point>> strokes)
         {
             var origin = this.GetOrigin(strokes);
             // The arrays are copied from the linked lists, so shifting them leaves the input
@@ -156,7 +154,7 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Helpers
                 }
             }
 
-            return new PenMovementIntensityData(width, height, penDownData);
+            return new BoundedSignatureData(width, height, penDownData);
         }
 
         /// <summary>Gets the smallest x and y of all strokes.</summary>
@@ -217,15 +215,15 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Helpers
         /// Width and Height are measured after shifting, so every point in AdjustedPenDownData lies
         /// inside them.
         /// </summary>
-        private class PenMovementIntensityData
+        private class BoundedSignatureData
         {
             /// <summary>
-            /// Initializes a new instance of the <see cref="PenMovementIntensityData"/> class.
+            /// Initializes a new instance of the <see cref="BoundedSignatureData"/> class.
             /// </summary>
             /// <param name="width">The width.</param>
             /// <param name="height">The height.</param>
             /// <param name="penDownData">The pen down data.</param>
-            public PenMovementIntensityData(int width, int height, Point[][] penDownData)
+            public BoundedSignatureData(int width, int height, Point[][] penDownData)
             {
                 this.Width = width;
                 this.Height = height;

@@ -83,31 +83,31 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Helpers
         }
 
         /// <summary>
-        /// Try to bring the windows to front of all windows using process Id.
+        /// Try to bring the windows to front of all windows using the process name.
         /// </summary>
-        /// <param name="processId">Process Id</param>
+        /// <param name="processName">Process name</param>
         /// <returns>true if the process windows brought successfully</returns>
-        private bool BringToFront(string processId)
+        private bool BringToFront(string processName)
         {
-            Process[] processes = Process.GetProcessesByName(processId);
+            Process[] processes = Process.GetProcessesByName(processName);
 
             foreach (Process process in processes)
             {
                 // The handle is zero when the process has no main window; ShowWindow is still
                 // called with it.
-                var windowRect = process.MainWindowHandle;
+                var windowHandle = process.MainWindowHandle;
                 // http://msdn.microsoft.com/en-us/library/windows/desktop/ms633548(v=vs.85).aspx
                 // show the window; the rest only runs if it was hidden
-                if (!ShowWindow(windowRect, WindowShowStyle.Show))
+                if (!ShowWindow(windowHandle, WindowShowStyle.Show))
                 {
                     // http://msdn.microsoft.com/en-us/library/windows/desktop/ms633545(v=vs.85).aspx
                     // Activates and displays the window. If the window is minimized or 
                     // maximized, the system restores it to its original size and position. 
                     // An application should specify this flag when displaying the window for the first time.
-                    if (!ShowWindow(windowRect, WindowShowStyle.Restore))
+                    if (!ShowWindow(windowHandle, WindowShowStyle.Restore))
                     {
                         // Runs only when the window was hidden and Restore reported it hidden.
-                        ShowWindow(windowRect, WindowShowStyle.Reset);
+                        ShowWindow(windowHandle, WindowShowStyle.Reset);
                     }
                 }
             }

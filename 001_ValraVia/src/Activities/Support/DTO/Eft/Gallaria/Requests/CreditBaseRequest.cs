@@ -13,7 +13,7 @@ namespace ValraVia.Activities.Support.DTO.Eft.Gallaria.Requests {
 
         private string invoiceNoField;
 
-        private AccountRequestPart itemField;
+        private AccountRequestPart accountField;
 
         private string laneIDField;
 
@@ -137,8 +137,8 @@ namespace ValraVia.Activities.Support.DTO.Eft.Gallaria.Requests {
         /// </summary>
         [XmlElement("Account")]
         public AccountRequestPart Account {
-            get { return itemField; }
-            set { itemField = value; }
+            get { return accountField; }
+            set { accountField = value; }
         }
 
         [XmlElement("LaneID")]

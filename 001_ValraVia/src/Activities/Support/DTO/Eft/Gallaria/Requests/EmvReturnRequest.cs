@@ -45,7 +45,7 @@ namespace ValraVia.Activities.Support.DTO.Eft.Gallaria.Requests
 
         [XmlElement("ProcessData")] public string ProcessId { get; set; }
 
-        [XmlElement("AuthCode")] public string AuthenticationCode { get; set; }
+        [XmlElement("AuthCode")] public string AuthorizationCode { get; set; }
 
         [XmlElement("Address")] public string AvsStreet { get; set; }
 

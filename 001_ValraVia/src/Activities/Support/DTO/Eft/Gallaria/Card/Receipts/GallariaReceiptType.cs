@@ -41,10 +41,10 @@ namespace ValraVia.Activities.Support.DTO.Eft.Gallaria.Card.Receipts
         /// <summary>
         /// The food-stamp voucher text built from a reply: card, amount, balance and status.
         /// </summary>
-        public static string GetFSVoucherEx(string responseOrigin)
+        public static string GetFSVoucherEx(string responseXml)
         {
             XElement root;
-            try { root = XDocument.Parse(responseOrigin ?? string.Empty).Root; }
+            try { root = XDocument.Parse(responseXml ?? string.Empty).Root; }
             catch (Exception) { return string.Empty; }
             var tran = root.Element("TranResponse");
             if (tran == null) return string.Empty;
