@@ -36,8 +36,7 @@ namespace ValraVia.Activities.DataInteraction
             // then throws.
             var invoiceResponseMessage = GallariaResult.EmvResult.ResponseMessage as EmvInvoiceInquiryResponse;
             
-            // Tender type one is Credit.
-            returnValue.TenderType = 1;
+            returnValue.TenderType = (int)TenderType.Credit;
             if(GallariaResult.EmvResult.TransactionCode==GallariaTransactionCode.Adjust)
             {
                 // An adjustment is of an earlier sale, so it is recorded as a sale.
@@ -55,8 +54,8 @@ namespace ValraVia.Activities.DataInteraction
                 returnValue.SignatureBitmap = EftRequest.SignatureBitmap;
                 returnValue.CardDataEntryMethod = (int)GallariaEntryMethod.Chip;
                 returnValue.ReferenceId = invoiceResponseMessage.CardId;
-                // Zero and NotDefined both become OneTime.
-                returnValue.Frequency = GallariaResult.Frequency == 0 || GallariaResult.Frequency == GallariaFrequency.NotDefined ?
+                // NotDefined becomes OneTime.
+                returnValue.Frequency = GallariaResult.Frequency == GallariaFrequency.NotDefined ?
                 (int)GallariaFrequency.OneTime :
                 (int)GallariaResult.Frequency;
             }
@@ -94,7 +93,7 @@ namespace ValraVia.Activities.DataInteraction
             returnValue.CardDataEntryMethod = (int)GallariaEntryMethod.Chip;
             returnValue.ReferenceId = invoiceResponseMessage.CardId;
 
-            returnValue.Frequency = GallariaResult.Frequency == 0 || GallariaResult.Frequency == GallariaFrequency.NotDefined ?
+            returnValue.Frequency = GallariaResult.Frequency == GallariaFrequency.NotDefined ?
                 (int)GallariaFrequency.OneTime :
                 (int)GallariaResult.Frequency;
             }

@@ -36,22 +36,22 @@ namespace ValraVia.Activities.DataInteraction
         {
         
             // Checks each tender entry of the transaction for its payment row.
-            var tempEntry = TenderEntryRepository.GetTenderEntriesByTransactionNumber(TransactionNumber);
+            var tenderEntries = TenderEntryRepository.GetTenderEntriesByTransactionNumber(TransactionNumber);
 
-            foreach (var tenderEntry in tempEntry)
+            foreach (var tenderEntry in tenderEntries)
             {
                 
-                var pEntity = ValraViaPaymentRepository.GetByPaymentId(tenderEntry.Id);
+                var payment = ValraViaPaymentRepository.GetByPaymentId(tenderEntry.Id);
                 
 
-                if (pEntity != null)
+                if (payment != null)
                 {
                     // Compares as plain strings, so the case and format of the last four digits
                     // must match.
-                    if (pEntity.AccountLastFour == AccountLastFour)
+                    if (payment.AccountLastFour == AccountLastFour)
                     {
                         // Returns the first match in entry order.
-                        return pEntity;
+                        return payment;
                         
                     }
                     

@@ -61,13 +61,13 @@ namespace ValraVia.Activities.DataInteraction
         /// <summary>
         ///     Gets the card type entity.
         /// </summary>
-        /// <param name="b">The card type.</param>
-        /// <param name="c">The tender entry.</param>
+        /// <param name="cardType">The card type.</param>
+        /// <param name="tenderEntry">The tender entry.</param>
         /// <returns>GallariaCardTypeEntity.</returns>
-        private GallariaCardTypeEntity GetCardTypeEntity(GallariaCardType b, TenderEntryEntity c)
+        private GallariaCardTypeEntity GetCardTypeEntity(GallariaCardType cardType, TenderEntryEntity tenderEntry)
         {
             // The entity's id is the card type's value.
-            return new GallariaCardTypeEntity { GallariaCardTypeEntityId = (int)b };
+            return new GallariaCardTypeEntity { GallariaCardTypeEntityId = (int)cardType };
         }
 
         #endregion

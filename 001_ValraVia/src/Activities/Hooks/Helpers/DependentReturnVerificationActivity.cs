@@ -19,12 +19,12 @@ namespace ValraVia.Activities.Hooks.Helpers
                 // The value of the first tender entry whose value equals the request amount, the
                 // one whose card is taken below, so two such entries are not added up. This gives 0
                 // when none match.
-                decimal TotalAbsAmount = Transaction.TenderEntries.Where(_ => _.Value == e.Amount).Select(_ => _.Value).FirstOrDefault().GetValueOrDefault();
-                string FirstFour = Transaction.TenderEntries.Where(_ => _.Value == e.Amount).Select(_ => _.EftCardPan).FirstOrDefault();
+                decimal tenderAmount = Transaction.TenderEntries.Where(_ => _.Value == e.Amount).Select(_ => _.Value).FirstOrDefault().GetValueOrDefault();
+                string cardPan = Transaction.TenderEntries.Where(_ => _.Value == e.Amount).Select(_ => _.EftCardPan).FirstOrDefault();
 
-                // The total is negated, so 25.00 is sent as -25.00. The list is replaced on each
+                // The amount is negated, so 25.00 is sent as -25.00. The list is replaced on each
                 // pass, and later passes work on the rebuilt list.
-                EftRequests = new System.Collections.Generic.LinkedList<Support.DTO.Eft.EftRequest>(Support.PIN.IpPinpadHelper.DependentVoidEftRequests(EftRequests.ToList(), TotalAbsAmount * -1, FirstFour));
+                EftRequests = new System.Collections.Generic.LinkedList<Support.DTO.Eft.EftRequest>(Support.PIN.IpPinpadHelper.DependentVoidEftRequests(EftRequests.ToList(), tenderAmount * -1, cardPan));
             }
             // Always reports success.
             return true;

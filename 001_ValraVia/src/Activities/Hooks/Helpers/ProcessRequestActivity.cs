@@ -46,7 +46,7 @@ namespace ValraVia.Activities.Hooks.Helpers
                         {
                             // The helper's result replaces the whole list, including requests that
                             // were not sent.
-                            EftRequests = new LinkedList<EftRequest>(Support.PIN.IpPinpadHelper.SendRequests(EftRequests.ToList(), requests.Cast<EftRequest>().ToList()));
+                            EftRequests = new LinkedList<EftRequest>(Support.PIN.IpPinpadHelper.SendRequests(EftRequests.ToList(), requests.ToList()));
 
                         }
                     }

@@ -53,12 +53,12 @@ namespace ValraVia.Activities.Hooks.Helpers
         /// Writes the image as a BMP into the day folder and returns the full path. The image is
         /// disposed here, so callers must not use it afterwards.
         /// </summary>
-        protected virtual string SaveBitmap(System.Drawing.Bitmap image, string accountNumber)
+        protected virtual string SaveBitmap(System.Drawing.Bitmap image, string invoiceNumber)
         {
-            string fileName = GenerateFileName(accountNumber);
-            string InvoicePath = GenerateDayFolder();
+            string fileName = GenerateFileName(invoiceNumber);
+            string dayFolder = GenerateDayFolder();
 
-            string pathToSave = System.IO.Path.Combine(InvoicePath, fileName);
+            string pathToSave = System.IO.Path.Combine(dayFolder, fileName);
 
             image.Save(pathToSave, System.Drawing.Imaging.ImageFormat.Bmp);
             image.Dispose();

@@ -20,7 +20,7 @@ namespace ValraVia.Activities.Support.DTO.Hooks.Helpers
 		/// Created eagerly when the type is first used. Every caller shares this one instance
 		/// through Instance.
 		/// </summary>
-		private static RefreshHookDataIntermediary _facility = new RefreshHookDataIntermediary();
+		private static RefreshHookDataIntermediary _instance = new RefreshHookDataIntermediary();
 
 		private Dictionary<string, TransactionEntryDisplay> _posItemsLookup;
 		private Dictionary<string, Guid> _posItemEntryGuidLookup;
@@ -154,7 +154,7 @@ namespace ValraVia.Activities.Support.DTO.Hooks.Helpers
 		{
 			get
 			{
-				return _facility;
+				return _instance;
 			}
 		}
 	}
