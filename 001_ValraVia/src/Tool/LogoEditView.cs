@@ -12,7 +12,7 @@ namespace ValraVia.Tool
     {
         private string ImageFileName;
         private string FileToCopy;
-        private AdvertisementMode AdImageLookup;
+        private AdvertisementMode advertisementMode;
         private int CycleAdOnCount;
 
         private IContainer components;
@@ -38,10 +38,10 @@ namespace ValraVia.Tool
         public LogoEditView()
             {
                 InitializeComponent();
-                AdImageLookup = new AdvertisementMode();
-                for (Int32 mode = 0; mode < AdImageLookup.AdModeLookup.Count; mode++)
+                advertisementMode = new AdvertisementMode();
+                for (Int32 mode = 0; mode < advertisementMode.AdModeLookup.Count; mode++)
                 {
-                    cboAdMode.Items.Add(AdImageLookup.AdModeLookup[mode]);
+                    cboAdMode.Items.Add(advertisementMode.AdModeLookup[mode]);
                 }
             }
 
