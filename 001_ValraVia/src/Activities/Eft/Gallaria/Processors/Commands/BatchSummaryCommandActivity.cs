@@ -77,8 +77,8 @@ namespace ValraVia.Activities.Eft.Gallaria.Processors.Commands
                     }
                 }
 
-                // The first attempt passes true to SendBatchSummaryRequest. If IResult comes back negative,
-                // the call is retried once with false.
+                // The first attempt passes true to SendBatchSummaryRequest. If IResult comes back
+                // negative, the call is retried once with false.
                 GallariaResponse = SendBatchSummaryRequest(true);
             }
             catch (Exception ex)
