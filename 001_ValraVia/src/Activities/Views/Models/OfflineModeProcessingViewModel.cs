@@ -94,8 +94,6 @@ namespace ValraVia.Activities.Views.Models
                 // here, and so does a null array.
                 var pending = (from ome in this._entries select ome).Count(ome => string.IsNullOrEmpty(ome.ProcessingStatus.Trim()));
 
-                var processing = (from ome in this._entries select ome).Count(ome => string.IsNullOrEmpty(ome.ProcessingStatus.Trim()));
-
                 var success = (from ome in this._entries select ome).Count(ome => ome.ProcessingStatus.Equals("8"));
 
                 var failed = (from ome in this._entries select ome).Count(ome => ome.ProcessingStatus.Equals("d"));
@@ -103,7 +101,7 @@ namespace ValraVia.Activities.Views.Models
                 // Processing ends once no entry is blank, and Retry is then offered when any entry
                 // failed. For example, with entries at "8" and "d" Retry becomes visible, but with 3
                 // entries at "8" it stays collapsed.
-                if ((pending + processing) == 0)
+                if (pending == 0)
                 {
                     this.Processing = false;
                     this.CanRetry = failed > 0;
